@@ -1,0 +1,44 @@
+using System;
+using HarmonyLib;
+using Landfall.TABS;
+
+namespace AddonExpansionary
+{
+    using UnityEngine;
+
+    /// <summary>
+    /// Each hit that lowers health strengthens every collision weapon on the unit by multiplier.
+    /// With 0.2, damage of 100 becomes 120, then 144, because the boosts compound.
+    /// </summary>
+    public class OnHitGetBuff : MonoBehaviour
+    {
+        private Unit unit;
+        private float previousHealth;
+
+        public void Start()
+        {
+            unit = this.gameObject.transform.root.GetComponentInChildren<Unit>();
+            previousHealth = unit.data.health;
+        }
+        public float multiplier = 0.2f;
+        public void Update()
+        {
+            // This registers a damage action on every frame, not only once at start.
+            unit.data.healthHandler.AssignDamageAction((System.Action)(() =>
+            {
+                if ((double)unit.data.health < (double)previousHealth)
+                {
+                    foreach (CollisionWeapon componentsInChild in unit.gameObject.GetComponentsInChildren<CollisionWeapon>())
+                    {
+                        componentsInChild.damage += componentsInChild.damage * multiplier;
+                        componentsInChild.onImpactForce += componentsInChild.onImpactForce * multiplier;
+                        componentsInChild.impactMultiplier += componentsInChild.impactMultiplier * multiplier;
+                    }
+                    ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("UI/EquipWeapon", 2f, unit.data.mainRig.position, SoundEffectVariations.MaterialType.Mixed, (Transform)null, 0.5f);
+                    // Stores the new health so the next hit compares against it.
+                    previousHealth = unit.data.health;
+                }
+            }));
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using Landfall.TABS;
+using static AddonExpansionary.GameExpansionaryEvent;
+
+namespace AddonExpansionary
+
+{
+    /// <summary>
+    /// Serializable so instances appear as data fields in the inspector.
+    /// </summary>
+    [Serializable]
+    public class SoulforgeSword
+    {
+        public GameObject gameObject;
+        public MoveTransform move;
+        public float sinceSpawn;
+    }
+}

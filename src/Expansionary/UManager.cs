@@ -1,0 +1,9 @@
+using BepInEx;
+using HarmonyLib;
+using UnityEngine;
+using SLMAcore;
+
+namespace Expansionary
+{
+	public static partial class UManager { public static string comment; public static AssetBundle bundle; }
+}
