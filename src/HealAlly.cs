@@ -1,5 +1,4 @@
 using Landfall.TABS;
-using Landfall.TABS.AI.Components;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,6 @@
-using Landfall.TABS.AI.Components;
 using Landfall.TABS;
 using UnityEngine;
 using SLMA;
-using Landfall.DLC;
 
 namespace AddonExpansionary
 {

@@ -1,5 +1,4 @@
 using Landfall.TABS;
-using Landfall.TABS.Effects;
 using System;
 using System.Collections;
 using System.Diagnostics;

@@ -1,4 +1,3 @@
-using Landfall.TABS.AI.Components;
 using Landfall.TABS;
 using UnityEngine;
 using SLMA;

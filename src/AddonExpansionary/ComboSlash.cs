@@ -4,9 +4,7 @@ using Unity.Entities;
 using UnityEngine;
 using Landfall.TABS;
 using Landfall.TABS.AI;
-using Landfall.TABS.AI.Components;
 using Landfall.TABS.GameState;
-using Landfall.Modding;
 using Landfall.TABS.AI.Systems;
 
 namespace AddonExpansionary

@@ -1,4 +1,3 @@
-using Landfall.TABS.AI.Components;
 using Landfall.TABS.AI.Systems;
 using Landfall.TABS;
 using UnityEngine;

@@ -6,7 +6,6 @@ using Landfall.TABS;
 using Landfall.TABS.GameState;
 using UnityEngine;
 using Landfall.TABS.AI;
-using Landfall.TABS.AI.Components;
 
 namespace AddonExpansionary
 {

@@ -1,4 +1,3 @@
-using AddonExpansionary.data;
 using Landfall.TABS;
 using Landfall.TABS.GameState;
 using UnityEngine;

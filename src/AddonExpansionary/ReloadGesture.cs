@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Landfall.TABS;
 
-using AddonExpansionary.Boros;
 
 namespace AddonExpansionary
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Landfall.TABS;
-using static AddonExpansionary.GameExpansionaryEvent;
 
 namespace AddonExpansionary
 

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using TFBGames;
 using Landfall.TABS;
-using Landfall.TABS.AI.Components;
 namespace AddonExpansionary
 {
     /// <summary>

@@ -8,7 +8,6 @@ namespace Expansionary
 {
     public static partial class UManager
     {
-        public static AssetBundle bundle;
         public static void SetAllGameObject(GameObject all, DM.LandfallContentDatabase db)
         {
             // Only the pooled "P_Ionized_Flames" prefab is retuned; any other object passed in is

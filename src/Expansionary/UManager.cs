@@ -1,7 +1,7 @@
 using BepInEx;
 using HarmonyLib;
 using UnityEngine;
-using SLMAcore;
+
 
 namespace Expansionary
 {
