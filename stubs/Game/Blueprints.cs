@@ -16,7 +16,7 @@ namespace Landfall.TABS
     }
 
     [Serializable]
-    public struct DatabaseID : IEquatable<DatabaseID>
+    public partial struct DatabaseID : IEquatable<DatabaseID>
     {
         static int next = 1000;
         public int m_modID, m_ID;
@@ -77,7 +77,7 @@ namespace Landfall.TABS
     }
 
     /// <summary>The game's humanoid unit body, as the stand-in builds it.</summary>
-    public static class UnitBases
+    public static partial class UnitBases
     {
         static GameObject humanoid;
         public static GameObject Humanoid => humanoid ? humanoid : humanoid = Build("Humanoid_Base");

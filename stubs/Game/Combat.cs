@@ -270,7 +270,7 @@ namespace TFBGames
     }
 
     /// <summary>Adds an effect to a unit once (as a child of the unit), and pings the one it has when added again.</summary>
-    public static class UnitEffects
+    public static partial class UnitEffects
     {
         public static UnitEffectBase AddEffectToTarget(GameObject target, UnitEffectBase effectPrefab)
         {

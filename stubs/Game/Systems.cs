@@ -11,8 +11,8 @@ using UnityEngine;
 
 namespace Unity.Entities
 {
-    public abstract class ComponentSystemBase { }
-    public class World
+    public abstract partial class ComponentSystemBase { }
+    public partial class World
     {
         public static World Active { get; } = new World();
         readonly Dictionary<Type, object> managers = new Dictionary<Type, object>();
@@ -28,7 +28,7 @@ namespace Unity.Entities
 namespace Landfall.TABS
 {
     /// <summary>The live units of each team, as the game's team system keeps them.</summary>
-    public static class TeamSystemRegistry
+    public static partial class TeamSystemRegistry
     {
         internal static readonly List<Unit> units = new List<Unit>();
         public static void Add(Unit u) { if (!units.Contains(u)) units.Add(u); }
@@ -39,7 +39,7 @@ namespace Landfall.TABS
 
 namespace Landfall.TABS.AI.Systems
 {
-    public class TeamSystem : Unity.Entities.ComponentSystemBase
+    public partial class TeamSystem : Unity.Entities.ComponentSystemBase
     {
         public List<Unit> GetTeamUnits(Team team) => TeamSystemRegistry.Live().Where(u => u.Team == team).ToList();
         public List<Unit> GetAllUnits() => TeamSystemRegistry.Live().ToList();

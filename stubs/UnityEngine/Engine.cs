@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    public static class Engine
+    public static partial class Engine
     {
         internal static readonly List<Object> pendingDestroy = new List<Object>();
         internal static readonly List<(float at, Object obj)> delayedDestroy = new List<(float, Object)>();
@@ -187,41 +187,41 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
+    public partial class YieldInstruction { }
+    public sealed partial class WaitForFixedUpdate : YieldInstruction { }
+    public sealed partial class WaitForEndOfFrame : YieldInstruction { }
+    public sealed partial class WaitForSeconds : YieldInstruction
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
+    public partial class WaitForSecondsRealtime : CustomYieldInstruction
     {
         readonly float until;
         public WaitForSecondsRealtime(float time) { until = Time.unscaledTime + time; }
         public override bool keepWaiting => Time.unscaledTime < until;
     }
-    public abstract class CustomYieldInstruction : IEnumerator
+    public abstract partial class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
         public object Current => null;
         public bool MoveNext() => keepWaiting;
         public void Reset() { }
     }
-    public sealed class WaitUntil : CustomYieldInstruction
+    public sealed partial class WaitUntil : CustomYieldInstruction
     {
         readonly Func<bool> predicate;
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => !predicate();
     }
-    public sealed class WaitWhile : CustomYieldInstruction
+    public sealed partial class WaitWhile : CustomYieldInstruction
     {
         readonly Func<bool> predicate;
         public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => predicate();
     }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed partial class Coroutine : YieldInstruction
     {
         readonly MonoBehaviour owner;
         internal readonly IEnumerator Routine;
@@ -276,7 +276,7 @@ namespace UnityEngine
         internal bool IsChild => Parent != null;
     }
 
-    public static class Time
+    public static partial class Time
     {
         public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1f;
@@ -293,7 +293,7 @@ namespace UnityEngine
 
     public enum LogType { Error, Assert, Warning, Log, Exception }
 
-    public static class Debug
+    public static partial class Debug
     {
         /// <summary>Every line logged, in order, with its type: what the host program prints.</summary>
         public static readonly List<(LogType type, string text)> Lines = new List<(LogType, string)>();

@@ -11,7 +11,7 @@ namespace UnityEngine
     public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-    public sealed class GameObject : Object
+    public sealed partial class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfField = true;
@@ -157,7 +157,7 @@ namespace UnityEngine
         }
     }
 
-    public class Component : Object
+    public partial class Component : Object
     {
         internal GameObject gameObjectField;
         public GameObject gameObject { get => gameObjectField; internal set => gameObjectField = value; }
@@ -189,7 +189,7 @@ namespace UnityEngine
         public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.BroadcastMessage(methodName, value, options);
     }
 
-    public class Behaviour : Component
+    public partial class Behaviour : Component
     {
         bool enabledField = true;
         public bool enabled
@@ -206,7 +206,7 @@ namespace UnityEngine
         public bool isActiveAndEnabled => enabled && gameObject && gameObject.activeInHierarchy;
     }
 
-    public class MonoBehaviour : Behaviour
+    public partial class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -245,7 +245,7 @@ namespace UnityEngine
 namespace UnityEngine
 {
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
+    public sealed partial class RequireComponent : Attribute
     {
         public Type m_Type0, m_Type1, m_Type2;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }

@@ -7,7 +7,7 @@ using System.Linq;
 namespace UnityEngine
 {
     [Serializable]
-    public struct Vector2
+    public partial struct Vector2
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
@@ -36,7 +36,7 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct Vector3
+    public partial struct Vector3
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
@@ -104,7 +104,7 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct Vector4
+    public partial struct Vector4
     {
         public float x, y, z, w;
         public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
@@ -113,14 +113,14 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct Vector3Int
+    public partial struct Vector3Int
     {
         public int x, y, z;
         public Vector3Int(int x, int y, int z) { this.x = x; this.y = y; this.z = z; }
     }
 
     [Serializable]
-    public struct Quaternion
+    public partial struct Quaternion
     {
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
@@ -221,7 +221,7 @@ namespace UnityEngine
         public override string ToString() => $"({x:F5}, {y:F5}, {z:F5}, {w:F5})";
     }
 
-    public static class Mathf
+    public static partial class Mathf
     {
         public const float PI = (float)Math.PI;
         public const float Infinity = float.PositiveInfinity;
@@ -266,7 +266,7 @@ namespace UnityEngine
         public static float PerlinNoise(float x, float y) => (Sin(x * 12.9898f + y * 78.233f) + 1f) * 0.5f;
     }
 
-    public static class Random
+    public static partial class Random
     {
         static System.Random rng = new System.Random(12345);
         public static void InitState(int seed) => rng = new System.Random(seed);
@@ -283,7 +283,7 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct Color
+    public partial struct Color
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
@@ -332,7 +332,7 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct Color32
+    public partial struct Color32
     {
         public byte r, g, b, a;
         public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
@@ -341,7 +341,7 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct Rect
+    public partial struct Rect
     {
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
@@ -350,7 +350,7 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct Bounds
+    public partial struct Bounds
     {
         public Vector3 center, extents;
         public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
@@ -363,7 +363,7 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct Keyframe
+    public partial struct Keyframe
     {
         public float time, value, inTangent, outTangent;
         public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = outTangent = 0f; }
@@ -373,7 +373,7 @@ namespace UnityEngine
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
 
     [Serializable]
-    public class AnimationCurve
+    public partial class AnimationCurve
     {
         public Keyframe[] keys = new Keyframe[0];
         public WrapMode preWrapMode, postWrapMode;
@@ -402,13 +402,13 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct GradientColorKey
+    public partial struct GradientColorKey
     {
         public Color color; public float time;
         public GradientColorKey(Color col, float time) { color = col; this.time = time; }
     }
     [Serializable]
-    public struct GradientAlphaKey
+    public partial struct GradientAlphaKey
     {
         public float alpha, time;
         public GradientAlphaKey(float alpha, float time) { this.alpha = alpha; this.time = time; }
@@ -416,7 +416,7 @@ namespace UnityEngine
     public enum GradientMode { Blend, Fixed }
 
     [Serializable]
-    public class Gradient
+    public partial class Gradient
     {
         public GradientColorKey[] colorKeys = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
         public GradientAlphaKey[] alphaKeys = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
@@ -440,7 +440,7 @@ namespace UnityEngine
     }
 
     [Serializable]
-    public struct LayerMask
+    public partial struct LayerMask
     {
         static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
         int m_Mask;
@@ -459,14 +459,14 @@ namespace UnityEngine
         public static int GetMask(params string[] layerNames) => layerNames.Aggregate(0, (m, n) => m | 1 << NameToLayer(n));
     }
 
-    public struct Ray
+    public partial struct Ray
     {
         public Vector3 origin, direction;
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
         public Vector3 GetPoint(float d) => origin + direction * d;
     }
 
-    public struct Matrix4x4
+    public partial struct Matrix4x4
     {
         public static Matrix4x4 identity => default;
     }

@@ -12,7 +12,7 @@ namespace UnityEngine
     public enum ParticleSystemStopBehavior { StopEmittingAndClear, StopEmitting }
     public enum ParticleSystemScalingMode { Hierarchy, Local, Shape }
 
-    public class ParticleSystem : Component
+    public partial class ParticleSystem : Component
     {
         [Serializable]
         public struct MinMaxCurve
@@ -150,7 +150,7 @@ namespace UnityEngine
         public bool IsAlive(bool withChildren) => IsAlive();
     }
 
-    public class ParticleSystemRenderer : Renderer
+    public partial class ParticleSystemRenderer : Renderer
     {
         public ParticleSystemRenderMode renderMode;
         public Material trailMaterial;

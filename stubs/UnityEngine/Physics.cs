@@ -13,7 +13,7 @@ namespace UnityEngine
     public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic, ContinuousSpeculative }
     public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
 
-    public class Rigidbody : Component
+    public partial class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
         public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f, sleepThreshold = 0.005f;
@@ -64,9 +64,9 @@ namespace UnityEngine
         public Vector3 GetPointVelocity(Vector3 p) => velocity;
     }
 
-    public class PhysicMaterial : Object { public float bounciness, dynamicFriction, staticFriction; }
+    public partial class PhysicMaterial : Object { public float bounciness, dynamicFriction, staticFriction; }
 
-    public class Collider : Component
+    public partial class Collider : Component
     {
         public bool enabled = true;
         public bool isTrigger;
@@ -87,32 +87,32 @@ namespace UnityEngine
         public Vector3 ClosestPointOnBounds(Vector3 p) => bounds.ClosestPoint(p);
         public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) => Physics.RayBox(this, ray, maxDistance, out hit);
     }
-    public class BoxCollider : Collider
+    public partial class BoxCollider : Collider
     {
         public Vector3 center, size = Vector3.one;
         internal override Vector3 LocalSize => size;
         internal override Vector3 LocalCenter => center;
     }
-    public class SphereCollider : Collider
+    public partial class SphereCollider : Collider
     {
         public Vector3 center; public float radius = 0.5f;
         internal override Vector3 LocalSize => Vector3.one * radius * 2f;
         internal override Vector3 LocalCenter => center;
     }
-    public class CapsuleCollider : Collider
+    public partial class CapsuleCollider : Collider
     {
         public Vector3 center; public float radius = 0.5f, height = 2f; public int direction = 1;
         internal override Vector3 LocalSize { get { Vector3 s = Vector3.one * radius * 2f; s[direction] = Math.Max(height, radius * 2f); return s; } }
         internal override Vector3 LocalCenter => center;
     }
-    public class MeshCollider : Collider
+    public partial class MeshCollider : Collider
     {
         public bool convex; public Mesh sharedMesh;
     }
-    public class TerrainCollider : Collider { }
-    public class WheelCollider : Collider { public float radius = 0.5f, motorTorque, brakeTorque, steerAngle; }
+    public partial class TerrainCollider : Collider { }
+    public partial class WheelCollider : Collider { public float radius = 0.5f, motorTorque, brakeTorque, steerAngle; }
 
-    public struct RaycastHit
+    public partial struct RaycastHit
     {
         public Vector3 point, normal;
         public float distance;
@@ -121,13 +121,13 @@ namespace UnityEngine
         public Rigidbody rigidbody => collider ? collider.attachedRigidbody : null;
     }
 
-    public struct ContactPoint
+    public partial struct ContactPoint
     {
         public Vector3 point, normal;
         public Collider thisCollider, otherCollider;
     }
 
-    public class Collision
+    public partial class Collision
     {
         public Collider collider { get; internal set; }
         public Vector3 relativeVelocity { get; internal set; }
@@ -140,7 +140,7 @@ namespace UnityEngine
         public Rigidbody rigidbody => collider ? collider.attachedRigidbody : null;
     }
 
-    public static class Physics
+    public static partial class Physics
     {
         public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
         public const int DefaultRaycastLayers = -5;

@@ -8,7 +8,7 @@ using UnityEngine.Rendering;
 
 namespace UnityEngine
 {
-    public class Shader : Object
+    public partial class Shader : Object
     {
         static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
         public static Shader Find(string name)
@@ -19,7 +19,7 @@ namespace UnityEngine
         public static int PropertyToID(string name) => name.GetHashCode();
     }
 
-    public class Material : Object
+    public partial class Material : Object
     {
         public Shader shader;
         public Color color = Color.white;
@@ -64,14 +64,14 @@ namespace UnityEngine
     public enum TextureWrapMode { Repeat, Clamp, Mirror, MirrorOnce }
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
-    public class Texture : Object
+    public partial class Texture : Object
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
         public FilterMode filterMode;
         public TextureWrapMode wrapMode;
     }
-    public class Texture2D : Texture
+    public partial class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
@@ -87,13 +87,13 @@ namespace UnityEngine
             return true;
         }
     }
-    public static class ImageConversion
+    public static partial class ImageConversion
     {
         public static bool LoadImage(this Texture2D tex, byte[] data, bool markNonReadable) => tex.LoadImage(data);
     }
-    public class RenderTexture : Texture { }
+    public partial class RenderTexture : Texture { }
 
-    public class Sprite : Object
+    public partial class Sprite : Object
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
@@ -102,7 +102,7 @@ namespace UnityEngine
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => Create(texture, rect, pivot);
     }
 
-    public class Mesh : Object
+    public partial class Mesh : Object
     {
         public Vector3[] vertices = new Vector3[0];
         public Vector3[] normals = new Vector3[0];
@@ -118,7 +118,7 @@ namespace UnityEngine
         public void Clear() { vertices = new Vector3[0]; triangles = new int[0]; }
     }
 
-    public class MeshFilter : Component
+    public partial class MeshFilter : Component
     {
         public Mesh sharedMesh;
         public Mesh mesh { get => sharedMesh; set => sharedMesh = value; }
@@ -129,7 +129,7 @@ namespace UnityEngine
     public enum LineAlignment { View, TransformZ, Local = 1 }
     public enum LineTextureMode { Stretch, Tile, DistributePerSegment, RepeatPerSegment }
 
-    public class Renderer : Component
+    public partial class Renderer : Component
     {
         public bool enabled = true;
         public Material[] sharedMaterials = new Material[0];
@@ -149,8 +149,8 @@ namespace UnityEngine
         public Material[] materials { get => sharedMaterials.ToArray(); set => sharedMaterials = value?.ToArray() ?? new Material[0]; }
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
-    public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer
+    public partial class MeshRenderer : Renderer { }
+    public partial class SkinnedMeshRenderer : Renderer
     {
         public Mesh sharedMesh;
         public Transform[] bones = new Transform[0];
@@ -160,7 +160,7 @@ namespace UnityEngine
         public void SetBlendShapeWeight(int i, float w) { }
         public void BakeMesh(Mesh m) { m.vertices = sharedMesh ? sharedMesh.vertices : new Vector3[0]; }
     }
-    public class TrailRenderer : Renderer
+    public partial class TrailRenderer : Renderer
     {
         public float time = 5f, widthMultiplier = 1f, startWidth = 1f, endWidth = 1f, minVertexDistance = 0.1f, shadowBias;
         public AnimationCurve widthCurve = new AnimationCurve(new Keyframe(0, 1));
@@ -173,7 +173,7 @@ namespace UnityEngine
         public int positionCount { get; private set; }
         public void Clear() => positionCount = 0;
     }
-    public class LineRenderer : Renderer
+    public partial class LineRenderer : Renderer
     {
         public float startWidth = 1f, endWidth = 1f, widthMultiplier = 1f;
         public AnimationCurve widthCurve = new AnimationCurve(new Keyframe(0, 1));
@@ -192,14 +192,14 @@ namespace UnityEngine
 
     public enum LightType { Spot, Directional, Point, Area }
     public enum LightShadows { None, Hard, Soft }
-    public class Light : Behaviour
+    public partial class Light : Behaviour
     {
         public Color color = Color.white;
         public float intensity = 1f, range = 10f, spotAngle = 30f, shadowStrength = 1f, bounceIntensity = 1f;
         public LightType type = LightType.Point;
         public LightShadows shadows;
     }
-    public class Camera : Behaviour
+    public partial class Camera : Behaviour
     {
         public static Camera main => FindObjectOfType<Camera>();
         public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f;
@@ -210,12 +210,12 @@ namespace UnityEngine
     }
 
     // ---- audio ----
-    public class AudioClip : Object
+    public partial class AudioClip : Object
     {
         public float length;
         public int samples, channels = 1, frequency = 44100;
     }
-    public class AudioSource : Behaviour
+    public partial class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f, pitch = 1f, spatialBlend, minDistance = 1f, maxDistance = 500f, time, panStereo, dopplerLevel = 1f, spread;
@@ -237,17 +237,17 @@ namespace UnityEngine
     public enum AudioRolloffMode { Logarithmic, Linear, Custom }
 
     // ---- animation ----
-    public class RuntimeAnimatorController : Object
+    public partial class RuntimeAnimatorController : Object
     {
         public AnimationClip[] animationClips = new AnimationClip[0];
     }
-    public class AnimatorOverrideController : RuntimeAnimatorController
+    public partial class AnimatorOverrideController : RuntimeAnimatorController
     {
         public RuntimeAnimatorController runtimeAnimatorController;
     }
-    public class AnimationClip : Object { public float length = 1f; public bool legacy; public WrapMode wrapMode; }
-    public class Avatar : Object { }
-    public class Animator : Behaviour
+    public partial class AnimationClip : Object { public float length = 1f; public bool legacy; public WrapMode wrapMode; }
+    public partial class Avatar : Object { }
+    public partial class Animator : Behaviour
     {
         public RuntimeAnimatorController runtimeAnimatorController;
         public Avatar avatar;
@@ -267,7 +267,7 @@ namespace UnityEngine
         public void Play(string state, int layer, float normalizedTime) => Play(state);
         public void Rebind() { }
     }
-    public class Animation : Behaviour
+    public partial class Animation : Behaviour
     {
         public AnimationClip clip;
         public bool playAutomatically = true;
@@ -277,13 +277,13 @@ namespace UnityEngine
     }
 
     // ---- assets ----
-    public class ScriptableObject : Object
+    public partial class ScriptableObject : Object
     {
         public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
         public static ScriptableObject CreateInstance(Type t) => (ScriptableObject)Activator.CreateInstance(t, true);
     }
 
-    public class TextAsset : Object
+    public partial class TextAsset : Object
     {
         public string text = "";
         public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
@@ -295,7 +295,7 @@ namespace UnityEngine
     /// An asset bundle. The plug-in's bundle is missing art: its placeholder is a text list of
     /// "kind name" lines, and each asset handed out is a blank object of that kind, made once.
     /// </summary>
-    public class AssetBundle : Object
+    public partial class AssetBundle : Object
     {
         readonly Dictionary<string, Object> assets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, string> kinds = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -368,6 +368,6 @@ namespace UnityEngine.Rendering
 
 namespace UnityEngine.Audio
 {
-    public class AudioMixerGroup : Object { }
-    public class AudioMixer : Object { }
+    public partial class AudioMixerGroup : Object { }
+    public partial class AudioMixer : Object { }
 }

@@ -9,7 +9,7 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single, Additive }
 
-    public struct Scene
+    public partial struct Scene
     {
         readonly string m_name;
         readonly int m_handle;
@@ -30,7 +30,7 @@ namespace UnityEngine.SceneManagement
         public override int GetHashCode() => m_name?.GetHashCode() ?? 0;
     }
 
-    public static class SceneManager
+    public static partial class SceneManager
     {
         static int next = 1;
         /// <summary>What each scene holds: a builder the game's stand-in registers by scene name.</summary>
@@ -66,7 +66,7 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine
 {
-    public static class Resources
+    public static partial class Resources
     {
         public static T[] FindObjectsOfTypeAll<T>() where T : Object => FindObjectsOfTypeAll(typeof(T)).Cast<T>().ToArray();
         public static Object[] FindObjectsOfTypeAll(Type type) => Object.live.Where(o => !o.destroyed && type.IsInstanceOfType(o)).ToArray();
@@ -75,7 +75,7 @@ namespace UnityEngine
         public static void UnloadUnusedAssets() { }
     }
 
-    public static class Application
+    public static partial class Application
     {
         public static bool isPlaying => true;
         public static bool isEditor => false;
@@ -95,7 +95,7 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
     [Serializable]
-    public class UnityEvent
+    public partial class UnityEvent
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
@@ -105,7 +105,7 @@ namespace UnityEngine.Events
         public int GetPersistentEventCount() => 0;
     }
     [Serializable]
-    public class UnityEvent<T0>
+    public partial class UnityEvent<T0>
     {
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
