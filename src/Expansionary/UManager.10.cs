@@ -123,5 +123,24 @@ namespace Expansionary
                 }
             }
         }
+        /// <summary>
+        /// Turns an image that ships inside the plug-in (an embedded resource of that name) into a
+        /// sprite, as Utility.LoadBundleTextureToSprite does for the bundle's textures.
+        /// </summary>
+        public class CustomSprite
+        {
+            public static Sprite Image2Sprite(string name)
+            {
+                Texture2D s = new Texture2D(2, 2);
+                using (Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(name))
+                using (MemoryStream memory = new MemoryStream())
+                {
+                    stream.CopyTo(memory);
+                    s.LoadImage(memory.ToArray());
+                }
+                s.filterMode = FilterMode.Point;
+                return Sprite.Create(s, new Rect(0, 0, s.width, s.height), new Vector2(0.5f, 0.5f));
+            }
+        }
     }
 }

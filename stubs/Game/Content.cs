@@ -16,20 +16,21 @@ namespace Landfall.TABS
         public UnitBlueprint[] Units = new UnitBlueprint[0];
         public bool m_displayFaction = true;
     }
+}
 
-    public partial interface ISaveLoaderService
-    {
-        bool HasUnlockedSecret(string secret);
-        void UnlockSecret(string secret);
-    }
+// The save loader service is in the global namespace, as the game keeps it.
+public partial interface ISaveLoaderService
+{
+    bool HasUnlockedSecret(string secret);
+    void UnlockSecret(string secret);
+}
 
-    /// <summary>The player's save: it starts with nothing unlocked.</summary>
-    public partial class SaveLoaderService : ISaveLoaderService
-    {
-        readonly HashSet<string> unlockedSecrets = new HashSet<string>();
-        public bool HasUnlockedSecret(string secret) => unlockedSecrets.Contains(secret);
-        public void UnlockSecret(string secret) => unlockedSecrets.Add(secret);
-    }
+/// <summary>The player's save: it starts with nothing unlocked.</summary>
+public partial class SaveLoaderService : ISaveLoaderService
+{
+    readonly HashSet<string> unlockedSecrets = new HashSet<string>();
+    public bool HasUnlockedSecret(string secret) => unlockedSecrets.Contains(secret);
+    public void UnlockSecret(string secret) => unlockedSecrets.Add(secret);
 }
 
 namespace Landfall.TABS.Workshop

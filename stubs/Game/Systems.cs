@@ -47,43 +47,44 @@ namespace Landfall.TABS.AI.Systems
     }
 }
 
+// The game keeps its service locator, sound and particle players in the global namespace.
+/// <summary>The game's service locator: a live object that serves the game's services by type.</summary>
+public partial class ServiceLocator : MonoBehaviour
+{
+    static readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
+    public static T GetService<T>() where T : class
+    {
+        if (!FindObjectOfType<ServiceLocator>()) return null;
+        if (services.TryGetValue(typeof(T), out object s) && s != null && !(s is UnityEngine.Object o && !o)) return (T)s;
+        return services.Values.OfType<T>().FirstOrDefault();
+    }
+    public static void AddService<T>(T service) where T : class => services[typeof(T)] = service;
+    public static void RemoveService<T>() where T : class => services.Remove(typeof(T));
+}
+
+public partial class SoundEffectVariations
+{
+    public enum MaterialType { Default, None, Mixed, Metal, Wood, Flesh, Common, Stone, Cloth }
+}
+
+/// <summary>Plays named sound effects; nothing is heard, each request is kept.</summary>
+public partial class SoundPlayer : MonoBehaviour
+{
+    public readonly List<(string name, float volume, Vector3 position)> played = new List<(string, float, Vector3)>();
+    public void PlaySoundEffect(string name, float volume, Vector3 position, SoundEffectVariations.MaterialType material = SoundEffectVariations.MaterialType.Default, Transform parent = null, float pitch = 1f)
+        => played.Add((name, volume, position));
+}
+
+/// <summary>Plays particle effects; nothing is drawn, each request is kept.</summary>
+public partial class ParticlePlayer : MonoBehaviour
+{
+    public readonly List<(string name, Vector3 position)> played = new List<(string, Vector3)>();
+    public void PlayEffect(int id, Vector3 position, Vector3 direction) => played.Add((id.ToString(), position));
+    public void PlayEffect(string name, Vector3 position, Vector3 direction) => played.Add((name, position));
+}
+
 namespace Landfall.TABS
 {
-    /// <summary>The game's service locator: a live object that serves the game's services by type.</summary>
-    public partial class ServiceLocator : MonoBehaviour
-    {
-        static readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
-        public static T GetService<T>() where T : class
-        {
-            if (!FindObjectOfType<ServiceLocator>()) return null;
-            if (services.TryGetValue(typeof(T), out object s) && s != null && !(s is UnityEngine.Object o && !o)) return (T)s;
-            return services.Values.OfType<T>().FirstOrDefault();
-        }
-        public static void AddService<T>(T service) where T : class => services[typeof(T)] = service;
-        public static void RemoveService<T>() where T : class => services.Remove(typeof(T));
-    }
-
-    public partial class SoundEffectVariations
-    {
-        public enum MaterialType { Default, None, Mixed, Metal, Wood, Flesh, Common, Stone, Cloth }
-    }
-
-    /// <summary>Plays named sound effects; nothing is heard, each request is kept.</summary>
-    public partial class SoundPlayer : MonoBehaviour
-    {
-        public readonly List<(string name, float volume, Vector3 position)> played = new List<(string, float, Vector3)>();
-        public void PlaySoundEffect(string name, float volume, Vector3 position, SoundEffectVariations.MaterialType material = SoundEffectVariations.MaterialType.Default, Transform parent = null, float pitch = 1f)
-            => played.Add((name, volume, position));
-    }
-
-    /// <summary>Plays particle effects; nothing is drawn, each request is kept.</summary>
-    public partial class ParticlePlayer : MonoBehaviour
-    {
-        public readonly List<(string name, Vector3 position)> played = new List<(string, Vector3)>();
-        public void PlayEffect(int id, Vector3 position, Vector3 direction) => played.Add((id.ToString(), position));
-        public void PlayEffect(string name, Vector3 position, Vector3 direction) => played.Add((name, position));
-    }
-
     public partial class SettingsInstance
     {
         public string m_settingsKey;
