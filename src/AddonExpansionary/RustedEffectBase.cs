@@ -44,7 +44,7 @@ namespace AddonExpansionary
 			// itself.
 			damage = data.health * 0.2f;
 			unit.DealDamage(damage * damageMultiplier);
-			health.TakeDamage(damage* damageMultiplier);
+			health.TakeDamage(damage* damageMultiplier, Vector3.zero);
 			ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/GhostScreamLift", 1.5f, unit.data.mainRig.position);
 			// The loop pushes the main rig once per rig, so the upward force scales with the rig
 			// count.

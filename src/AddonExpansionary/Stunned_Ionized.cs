@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Landfall.TABS;
-using Local.Mods.Savage.UnitEffects.Scripts;
 using SLMA;
 using UnityEngine;
 using Landfall.TABS.AI.Systems;

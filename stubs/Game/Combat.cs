@@ -118,10 +118,11 @@ namespace TFBGames
 
     public partial class HoldingHandler : MonoBehaviour
     {
-        public enum HandType { Right, Left }
+        public enum HandType { Right, Left, right = Right, left = Left }
+        public enum HandActivity { None, Hold, WeaponReady, HoldingWeaponRight }
         public Transform rightHand, leftHand;
         public Holdable rightObject, leftObject;
-        public float rightHandActivity = 1f, leftHandActivity = 1f;
+        public HandActivity rightHandActivity, leftHandActivity;
 
         /// <summary>Puts the holdable in the free hand (right first) and makes it the unit's weapon there.</summary>
         public void GrabObject(Holdable holdable, bool right)

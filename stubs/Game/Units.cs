@@ -12,7 +12,7 @@ namespace Landfall.TABS
 
     public partial class Unit : MonoBehaviour
     {
-        public enum UnitType { Warrior, Vehicle, Bird, Special }
+        public enum UnitType { Warrior, Vehicle, Bird, Special, Warmachine }
         public enum RigTypes { Humanoid, Vehicle, Other }
         public DataHandler data;
         public Team Team;
