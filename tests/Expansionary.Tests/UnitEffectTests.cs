@@ -6,15 +6,21 @@ using Xunit;
 
 // Unit effects: a red blast or shot hands the effect to a blue unit through the game's add-effect
 // paths; each test checks what the effect changed on that unit.
-public class UnitEffectTests
+public class UnitEffectTests : System.IDisposable
 {
-    static Unit Blue(float x, float health)
+    readonly System.Collections.Generic.List<GameObject> made = new System.Collections.Generic.List<GameObject>();
+    public void Dispose() { foreach (GameObject g in made) if (g) Object.DestroyImmediate(g); }
+
+    Unit Blue(float x, float health)
     {
+        Time.timeScale = 1f;
         GameContent.Boot();
         Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20);
         var bp = ScriptableObject.CreateInstance<UnitBlueprint>();
         bp.health = health;
-        return bp.Spawn(new Vector3(x, 0, 0), Quaternion.identity, Team.Blue)[0].GetComponent<Unit>();
+        GameObject go = bp.Spawn(new Vector3(x, 0, 0), Quaternion.identity, Team.Blue)[0];
+        made.Add(go);
+        return go.GetComponent<Unit>();
     }
 
     // The effect prefab, kept as an asset as the plug-in's pool keeps it.
@@ -173,6 +179,7 @@ public class UnitEffectTests
         Engine.Step(50);
         Assert.False(u);
         Unit undead = Object.FindObjectsOfType<Unit>().Single(x => Vector3.Distance(x.data.mainRig.position, at) < 1f);
+        made.Add(undead.gameObject);
         Assert.Equal(Team.Red, undead.Team);
         Assert.False(undead.data.Dead);
     }
