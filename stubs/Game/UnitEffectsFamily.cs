@@ -113,7 +113,10 @@ public partial class WeaponHandler
 
 public partial class HoldingHandler
 {
+    // The joints that hold a weapon in the hands; private, as in the game, where they are set by name.
+#pragma warning disable CS0169
     ConfigurableJoint leftHandJoint, rightHandJoint;
+#pragma warning restore CS0169
 }
 
 public static partial class JointActions
