@@ -11,7 +11,7 @@ public class SetPropItemGearType : MonoBehaviour
         var propItem = GetComponentInChildren<PropItem>();
         var gearType = propItem.GearT;
 
-        gearType = gearTypeIs;
+        propItem.GearT = gearTypeIs;
     }
 
 }

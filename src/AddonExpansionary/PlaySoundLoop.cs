@@ -1,4 +1,5 @@
 using HarmonyLib;
+using Landfall.TABS;
 
 namespace AddonExpansionary
 {

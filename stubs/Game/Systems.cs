@@ -89,8 +89,8 @@ namespace Landfall.TABS
         public string m_settingsKey;
         public int currentValue;
         public float currentSliderValue;
-        public event Action<SettingsInstance> OnValueChanged;
-        public void SetValue(int v) { currentValue = v; OnValueChanged?.Invoke(this); }
+        public event Action<int> OnValueChanged;
+        public void SetValue(int v) { currentValue = v; OnValueChanged?.Invoke(v); }
     }
 
     public partial class GlobalSettingsHandler : MonoBehaviour

@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
 using AddonExpansionary;
+using Landfall.TABS;
 using UnityEngine;
 using Xunit;
 
@@ -138,5 +141,234 @@ public class LooksAndMotionTests
         Assert.True(ps[0].rotationOverLifetime.enabled && ps[0].rotationOverLifetime.separateAxes);
         Assert.Equal(9f, ps[0].rotationOverLifetime.z.constant);
         Assert.False(ps[1].rotationOverLifetime.enabled);
+    }
+
+    static void Boot()
+    {
+        GameContent.Boot();
+        Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20);
+    }
+
+    static GameObject Spawn(Team team, float x) => ScriptableObject.CreateInstance<UnitBlueprint>().Spawn(new Vector3(x, 0, 0), Quaternion.identity, team)[0];
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent.transform);
+        return go;
+    }
+
+    [Fact]
+    public void Local_rotation_setters_apply_euler_angles_or_a_raw_quaternion_at_start()
+    {
+        var a = new GameObject("lrot a"); var ca = a.AddComponent<ChangeLRotationXYZ>();
+        ca.xscale = 10; ca.yscale = 20; ca.zscale = 30;
+        var b = new GameObject("lrot b"); var cb = b.AddComponent<ChangeLRotationVector3XYZ>();
+        cb.xscale = 40; cb.yscale = 50; cb.zscale = 60;
+        var c = new GameObject("lrot c"); var cc = c.AddComponent<ChangeRotationVector>();
+        cc.yscale = Mathf.Sqrt(0.5f); cc.wscale = Mathf.Sqrt(0.5f);
+        Engine.Step();
+        Assert.True(a.transform.localRotation == Quaternion.Euler(10, 20, 30));
+        Assert.True(b.transform.localRotation == Quaternion.Euler(40, 50, 60));
+        Assert.Equal(90f, c.transform.localEulerAngles.y, 3);
+    }
+
+    [Fact]
+    public void Position_and_size_setters_change_the_local_transform_at_start()
+    {
+        var root = new GameObject("pos root") { transform = { position = new Vector3(7100, 0, 0) } };
+        var p = Child(root, "pos"); var cp = p.AddComponent<ChangePositionVector>();
+        cp.xscale = 1; cp.yscale = 2; cp.zscale = 3;
+        var m = new GameObject("mul"); m.transform.localScale = new Vector3(1, 2, 3);
+        m.AddComponent<ChangeSizeMultiplied>().size = 2f;
+        var v = new GameObject("vec"); v.transform.localScale = new Vector3(9, 9, 9);
+        var cv = v.AddComponent<ChangeSizeVector3>(); cv.xscale = 4; cv.zscale = 5;
+        Engine.Step();
+        Assert.Equal(new Vector3(1, 2, 3), p.transform.localPosition);
+        Assert.Equal(new Vector3(7101, 2, 3), p.transform.position);
+        Assert.Equal(new Vector3(2, 4, 6), m.transform.localScale);
+        Assert.Equal(new Vector3(4, 1, 5), v.transform.localScale);
+    }
+
+    [Fact]
+    public void RotateGlobeTurn_spins_its_object_and_asks_for_a_sound_each_frame()
+    {
+        Boot();
+        var go = new GameObject("globe") { transform = { position = new Vector3(7200, 0, 0) } };
+        var globe = Child(go, "ball");
+        go.AddComponent<RotateGlobeTurn>().objectToSpin = globe;
+        var sounds = ServiceLocator.GetService<SoundPlayer>().played;
+        Engine.Step(3);
+        float angle = Quaternion.Angle(Quaternion.identity, globe.transform.localRotation);
+        Assert.InRange(angle, 3 * 100f * Time.deltaTime, 3 * 180f * Time.deltaTime * Mathf.Sqrt(3f));
+        Assert.Equal(3, sounds.Count(s => s.name == "Effects/TombStonePush" && s.position == go.transform.position));
+    }
+
+    [Fact]
+    public void RotatePuppetry_and_RotateYTurn_spin_about_world_axes()
+    {
+        var p = new GameObject("puppetry"); var pz = Child(p, "spin");
+        p.AddComponent<RotatePuppetry>().objectToSpin = pz;
+        var y = new GameObject("yturn"); var yz = Child(y, "spin");
+        y.transform.rotation = Quaternion.Euler(90, 0, 0);
+        y.AddComponent<RotateYTurn>().objectToSpin = yz;
+        Engine.Step(2);
+        Assert.True(pz.transform.rotation == Quaternion.Euler(20, 0, 0));
+        Assert.True(yz.transform.rotation == Quaternion.Euler(0, 200f * Time.deltaTime, 0) * Quaternion.Euler(90, 0, 0));
+    }
+
+    [Fact]
+    public void RandomRotationLR_sets_a_random_local_rotation()
+    {
+        var parent = new GameObject("rr parent"); parent.transform.rotation = Quaternion.Euler(0, 90, 0);
+        var a = Child(parent, "rr local"); a.AddComponent<RandomRotationLR>();
+        var b = Child(parent, "rr world"); b.AddComponent<RandomRotationLR>().UseRotation = true;
+        Engine.Step();
+        Assert.False(a.transform.localRotation == Quaternion.identity);
+        Assert.False(b.transform.rotation == parent.transform.rotation);
+        Assert.False(a.transform.localRotation == b.transform.localRotation);
+    }
+
+    [Fact]
+    public void ParticleSetRainbow_tints_the_renderer_materials_and_moves_the_hue()
+    {
+        var (root, ps) = WithParticles(1);
+        var r = ps[0].gameObject.AddComponent<ParticleSystemRenderer>();
+        r.material = new Material(Shader.Find("Standard"));
+        r.trailMaterial = new Material(Shader.Find("Standard"));
+        root.AddComponent<ParticleSetRainbow>();
+        Engine.Step();
+        Color first = r.material.color;
+        Engine.Step();
+        Color.RGBToHSV(first, out float h1, out _, out _);
+        Color.RGBToHSV(r.material.color, out float h2, out _, out float v2);
+        Assert.NotEqual(Color.white, first);
+        Assert.Equal(r.material.color, r.trailMaterial.color);
+        Assert.Equal(2f, v2, 3);
+        Assert.Equal(Time.deltaTime * 0.25f, Mathf.Repeat(h2 - h1, 1f), 3);
+    }
+
+    [Fact]
+    public void Particle_shape_changers_set_box_scale_and_type()
+    {
+        var (box, pb) = WithParticles(1);
+        var cb = box.AddComponent<ParticleShapeBoxChanger>(); cb.xvalue = 1; cb.yvalue = 2; cb.zvalue = 3;
+        var (type, pt) = WithParticles(1);
+        type.AddComponent<ParticleShapeTypeChanger>().shapeType = ParticleSystemShapeType.Donut;
+        var (scale, psc) = WithParticles(1);
+        var cs = scale.AddComponent<ParticleShapeChanger>(); cs.xvalue = 4; cs.yvalue = 5; cs.zvalue = 6;
+        Engine.Step();
+        Assert.Equal(new Vector3(1, 2, 3), pb[0].shape.box);
+        Assert.Equal(ParticleSystemShapeType.Donut, pt[0].shape.shapeType);
+        Assert.Equal(new Vector3(4, 5, 6), psc[0].shape.scale);
+    }
+
+    [Fact]
+    public void ParticleSizeBasedDamage_scales_billboard_particles_by_damage()
+    {
+        var proj = new GameObject("dmg proj") { transform = { position = new Vector3(7300, 500, 0) } };
+        proj.AddComponent<ProjectileHit>().damage = 200f;
+        var bill = Child(proj, "bill"); bill.AddComponent<ParticleSystemRenderer>();
+        var mesh = Child(proj, "mesh"); mesh.AddComponent<ParticleSystemRenderer>().renderMode = ParticleSystemRenderMode.Mesh;
+        proj.AddComponent<ParticleSizeBasedDamage>();
+        Engine.Step();
+        Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), bill.transform.localScale);
+        Assert.Equal(Vector3.one, mesh.transform.localScale);
+    }
+
+    [Fact]
+    public void DisableParticleTrail_turns_trails_off_in_every_child()
+    {
+        var (root, ps) = WithParticles(2);
+        ps[0].trails.enabled = ps[1].trails.enabled = true;
+        root.AddComponent<DisableParticleTrail>();
+        Engine.Step();
+        Assert.False(ps[0].trails.enabled);
+        Assert.False(ps[1].trails.enabled);
+    }
+
+    [Fact]
+    public void TeamColoredOutline_adds_an_outline_in_the_team_colour()
+    {
+        var blue = Child(Spawn(Team.Blue, 7400), "outlined"); blue.AddComponent<TeamColoredOutline>();
+        var red = Child(Spawn(Team.Red, 7410), "outlined"); red.AddComponent<TeamColoredOutline>();
+        Engine.Step();
+        Assert.Equal(new Color(0.3f, 0f, 0f), red.GetComponent<Outline>().OutlineColor);
+        Assert.Equal(Outline.Mode.OutlineVisible, blue.GetComponent<Outline>().OutlineMode);
+        Assert.Equal(7f, blue.GetComponent<Outline>().OutlineWidth);
+        Assert.Equal(new Color(0f, 0f, 0.3f), blue.GetComponent<Outline>().OutlineColor);
+    }
+
+    [Fact]
+    public void CustomTeamColoring_uses_the_team_material_and_follows_the_flip_setting()
+    {
+        Boot();
+        var holder = new GameObject("team colored"); holder.AddComponent<TeamHolder>().team = Team.Blue;
+        var part = Child(holder, "part");
+        var r = part.AddComponent<MeshRenderer>();
+        var c = part.AddComponent<CustomTeamColoring>();
+        c.redMat = new Material(Shader.Find("Standard")); c.blueMat = new Material(Shader.Find("Standard"));
+        Engine.Step();
+        Assert.Same(c.blueMat, r.material);
+        var flip = ServiceLocator.GetService<GlobalSettingsHandler>().GetSettingsInstance("GAMEPLAY_FLIP_COLORS");
+        flip.SetValue(1);
+        Assert.Same(c.redMat, r.material);
+        flip.SetValue(0);
+        Assert.Same(c.blueMat, r.material);
+    }
+
+    [Fact]
+    public void PlaySoundLoop_plays_at_start_and_again_after_each_delay()
+    {
+        Boot();
+        var go = new GameObject("looping") { transform = { position = new Vector3(7500, 0, 0) } };
+        var loop = go.AddComponent<PlaySoundLoop>();
+        loop.soundIndication = "Effects/Loop"; loop.delayPerSound = 0.1f;
+        var sounds = ServiceLocator.GetService<SoundPlayer>().played;
+        int Played() => sounds.Count(s => s.name == "Effects/Loop" && s.position == go.transform.position && s.volume == 2f);
+        Engine.Step();
+        Assert.Equal(1, Played());
+        Engine.Step(20);
+        Assert.InRange(Played(), 3, 4);
+    }
+
+    static GameObject Clothes(string name)
+    {
+        if (!SLMALoader.SDic.TryGetValue("clothes", out var clothes)) SLMALoader.SDic["clothes"] = clothes = new Dictionary<string, object>();
+        if (!clothes.TryGetValue(name, out object o))
+        {
+            var go = new GameObject(name); go.AddComponent<MeshRenderer>();
+            Engine.MakeAsset(go);
+            clothes[name] = o = go;
+        }
+        return (GameObject)o;
+    }
+
+    [Fact]
+    public void BloodStains_components_dress_the_blueprint_in_the_nurse_props()
+    {
+        var nurse = new[] { "NurseHair001", "NurseOutfit001", "Sneaker002" }.Select(Clothes).ToArray();
+        var shirt = Clothes("ShirtRolled001"); Clothes("Skirt001"); Clothes("Western_shoes001");
+        var face = new GameObject("FaceBlurred"); Engine.MakeAsset(face);
+        if (!SLMA.UPool.MyPool.GetObject("FaceBlurred")) SLMA.UPool.MyPool.AddObject("FaceBlurred", face, false, HideFlags.DontSave);
+        var egg = Spawn(Team.Red, 7600); egg.AddComponent<BloodStainsEasterEgg>();
+        var chances = Spawn(Team.Red, 7610); chances.AddComponent<BloodStainsChances>();
+        Engine.Step();
+        var eggProps = egg.GetComponentInChildren<Unit>().unitBlueprint.m_props;
+        Assert.Equal(nurse, eggProps.Skip(eggProps.Length - 3));
+        Assert.Equal(new Color(0.4f, 0.1f, 0.1f), shirt.GetComponent<MeshRenderer>().material.color);
+        var props = chances.GetComponentInChildren<Unit>().unitBlueprint.m_props;
+        Assert.Same(SLMA.UPool.MyPool.GetObject("FaceBlurred"), props[0]);
+        Assert.Equal(nurse, props.Skip(props.Length - 3));
+    }
+
+    [Fact]
+    public void SetPropItemGearType_sets_the_prop_gear_type()
+    {
+        var go = new GameObject("prop holder");
+        var prop = Child(go, "prop").AddComponent<PropItem>();
+        go.AddComponent<SetPropItemGearType>().gearTypeIs = UnitRig.GearType.Head;
+        Engine.Step();
+        Assert.Equal(UnitRig.GearType.Head, prop.GearT);
     }
 }
