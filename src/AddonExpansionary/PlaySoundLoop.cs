@@ -1,5 +1,4 @@
 using HarmonyLib;
-using Landfall.TABS;
 
 namespace AddonExpansionary
 {
