@@ -218,6 +218,19 @@ public class LooksAndMotionTests
     }
 
     [Fact]
+    public void LocalRotationVector3_and_LockRotation_set_rotations()
+    {
+        var l = new GameObject("lrv3"); var c = l.AddComponent<LocalRotationVector3>();
+        c.xscale = 15; c.yscale = 25; c.zscale = 35;
+        var parent = new GameObject("locked parent"); parent.transform.rotation = Quaternion.Euler(0, 90, 0);
+        var locked = Child(parent, "locked");
+        var lr = parent.AddComponent<LockRotation>(); lr.objectToLock = locked; lr.rotation = new Vector3(0, 0, 45);
+        Engine.Step();
+        Assert.True(l.transform.localRotation == Quaternion.Euler(15, 25, 35));
+        Assert.True(locked.transform.localRotation == Quaternion.Euler(0, 0, 45));
+    }
+
+    [Fact]
     public void RandomRotationLR_sets_a_random_local_rotation()
     {
         var parent = new GameObject("rr parent"); parent.transform.rotation = Quaternion.Euler(0, 90, 0);
@@ -233,7 +246,7 @@ public class LooksAndMotionTests
     public void ParticleSetRainbow_tints_the_renderer_materials_and_moves_the_hue()
     {
         var (root, ps) = WithParticles(1);
-        var r = ps[0].gameObject.AddComponent<ParticleSystemRenderer>();
+        var r = ps[0].GetComponent<ParticleSystemRenderer>() ?? ps[0].gameObject.AddComponent<ParticleSystemRenderer>();
         r.material = new Material(Shader.Find("Standard"));
         r.trailMaterial = new Material(Shader.Find("Standard"));
         root.AddComponent<ParticleSetRainbow>();
