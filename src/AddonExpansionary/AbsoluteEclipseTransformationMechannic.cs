@@ -2,7 +2,7 @@ using System;
 using Landfall.TABS;
 using Landfall.TABS.GameState;
 using UnityEngine;
-using Expansionary.UManager;
+using static Expansionary.UManager;
 using SLMA.UPool;
 
 namespace AddonExpansionary

@@ -81,7 +81,7 @@ namespace AddonExpansionary
                 if (this.counter >= 0.8f && this.unit.data.distanceToTarget > this.activationRange && this.m_spawnManager != null)
                 {
                     this.counter = 0f;
-                    var gameObject = this.m_spawnManager.SpawnProjectile(this.objectToSpawn, this.unit.data.mainRig.position, Quaternion.identity, data[0], 0, Vector3.down, data[0].data.mainRig.position, data[0].data.mainRig, Vector3.forward, ref projectile);
+                    var gameObject = this.m_spawnManager.SpawnProjectile(this.objectToSpawn, this.unit.data.mainRig.position, Quaternion.identity, data[0], 0, Vector3.down, data[0].data.mainRig.position, data[0].data.mainRig, Vector3.forward, out projectile);
                     gameObject.AddComponent<TeamHolder>().team = this.unit.Team;
                     // The missile must have a SpellTarget, which TrackProj reads to home in.
                     gameObject.GetComponentInChildren<SpellTarget>().rig = data[0].data.mainRig;

@@ -112,6 +112,7 @@ namespace Landfall.TABS
             data.hip = Part("Hip", rigRoot, new Vector3(0, 1f, 0));
             data.torso = Part("Torso", data.hip, new Vector3(0, 0.5f, 0));
             data.head = Part("Head", data.torso, new Vector3(0, 0.5f, 0));
+            data.head.gameObject.AddComponent<Head>();
             data.rightArm = Part("Arm_Right", data.torso, new Vector3(0.4f, 0.3f, 0));
             data.leftArm = Part("Arm_Left", data.torso, new Vector3(-0.4f, 0.3f, 0));
             data.rightHand = Part("Hand_Right", data.rightArm, new Vector3(0.3f, -0.3f, 0));

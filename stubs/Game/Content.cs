@@ -117,7 +117,8 @@ namespace Landfall.TABS
     {
         public Landfall.TABS.Services.TimeState State { get; private set; }
         public float TimeScale => Time.timeScale;
-        public bool AllowZeroTimeScaleForMultiplayer { get; set; }
+        public bool allowZeroTimeScaleForMultiplayer;
+        public void AllowZeroTimeScaleForMultiplayer() => allowZeroTimeScaleForMultiplayer = true;
         public bool locked;
         public void SetState(Landfall.TABS.Services.TimeState state) { State = state; Time.timeScale = state == Landfall.TABS.Services.TimeState.Paused ? 0f : 1f; }
         public void SetTimeScale(float scale) => Time.timeScale = scale;

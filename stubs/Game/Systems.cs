@@ -65,7 +65,7 @@ namespace Landfall.TABS
 
     public partial class SoundEffectVariations
     {
-        public enum MaterialType { Default, None, Mixed, Metal, Wood, Flesh, Common, Stone, Cloth }
+        public enum MaterialType { Default, None, Mixed, Metal, Wood, Flesh, Common, Stone, Cloth, Air }
     }
 
     /// <summary>Plays named sound effects; nothing is heard, each request is kept.</summary>
@@ -116,7 +116,7 @@ namespace Landfall.TABS.Services
         void UnPause();
         void Unlock();
         void ResetAudioMixer();
-        bool AllowZeroTimeScaleForMultiplayer { get; set; }
+        void AllowZeroTimeScaleForMultiplayer();
     }
 }
 
