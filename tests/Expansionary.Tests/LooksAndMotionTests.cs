@@ -301,6 +301,21 @@ public class LooksAndMotionTests
     }
 
     [Fact]
+    public void SoulforgeColorOverLifeTime_gives_every_child_a_black_to_pale_blue_gradient()
+    {
+        var (root, ps) = WithParticles(2);
+        root.AddComponent<SoulforgeColorOverLifeTime>();
+        Engine.Step();
+        foreach (var p in ps)
+        {
+            Assert.True(p.colorOverLifetime.enabled);
+            Assert.Equal(ParticleSystemGradientMode.Gradient, p.colorOverLifetime.color.mode);
+            Assert.Equal(new Color(0.8f, 1f, 1.5f), p.colorOverLifetime.color.colorMax);
+            Assert.Equal(new Color(0.8f, 1f, 1.5f), p.colorOverLifetime.color.gradient.colorKeys[1].color);
+        }
+    }
+
+    [Fact]
     public void TeamColoredOutline_adds_an_outline_in_the_team_colour()
     {
         var blue = Child(Spawn(Team.Blue, 7400), "outlined"); blue.AddComponent<TeamColoredOutline>();
