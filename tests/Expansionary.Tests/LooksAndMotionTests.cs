@@ -384,7 +384,7 @@ public class LooksAndMotionTests
         Engine.Step();
         var eggProps = egg.GetComponentInChildren<Unit>().unitBlueprint.m_props;
         Assert.Equal(nurse, eggProps.Skip(eggProps.Length - 3));
-        Assert.Equal(new Color(0.4f, 0.1f, 0.1f), shirt.GetComponent<MeshRenderer>().material.color);
+        Assert.Equal(new Color(0.4f, 0.1f, 0.1f), shirt.GetComponentInChildren<Renderer>().material.color);
         var props = chances.GetComponentInChildren<Unit>().unitBlueprint.m_props;
         Assert.Same(SLMA.UPool.MyPool.GetObject("FaceBlurred"), props[0]);
         Assert.Equal(nurse, props.Skip(props.Length - 3));
