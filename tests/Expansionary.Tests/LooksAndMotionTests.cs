@@ -151,6 +151,12 @@ public class LooksAndMotionTests
 
     static GameObject Spawn(Team team, float x) => ScriptableObject.CreateInstance<UnitBlueprint>().Spawn(new Vector3(x, 0, 0), Quaternion.identity, team)[0];
 
+    static void Remove(params GameObject[] objects)
+    {
+        foreach (var o in objects) Object.Destroy(o.transform.root.gameObject);
+        Engine.Step();
+    }
+
     static GameObject Child(GameObject parent, string name)
     {
         var go = new GameObject(name);
@@ -325,6 +331,7 @@ public class LooksAndMotionTests
         Assert.Equal(Outline.Mode.OutlineVisible, blue.GetComponent<Outline>().OutlineMode);
         Assert.Equal(7f, blue.GetComponent<Outline>().OutlineWidth);
         Assert.Equal(new Color(0f, 0f, 0.3f), blue.GetComponent<Outline>().OutlineColor);
+        Remove(blue, red);
     }
 
     [Fact]
@@ -388,6 +395,7 @@ public class LooksAndMotionTests
         var props = chances.GetComponentInChildren<Unit>().unitBlueprint.m_props;
         Assert.Same(SLMA.UPool.MyPool.GetObject("FaceBlurred"), props[0]);
         Assert.Equal(nurse, props.Skip(props.Length - 3));
+        Remove(egg, chances);
     }
 
     [Fact]
