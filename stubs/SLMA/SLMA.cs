@@ -31,7 +31,12 @@ public class SLMALoader
         foreach (UnitBlueprint u in db.UnitBlueprints) Cat("blueprints")[u.name.Length > 0 ? u.name : u.Entity.Name] = u;
         foreach (var kv in GameContent.Prefabs) Cat(kv.category)[kv.name] = kv.prefab;
         foreach (Material m in Resources.FindObjectsOfTypeAll<Material>()) if (m.name.Length > 0 && !Cat("materials").ContainsKey(m.name)) Cat("materials")[m.name] = m;
-        foreach (var kv in dic) SDic[kv.Key] = kv.Value;
+        // merged into the live dictionaries, so that entries already put in SDic stay
+        foreach (var kv in dic)
+        {
+            if (!SDic.TryGetValue(kv.Key, out var live)) SDic[kv.Key] = live = new Dictionary<string, object>();
+            foreach (var e in kv.Value) if (!live.ContainsKey(e.Key)) live[e.Key] = e.Value;
+        }
     }
 }
 
@@ -42,13 +47,14 @@ namespace SLMA
         /// <summary>The units created through CreateUnit, by name.</summary>
         public static Dictionary<string, object> SLMADic = new Dictionary<string, object>();
 
-        public static Faction CreateFaction(string name, UnitBlueprint[] units = null, Sprite icon = null, int order = 0)
+        /// <summary>A new faction in the database; the id is its database id (the faction's index, its place in the list, is a field of its own).</summary>
+        public static Faction CreateFaction(string name, UnitBlueprint[] units = null, Sprite icon = null, int id = 0)
         {
             var f = ScriptableObject.CreateInstance<Faction>();
             f.name = name;
             f.Entity.Name = name;
             f.Entity.SpriteIcon = icon;
-            f.index = order;
+            if (id != 0) f.Entity.GUID = new DatabaseID(-1, id);
             f.Units = units ?? new UnitBlueprint[0];
             ContentDatabase.Instance().LandfallContentDatabase.AddFaction(f);
             SLMALoader.SDic.TryGetValue("factions", out var fs);
@@ -135,8 +141,9 @@ namespace SLMA.UPool
             Engine.MakeAsset(obj);
             obj.name = name;
             obj.hideFlags = hideFlags;
+            // an id of 0 asks for a new one, so that objects registered without an id don't replace each other
             if (registerInDatabase)
-                ContentDatabase.Instance().LandfallContentDatabase.Assets[new DatabaseID(-1, id)] = obj;
+                ContentDatabase.Instance().LandfallContentDatabase.Assets[id != 0 ? new DatabaseID(-1, id) : DatabaseID.NewID()] = obj;
             pool[name] = obj;
             return obj;
         }
