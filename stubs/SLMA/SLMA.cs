@@ -134,10 +134,13 @@ namespace SLMA.UPool
     public static class MyPool
     {
         static readonly Dictionary<string, GameObject> pool = new Dictionary<string, GameObject>();
+        static GameObject holder;
 
         public static GameObject AddObject(string name, GameObject source, bool copy, HideFlags hideFlags, Sprite icon = null, int id = 0, bool registerInDatabase = false)
         {
-            GameObject obj = copy ? UnityEngine.Object.Instantiate(source) : source;
+            // copies are made under an inactive holder, so that they never wake up as scene objects
+            if (!holder) { holder = new GameObject("SLMA Pool"); holder.SetActive(false); Engine.MakeAsset(holder); }
+            GameObject obj = copy ? UnityEngine.Object.Instantiate(source, holder.transform) : source;
             Engine.MakeAsset(obj);
             obj.name = name;
             obj.hideFlags = hideFlags;

@@ -22,8 +22,10 @@ namespace UnityEngine
         /// <summary>Marks a GameObject hierarchy as an asset (a prefab): in no scene, never awake.</summary>
         public static void MakeAsset(GameObject go)
         {
-            if (go.transform.parent != null) go.transform.SetParent(null, false);
-            if (go.activeInHierarchy) Deactivate(go);
+            if (go.activeInHierarchy && !IsAsset(go)) Deactivate(go);
+            // detached by hand: SetParent would wake up a child of an inactive parent on its way out
+            Transform t = go.transform;
+            if (t.parentField != null) { t.parentField.children.Remove(t); t.parentField = null; }
             go.scene = default;
         }
         public static bool IsAsset(GameObject go) => !go.transform.root.gameObject.scene.IsValid();
@@ -124,7 +126,7 @@ namespace UnityEngine
         }
 
         static List<MonoBehaviour> Behaviours() =>
-            Object.live.OfType<MonoBehaviour>().Where(mb => mb.awoken && !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy).ToList();
+            Object.live.OfType<MonoBehaviour>().Where(mb => mb.awoken && !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy && !IsAsset(mb.gameObject)).ToList();
 
         /// <summary>Runs one frame of the player loop.</summary>
         public static void Step()
