@@ -1,7 +1,7 @@
 using System;
 using Landfall.TABS;
 using UnityEngine;
-using Expansionary.UManager;
+using static Expansionary.UManager;
 
 namespace AddonExpansionary
 {

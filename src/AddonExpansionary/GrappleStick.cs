@@ -1,4 +1,5 @@
 using UnityEngine;
+using Landfall.TABS;
 
 namespace AddonExpansionary;
 

@@ -1,6 +1,7 @@
 using System;
 using SLMA.spawnTable;
 using UnityEngine;
+using Landfall.TABS;
 
 
 

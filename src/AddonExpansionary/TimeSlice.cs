@@ -1,3 +1,4 @@
+using Landfall.TABS;
 using Landfall.TABS.Services;
 using TFBGames;
 using UnityEngine;

@@ -118,10 +118,11 @@ namespace TFBGames
 
     public partial class HoldingHandler : MonoBehaviour
     {
-        public enum HandType { Right, Left }
+        public enum HandType { Right, Left, right = Right, left = Left }
+        public enum HandActivity { None, Hold, WeaponReady, HoldingWeaponRight, HoldingWeaponLeft }
         public Transform rightHand, leftHand;
         public Holdable rightObject, leftObject;
-        public float rightHandActivity = 1f, leftHandActivity = 1f;
+        public HandActivity rightHandActivity = HandActivity.WeaponReady, leftHandActivity = HandActivity.WeaponReady;
 
         /// <summary>Puts the holdable in the free hand (right first) and makes it the unit's weapon there.</summary>
         public void GrabObject(Holdable holdable, bool right)
@@ -188,19 +189,28 @@ namespace TFBGames
         public Unit ownUnit;
         public int hits;
 
+        // What this projectile has hit (units and surfaces), kept outside the component so that a copy starts afresh.
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ProjectileHit, HashSet<object>> struckBy = new System.Runtime.CompilerServices.ConditionalWeakTable<ProjectileHit, HashSet<object>>();
+        HashSet<object> struck => struckBy.GetValue(this, _ => new HashSet<object>());
+
         void Update()
         {
             if (done) return;
+            RaycastTrail trail = GetComponent<RaycastTrail>();
+            if (trail && trail.ignoredFrames > 0) { trail.ignoredFrames--; return; }
             foreach (Collider c in Physics.OverlapSphere(transform.position, radius))
             {
-                if (c.transform.IsChildOf(transform)) continue;
+                if (c.transform.IsChildOf(transform) || struck.Contains(c)) continue;
+                DataHandler d = c.transform.root.GetComponentInChildren<DataHandler>();
+                if (d && struck.Contains(d)) continue;
                 if (Hit(c)) return;
             }
         }
 
         /// <summary>The projectile reaches a collider: a unit takes damage and the hit effects run;
         /// anything else is a surface and the surface effects run. An effect that answers true
-        /// keeps the projectile alive.</summary>
+        /// keeps the projectile alive. Each unit and surface is hit once; answers whether the
+        /// projectile hit (false where it passes by: its own unit, a team mate, the dead).</summary>
         public bool Hit(Collider c)
         {
             DataHandler data = c.transform.root.GetComponentInChildren<DataHandler>();
@@ -213,6 +223,11 @@ namespace TFBGames
                 if (data.unit == owner && !canHitOrgUnit) return false;
                 if (ignoreTeamMates && th && data.team == th.team && data.unit != owner) return false;
                 if (data.Dead) return false;
+                // A surface effect on the struck collider (a shield, a body part) that answers
+                // true handles the hit: the unit takes no damage.
+                foreach (ProjectileSurfaceEffect e in c.GetComponents<ProjectileSurfaceEffect>()) keep |= e.DoEffect(hit, gameObject);
+                if (keep) { struck.Add(c); hits++; return true; }
+                struck.Add(data);
                 hit.unit = data.unit; hit.data = data;
                 foreach (ProjectileHitEffect e in GetComponents<ProjectileHitEffect>()) keep |= e.DoEffect(hit);
                 data.healthHandler.TakeDamage(hit.damage, transform.forward, owner);
@@ -221,11 +236,13 @@ namespace TFBGames
             }
             else
             {
+                struck.Add(c);
                 foreach (ProjectileSurfaceEffect e in c.GetComponentsInParent<ProjectileSurfaceEffect>()) keep |= e.DoEffect(hit, gameObject);
             }
             hits++;
-            if (!keep && destroyOnHit) { done = true; Destroy(gameObject); }
-            return !keep;
+            // A projectile that is not kept is done: it hits nothing more, and goes when it is destroyed on hit.
+            if (!keep) { done = true; if (destroyOnHit) Destroy(gameObject); }
+            return true;
         }
     }
 
