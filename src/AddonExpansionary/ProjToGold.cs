@@ -25,9 +25,7 @@ namespace AddonExpansionary
                     materialList.Add((Material)SLMALoader.SDic["materials"]["M_artemisgold001"]);
                 componentsInChild.materials = materialList.ToArray();
             }
-            // The check runs on this component's object, but the lifetime that gets changed
-            // belongs to the projectile's child.
-            if (base.TryGetComponent<RemoveAfterSeconds>(out RemoveAfterSeconds _))
+            if (projectile.TryGetComponent<RemoveAfterSeconds>(out RemoveAfterSeconds _))
                 projectile.GetComponentInChildren<RemoveAfterSeconds>().seconds *= 10f;
             // Returns false while this component is enabled.
             return !this.enabled;

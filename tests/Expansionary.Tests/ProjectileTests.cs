@@ -122,9 +122,10 @@ public class ProjectileTests : System.IDisposable
         var target = Spawn(Lane(3) + new Vector3(6, 0, 0), Team.Blue);
         foreach (Collider c in target.GetComponentsInChildren<Collider>()) c.gameObject.AddComponent<ProjToGold>();
         var shot = Fire(p, shooter, target.data.mainRig.position);
-        var renderer = shot.GetComponentInChildren<MeshRenderer>();
+        var (renderer, lifetime) = (shot.GetComponentInChildren<MeshRenderer>(), shot.GetComponent<RemoveAfterSeconds>());
         Engine.Step(30);
         Assert.Equal(new[] { gold, gold }, renderer.materials);
+        Assert.Equal(50f, lifetime.seconds);
         Assert.Equal(950f, Hp(target));
     }
 
