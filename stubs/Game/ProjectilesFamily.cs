@@ -127,7 +127,10 @@ public partial class WeaponHandler
 
 public partial class HoldingHandler
 {
+    // The hands' joints; the game keeps them private and the plug-in sets them by name.
+#pragma warning disable CS0169
     ConfigurableJoint leftHandJoint, rightHandJoint;
+#pragma warning restore CS0169
 }
 
 /// <summary>Joins a hand's rigidbody to a holdable.</summary>
