@@ -117,7 +117,7 @@ public class ProjectileTests : System.IDisposable
         var p = Projectile("P_Gilded");
         var look = new GameObject("look");
         look.transform.SetParent(p.transform);
-        look.AddComponent<MeshRenderer>().materials = new[] { Mat("Plain"), Mat("Plain") };
+        look.AddComponent<MeshRenderer>().materials = new[] { new Material(Shader.Find("Standard")), new Material(Shader.Find("Standard")) };
         var shooter = Spawn(Lane(3), Team.Red, weapon: Gun());
         var target = Spawn(Lane(3) + new Vector3(6, 0, 0), Team.Blue);
         foreach (Collider c in target.GetComponentsInChildren<Collider>()) c.gameObject.AddComponent<ProjToGold>();
@@ -175,7 +175,7 @@ public class ProjectileTests : System.IDisposable
         Material ice = Mat("Glow_Ice");
         Register("explosions", "E_CrescentExplosion", Asset(new GameObject("E_CrescentExplosion")));
         var p = Projectile("P_Reflected");
-        p.AddComponent<MeshRenderer>().materials = new[] { Mat("Plain") };
+        p.AddComponent<MeshRenderer>().materials = new[] { new Material(Shader.Find("Standard")) };
         var shooter = Spawn(Lane(6), Team.Red, weapon: Gun());
         var field = Made(new GameObject("field"));
         field.transform.position = Lane(6) + new Vector3(6, 1, 0);
