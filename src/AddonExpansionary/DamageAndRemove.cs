@@ -33,7 +33,7 @@ namespace AddonExpansionary
                         {
                             units[z].data.healthHandler.TakeDamage(damageAmount, Vector3.zero);
                             units[z].data.mainRig.AddForce(Vector3.up * 100f);
-                            GameObject.Instantiate(UPool.MyPool.GetObject("Exp_SoulDeathPray"), units[z].data.mainRig.position, Quaternion.identity);
+                            GameObject.Instantiate(SLMA.UPool.MyPool.GetObject("Exp_SoulDeathPray"), units[z].data.mainRig.position, Quaternion.identity);
                         }
                         else
                         {
@@ -43,7 +43,7 @@ namespace AddonExpansionary
                             {
                                 units[z].data.healthHandler.TakeDamage(damageAmount/2, Vector3.zero);
                                 units[z].data.mainRig.AddForce(Vector3.up * 100f);
-                                GameObject.Instantiate(UPool.MyPool.GetObject("Exp_SoulDeathPray"), units[z].data.mainRig.position, Quaternion.identity);
+                                GameObject.Instantiate(SLMA.UPool.MyPool.GetObject("Exp_SoulDeathPray"), units[z].data.mainRig.position, Quaternion.identity);
                             }
                         }
                     }

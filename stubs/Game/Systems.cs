@@ -64,7 +64,7 @@ public partial class ServiceLocator : MonoBehaviour
 
 public partial class SoundEffectVariations
 {
-    public enum MaterialType { Default, None, Mixed, Metal, Wood, Flesh, Common, Stone, Cloth }
+    public enum MaterialType { Default, None, Mixed, Metal, Wood, Flesh, Common, Stone, Cloth, Energy }
 }
 
 /// <summary>Plays named sound effects; nothing is heard, each request is kept.</summary>

@@ -13,14 +13,13 @@ namespace Landfall.TABS
     public partial class Unit : MonoBehaviour
     {
         public enum UnitType { Warrior, Vehicle, Bird, Special, Warmachine }
-        public enum RigTypes { Humanoid, Vehicle, Other }
         public DataHandler data;
         public Team Team;
         public UnitBlueprint unitBlueprint;
         public HoldingHandler holdingHandler;
         public WeaponHandler WeaponHandler;
         public UnitType unitType;
-        public RigTypes RigType;
+        public Stitcher.TransformCatalog.RigType RigType;
         public bool IsSpawnedInBlindPlacement;
         public bool IsRemotelyControlled;
         public bool healthBarActive = true;
