@@ -1,4 +1,5 @@
 using System.Collections;
+using AddonExpansionary;
 using Landfall.TABS;
 using UnityEngine;
 using UnityEngine.Events;
