@@ -1,8 +1,8 @@
 // Stand-in for the game's parts that the unit effects use: an effect's damage multiplier, colour
 // names, RemoveAfterSeconds, SinkOnDeath, GravityHandler, FootSupport and GooglyEye. Below them, what
 // the other classes of the plug-in's SpecialMovementScripts.cs call (hand markers, weapon
-// alignment, grabbing and hand joints, team switching, RaycastTrail, Outline, the blueprint's full
-// Spawn), so that the file compiles.
+// alignment, grabbing and hand joints, team switching, RaycastTrail, Outline; the blueprint's full
+// Spawn is in BattleStateFamily.cs), so that the file compiles.
 using System;
 using System.Linq;
 using Landfall.TABS;
@@ -113,7 +113,10 @@ public partial class WeaponHandler
 
 public partial class HoldingHandler
 {
+    // The joints that hold a weapon in the hands; private, as in the game, where they are set by name.
+#pragma warning disable CS0169
     ConfigurableJoint leftHandJoint, rightHandJoint;
+#pragma warning restore CS0169
 }
 
 public static partial class JointActions
@@ -147,21 +150,5 @@ namespace Landfall.TABS
     {
         /// <summary>The object now fights for the other team.</summary>
         public void SwitchTeam() => team = team == Team.Red ? Team.Blue : Team.Red;
-    }
-
-    public partial class UnitBlueprint
-    {
-        /// <summary>Spawns the unit of the team, scaled by sizeMultiplier, with its mount when asked; hands out the unit.</summary>
-        public GameObject[] Spawn(Vector3 position, Quaternion rotation, Team team, out Unit unit, float sizeMultiplier, bool isNetworked, bool spawnMount, int unitID, object poolInfo)
-        {
-            UnitBlueprint mount = Mount;
-            if (!spawnMount) Mount = null;
-            GameObject[] spawned;
-            try { spawned = Spawn(position, rotation, team); }
-            finally { Mount = mount; }
-            spawned[0].transform.localScale *= sizeMultiplier;
-            unit = spawned[0].GetComponentInChildren<Unit>();
-            return spawned;
-        }
     }
 }

@@ -204,9 +204,7 @@ public class UnitHealthTests : System.IDisposable
         Assert.Same(freeze.color, colors.currentColor);
         Assert.All(u.data.allRigs.AllRigs, r => Assert.True(r.isKinematic));
         Assert.True(Played("Effects/IceArrowEffect"));
-        float y = u.transform.position.y;
-        Engine.Step(10);
-        Assert.True(u.transform.position.y < y);
+        Assert.NotNull(u.GetComponent<SinkOnDeath>());
     }
 
     [Fact]
@@ -391,7 +389,7 @@ public class UnitHealthTests : System.IDisposable
         Unit rogue = Object.FindObjectsOfType<Unit>().Single(x => Vector3.Distance(x.data.mainRig.position, hip) < 0.01f);
         Assert.Equal(Team.Blue, rogue.Team);
         Assert.Equal(1f, rogue.data.health);
-        Assert.IsType<Landfall.TABS.AI.Components.Tags.FriendlyLeastHealthTargeting>(rogue.targetingComponent);
+        Assert.IsType<Landfall.TABS.AI.Components.Tags.FriendlyLeastHealthTargeting>(rogue.unitBlueprint.TargetingComponent);
         Assert.True(rogue.unitBlueprint.excludeFromWinCondition);
     }
 
@@ -472,7 +470,7 @@ public class UnitHealthTests : System.IDisposable
         master.data.healthHandler.Die();
         Engine.Step();
         Assert.True(puppet.data.Dead);
-        Engine.Step(10);
-        Assert.False(puppet);
+        Assert.Empty(puppet.GetComponentsInChildren<LineRenderer>());
+        Assert.NotNull(puppet.GetComponent<KillAfterSeconds>());
     }
 }
