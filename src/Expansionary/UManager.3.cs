@@ -1,16 +1,12 @@
 using System;
 using UnityEngine;
 using Landfall.TABS;
+using SLMA;
 using System.Runtime.CompilerServices;
 using static UnityEngine.Random;
-using static Landfall.TABS.AI.DataSystems.ObjectForAI;
 using static Landfall.TABS.UnitBlueprint;
-using Landfall.TABS.AI.Components;
-using UnityEngine.UI;
-using Unity.Collections.LowLevel.Unsafe;
 
 using AddonExpansionary;
-using UnityEngine.Rendering.PostProcessing;
 
 namespace Expansionary
 {
