@@ -1362,7 +1362,7 @@ namespace Expansionary
                     pssrs[i].material = (Material)SLMALoader.SDic["materials"]["ExpotionSwirl"];
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_bombSpark")) == true)
+            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_BombSpark")) == true)
             {
                 explosion.GetComponentInChildren<ParticleSystem>().transform.localScale *= 4f;
                 // Multiplied, so damage drops to a tenth again on every call.

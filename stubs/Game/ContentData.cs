@@ -121,8 +121,11 @@ namespace Landfall.TABS
                         case "set":
                         {
                             // set <. | Child/Path> <Component>.<field> <value>
-                            string[] p = rest.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-                            if (p.Length < 3 || p[1].IndexOf('.') < 0) throw Error(line, "set wants: set <.|Child/Path> <Component>.<field> <value>");
+                            // the child path may hold spaces: it ends at the first Component.field word
+                            string[] w = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                            int k = Array.FindIndex(w, 1, x => System.Text.RegularExpressions.Regex.IsMatch(x, @"^[A-Za-z_][\w.]*\.[A-Za-z_]\w*$"));
+                            if (k < 0 || k == w.Length - 1) throw Error(line, "set wants: set <.|Child/Path> <Component>.<field> <value>");
+                            string[] p = { string.Join(" ", w, 0, k), w[k], string.Join(" ", w, k + 1, w.Length - k - 1) };
                             Transform at = p[0] == "." ? prefab.transform : prefab.transform.Find(p[0]) ?? throw Error(line, "no child " + p[0]);
                             string compName = p[1].Substring(0, p[1].LastIndexOf('.')), field = p[1].Substring(p[1].LastIndexOf('.') + 1);
                             Component comp = at.gameObject.GetComponent(compName) ?? throw Error(line, "no " + compName + " on " + p[0]);
