@@ -31,7 +31,7 @@ namespace AddonExpansionary
             else
             {
 				// When the gesture ends the left hand joint is removed so the hand lets go.
-				UnityEngine.Object.Destroy(SLMA.s.GetField<HoldingHandler>(unit.holdingHandler,"leftHandJoint"));
+				UnityEngine.Object.Destroy((UnityEngine.Object)SLMA.s.GetField<HoldingHandler>(unit.holdingHandler,"leftHandJoint"));
 				unit.holdingHandler.leftHandActivity = HoldingHandler.HandActivity.None;
 			}
 		}

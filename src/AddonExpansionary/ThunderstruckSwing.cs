@@ -30,7 +30,7 @@ namespace AddonExpansionary
                 Physics.Raycast(new Ray(pos + Vector3.up, Vector3.down), out raycastHit, 10, this.mask);
                 if (raycastHit.transform && this.timer >= 0.1f)
                 {
-                    TeamHolder.AddTeamHolder(Object.Instantiate(MyPool.GetObject("TrailThunderstruck"), raycastHit.point, Quaternion.identity), base.gameObject);
+                    Landfall.TABS.TeamHolder.AddTeamHolder(Object.Instantiate(MyPool.GetObject("TrailThunderstruck"), raycastHit.point, Quaternion.identity), base.gameObject);
                     this.timer = 0f;
                 }
             }

@@ -121,7 +121,7 @@ namespace TFBGames
         public enum HandType { Right, Left }
         public Transform rightHand, leftHand;
         public Holdable rightObject, leftObject;
-        public float rightHandActivity = 1f, leftHandActivity = 1f;
+        public HandActivity rightHandActivity, leftHandActivity;
 
         /// <summary>Puts the holdable in the free hand (right first) and makes it the unit's weapon there.</summary>
         public void GrabObject(Holdable holdable, bool right)

@@ -47,8 +47,7 @@ namespace Landfall.TABS.AI.Systems
     }
 }
 
-namespace Landfall.TABS
-{
+// The game keeps its service locator and sound player in the global namespace.
     /// <summary>The game's service locator: a live object that serves the game's services by type.</summary>
     public partial class ServiceLocator : MonoBehaviour
     {
@@ -76,6 +75,8 @@ namespace Landfall.TABS
             => played.Add((name, volume, position));
     }
 
+namespace Landfall.TABS
+{
     /// <summary>Plays particle effects; nothing is drawn, each request is kept.</summary>
     public partial class ParticlePlayer : MonoBehaviour
     {
