@@ -60,7 +60,7 @@ namespace AddonExpansionary
             weaponComponent.weaponAlignment = Weapon.WeaponAlignment.Left;
             Holdable holdable = weapon.GetComponentInChildren<Holdable>();
             holdable.WasGrabbed(unit.data, rightHandTransform);
-            unit.WeaponHandler.SetWeapon(weaponComponent, HoldingHandler.HandType.right);
+            unit.WeaponHandler.SetWeapon(weaponComponent, HoldingHandler.HandType.Right);
             unit.holdingHandler.GrabObject(holdable, true);
             // Both hand slots point at the one holdable so the gun is held two-handed.
             unit.holdingHandler.leftObject = holdable;

@@ -116,6 +116,8 @@ namespace Landfall.TABS
             data.leftArm = Part("Arm_Left", data.torso, new Vector3(-0.4f, 0.3f, 0));
             data.rightHand = Part("Hand_Right", data.rightArm, new Vector3(0.3f, -0.3f, 0));
             data.leftHand = Part("Hand_Left", data.leftArm, new Vector3(-0.3f, -0.3f, 0));
+            data.rightHand.gameObject.AddComponent<HandRight>();
+            data.leftHand.gameObject.AddComponent<HandLeft>();
             data.legRight = Part("Leg_Right", data.hip, new Vector3(0.2f, -0.5f, 0));
             data.legLeft = Part("Leg_Left", data.hip, new Vector3(-0.2f, -0.5f, 0));
             data.footRight = Part("Foot_Right", data.legRight, new Vector3(0, -0.45f, 0));

@@ -63,3 +63,61 @@ public static partial class GameObjectExtensions
     /// <summary>The object's component of the type, added if it has none.</summary>
     public static T FetchComponent<T>(this GameObject go) where T : Component => go.GetComponent<T>() ?? go.AddComponent<T>();
 }
+
+/// <summary>Marks the right hand of a unit, or the right grip of a weapon.</summary>
+public partial class HandRight : MonoBehaviour { }
+/// <summary>Marks the left hand of a unit, or the left grip of a weapon.</summary>
+public partial class HandLeft : MonoBehaviour { }
+
+public partial class Weapon
+{
+    public enum WeaponAlignment { Right, Left }
+    public WeaponAlignment weaponAlignment;
+}
+
+public partial class Holdable
+{
+    public HoldingHandler holdingHandler;
+    public DataHandler holderData;
+    public Transform holderHand;
+
+    /// <summary>Taken by the unit's hand: held, and its weapon now belongs to that unit.</summary>
+    public void WasGrabbed(DataHandler data, Transform hand)
+    {
+        held = true;
+        holderData = data;
+        holderHand = hand;
+        Weapon weapon = GetComponent<Weapon>();
+        if (weapon) weapon.connectedData = data;
+    }
+}
+
+public partial class WeaponHandler
+{
+    /// <summary>Makes the weapon the unit's weapon in that hand.</summary>
+    public void SetWeapon(Weapon weapon, HoldingHandler.HandType hand)
+    {
+        if (hand == HoldingHandler.HandType.Right) rightWeapon = weapon; else leftWeapon = weapon;
+    }
+}
+
+public static partial class JointActions
+{
+    /// <summary>Joins the hand's body to the holdable at the grip: a joint on the hand connected to the holdable's body.</summary>
+    public static Joint AttachJoint(Rigidbody hand, Holdable holdable, Vector3 gripPosition, Quaternion gripRotation, bool twoHanded, float breakForce)
+    {
+        Joint joint = hand.gameObject.AddComponent<Joint>();
+        joint.connectedBody = holdable.GetComponent<Rigidbody>();
+        joint.anchor = hand.transform.InverseTransformPoint(gripPosition);
+        return joint;
+    }
+}
+
+namespace Landfall.TABS
+{
+    public partial class Unit
+    {
+        /// <summary>How close the unit goes before it attacks.</summary>
+        public float m_AttackDistance = 1f;
+    }
+}

@@ -58,6 +58,7 @@ namespace UnityEngine
                     if (t != null && !GetComponent(t)) AddComponent(t);
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
+            Engine.InitSerializedFields(c);
             components.Add(c);
             c.name = name;
             if (activeInHierarchy) Engine.Awaken(c);
