@@ -24,7 +24,9 @@ public partial class HoldingHandler
 {
     /// <summary>What a hand is doing, as the game's hand animation reads it.</summary>
     public enum HandActivity { None, Hold, WeaponReady, HoldingWeaponRight }
+#pragma warning disable CS0169 // the game's private hand joints, read and set by name
     Joint leftHandJoint, rightHandJoint;
+#pragma warning restore CS0169
 }
 
 /// <summary>Removes its object after the given seconds; with shrink the object scales down to nothing meanwhile.</summary>

@@ -6,8 +6,16 @@ using Landfall.TABS.AI.Systems;
 using UnityEngine;
 using Xunit;
 
-public class WeaponTests
+public class WeaponTests : System.IDisposable
 {
+    // What a test builds in the scene is removed after it, so that later tests step fewer objects.
+    readonly HashSet<GameObject> before = new HashSet<GameObject>(UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects());
+    public void Dispose()
+    {
+        foreach (GameObject go in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects())
+            if (!before.Contains(go)) Object.DestroyImmediate(go);
+    }
+
     static int slot;
     // Each test builds its scene at its own far place.
     static Vector3 Place() => new Vector3(-6000f - 200f * slot++, 0, 3000f);
@@ -15,29 +23,28 @@ public class WeaponTests
     static GameObject Asset(string name, params System.Type[] components)
     {
         var go = new GameObject(name);
-        foreach (var t in components) go.AddComponent(t);
         Engine.MakeAsset(go);
+        foreach (var t in components) go.AddComponent(t);
         return go;
     }
 
     static GameObject Sword(string name)
     {
         var w = new GameObject(name);
+        Engine.MakeAsset(w);
         w.AddComponent<MeleeWeapon>();
         var fp = new GameObject("ForcePoint");
         fp.AddComponent<ForcePoint>();
         fp.transform.SetParent(w.transform, false);
         fp.transform.localPosition = new Vector3(0, 1, 0);
-        Engine.MakeAsset(w);
         return w;
     }
 
     static GameObject Gun(string name, float cooldown = 2f)
     {
         var w = new GameObject(name);
-        var rw = w.AddComponent<RangeWeapon>();
-        rw.internalCooldown = cooldown;
         Engine.MakeAsset(w);
+        w.AddComponent<RangeWeapon>().internalCooldown = cooldown;
         return w;
     }
 
@@ -232,5 +239,333 @@ public class WeaponTests
         Swing(w);
         Engine.Step();
         Assert.True(trail.enabled);
+    }
+
+    [Fact]
+    public void SwingEnlarge_grows_the_weapon_while_swinging_and_shrinks_it_after()
+    {
+        SoundPlayer sounds = Sounds();
+        Unit unit = Spawn(Place(), Team.Red, Sword("BigSword"));
+        GameObject w = Held(unit);
+        w.AddComponent<SwingEnlarge>().transformSpeed = 12f;
+        Engine.Step();
+        Swing(w);
+        Engine.Step(20);
+        Assert.Equal(Vector3.one * 3f, w.transform.localScale);
+        Assert.Contains(sounds.played, p => p.name == "Effects/Log" && Vector3.Distance(p.position, w.transform.position) < 0.01f);
+        Engine.Step(30);
+        Assert.Equal(Vector3.one, w.transform.localScale);
+        Assert.Contains(sounds.played, p => p.name == "Effects/CactusPoof" && Vector3.Distance(p.position, w.transform.position) < 0.01f);
+    }
+
+    [Fact]
+    public void SwingEnableCollision_arms_the_colliders_and_spawns_at_them_while_swinging()
+    {
+        SoundPlayer sounds = Sounds();
+        Unit unit = Spawn(Place(), Team.Blue, Sword("Whip"));
+        GameObject w = Held(unit);
+        var chain = new GameObject("chain");
+        chain.transform.SetParent(w.transform, false);
+        chain.transform.localPosition = new Vector3(0, 2, 0);
+        var mc = chain.AddComponent<MeshCollider>();
+        mc.enabled = false;
+        var sec = w.AddComponent<SwingEnableCollision>();
+        sec.objectToFollow = chain;
+        sec.objectToSpawn = Asset("ChainBlast");
+        Engine.Step();
+        Swing(w);
+        Engine.Step(14);
+        Assert.True(mc.enabled);
+        var blasts = Spawned("ChainBlast").Where(t => t.spawnerUnit == unit).ToList();
+        Assert.Single(blasts);
+        Assert.Equal(Team.Blue, blasts[0].team);
+        Assert.Equal(chain.transform.position, blasts[0].transform.position);
+        Assert.Contains(sounds.played, p => p.name == "Farmer Hits/Pitchfork" && p.position == chain.transform.position);
+        Engine.Step(12);
+        Assert.True(mc.enabled);
+        Engine.Step(40);
+        Assert.False(mc.enabled);
+    }
+
+    [Fact]
+    public void ThunderstruckSwing_leaves_thunder_on_the_ground_below_while_swinging()
+    {
+        Pool("TrailThunderstruck");
+        Vector3 at = Place();
+        var ground = new GameObject("ground");
+        ground.transform.position = at + new Vector3(0, -0.5f, 0);
+        ground.AddComponent<BoxCollider>().size = new Vector3(20, 1, 20);
+        Unit unit = Spawn(at, Team.Red, Sword("ThunderSword"));
+        GameObject w = Held(unit);
+        var ts = w.AddComponent<ThunderstruckSwing>();
+        ts.meleeWeapon = w.GetComponent<MeleeWeapon>();
+        ts.mask = 1;
+        Engine.Step(2);
+        Assert.DoesNotContain(Spawned("TrailThunderstruck"), t => t.spawnerUnit == unit);
+        Swing(w);
+        Engine.Step(3);
+        var marks = Spawned("TrailThunderstruck").Where(t => t.spawnerUnit == unit).ToList();
+        Assert.Equal(3, marks.Count);
+        Assert.Equal(0f, marks[0].transform.position.y, 3);
+        Assert.Equal(w.transform.position.x, marks[0].transform.position.x, 3);
+        Assert.Equal(Team.Red, marks[0].team);
+    }
+
+    [Fact]
+    public void HunterLongswordTrail_stacks_fading_trails_per_swing_and_releases_them()
+    {
+        Mat("M_viking_ice_Transparent");
+        Unit unit = Spawn(Place(), Team.Red, Sword("HunterSword"));
+        GameObject w = Held(unit);
+        var ht = w.AddComponent<HunterLongswordTrail>();
+        ht.length = 4;
+        ht.startingPoint = w.GetComponentInChildren<ForcePoint>().gameObject;
+        Engine.Step();
+        Assert.Empty(w.GetComponentsInChildren<TrailRenderer>());
+        Swing(w);
+        Engine.Step();
+        TrailRenderer[] trails = w.GetComponentsInChildren<TrailRenderer>();
+        Assert.Equal(4, trails.Length);
+        Assert.Equal(0.5f, trails[2].time);
+        Assert.Equal(0.5f, trails[2].material.color.a);
+        Assert.Equal(1.5f, trails[2].widthMultiplier);
+        Assert.Equal(ht.startingPoint.transform.position.y + 0.2f, trails[2].transform.position.y, 3);
+        Engine.Step(30);
+        Assert.Empty(w.GetComponentsInChildren<TrailRenderer>());
+        Assert.Null(trails[3].transform.parent);
+        Assert.Equal(10f, trails[3].GetComponent<RemoveAfterSeconds>().seconds);
+    }
+
+    [Fact]
+    public void SawBladeFunction_spins_faster_each_frame_and_whirrs()
+    {
+        SoundPlayer sounds = Sounds();
+        var saw = new GameObject("saw");
+        saw.transform.position = Place();
+        var sb = saw.AddComponent<SawBladeFunction>();
+        sb.spinAmount = 120f;
+        Engine.Step(13);
+        Assert.Equal(120f * Mathf.Pow(1.005f, 13), sb.spinAmount, 2);
+        Assert.NotEqual(0f, saw.transform.eulerAngles.z);
+        Assert.Contains(sounds.played, p => p.name == "Effects/HammerUp" && p.position == saw.transform.position);
+    }
+
+    [Fact]
+    public void WeaponCreateSubAscend_raises_a_column_of_trails_lit_only_while_swinging()
+    {
+        TrailRenderer source = BoxerTrail();
+        Pool("TrailThunderstruck");
+        var boss = Asset("Darkkingsword", typeof(EvilBossSwing));
+        boss.GetComponent<EvilBossSwing>().mask = 1;
+        Sdic("weapons", "Darkkingsword", boss);
+        Unit unit = Spawn(Place(), Team.Red, Sword("AscendSword"));
+        GameObject w = Held(unit);
+        w.AddComponent<WeaponCreateSubAscend>().countSet = 3;
+        Engine.Step();
+        Transform fp = w.transform.Find("ForcePoint");
+        Assert.Equal(4, fp.childCount);
+        Transform top = fp.GetChild(3);
+        Assert.Equal(new Vector3(0, 4, 0), top.localPosition);
+        TrailRenderer trail = top.GetComponent<TrailRenderer>();
+        Assert.Equal(source.time * 1.6f, trail.time, 4);
+        Assert.Equal(10f, trail.widthMultiplier);
+        Assert.Same(w.GetComponent<MeleeWeapon>(), top.GetComponent<ThunderstruckSwing>().meleeWeapon);
+        Assert.Equal(((GameObject)SLMALoader.SDic["weapons"]["Darkkingsword"]).GetComponentInChildren<EvilBossSwing>().mask.value, top.GetComponent<ThunderstruckSwing>().mask.value);
+        Assert.False(trail.enabled);
+        Swing(w);
+        Engine.Step();
+        Assert.True(trail.enabled);
+    }
+
+    [Fact]
+    public void RukyrionDivider_stacks_trails_above_the_blade_and_blasts_from_each_while_swinging()
+    {
+        TrailRenderer source = BoxerTrail();
+        Unit unit = Spawn(Place(), Team.Blue, Sword("Divider"));
+        GameObject w = Held(unit);
+        var rd = w.AddComponent<RukyrionDivider>();
+        rd.countSet = 2;
+        rd.explosion = Asset("DividerBlast");
+        Engine.Step();
+        Transform fp = w.GetComponentInChildren<ForcePoint>().transform;
+        TrailRenderer[] trails = fp.GetComponentsInChildren<TrailRenderer>();
+        Assert.Equal(3, trails.Length);
+        Assert.Equal(fp.position + Vector3.up * 3.3f, trails[2].transform.position);
+        Assert.Equal(source.time * 1.4f * 0.2f, trails[2].time, 4);
+        Assert.Equal(source.time * 1.4f, trails[1].time, 4);
+        Assert.Equal(0.55f, trails[2].material.color.a, 3);
+        Assert.False(trails[0].enabled);
+        Swing(w);
+        Engine.Step(3);
+        Assert.True(trails[0].enabled);
+        var blasts = Spawned("DividerBlast").Where(t => t.spawnerUnit == unit).ToList();
+        Assert.Equal(3, blasts.Count);
+        Assert.Equal(Team.Blue, blasts[0].team);
+        Assert.Contains(blasts, b => b.transform.position == trails[2].transform.position);
+    }
+
+    [Fact]
+    public void ReloadGesture_brings_the_left_hand_to_the_gun_for_a_second_after_each_shot()
+    {
+        Unit unit = Spawn(Place(), Team.Red, Gun("Musket"));
+        GameObject w = Held(unit);
+        w.AddComponent<ReloadGesture>();
+        Engine.Step(2);
+        HoldingHandler hh = unit.holdingHandler;
+        Assert.False(hh.rightObject.held);
+        Assert.Equal(HoldingHandler.HandActivity.None, hh.leftHandActivity);
+        w.GetComponent<RangeWeapon>().Attack(null);
+        Engine.Step();
+        Assert.Same(hh.rightObject, hh.leftObject);
+        Assert.Equal(HoldingHandler.HandActivity.Hold, hh.leftHandActivity);
+        Engine.Step(50);
+        Assert.Equal(HoldingHandler.HandActivity.None, hh.leftHandActivity);
+    }
+
+    [Fact]
+    public void DamageBasedUnitsWeapon_scales_damage_and_tint_with_the_units_on_the_field()
+    {
+        Mat("Axemetal");
+        Material dark = Mat("DarkMetal");
+        var axe = new GameObject("CountAxe");
+        Engine.MakeAsset(axe);
+        axe.AddComponent<MeleeWeapon>();
+        axe.AddComponent<CollisionWeapon>().damage = 20f;
+        var blade = new GameObject("blade");
+        blade.transform.SetParent(axe.transform, false);
+        blade.AddComponent<MeshRenderer>();
+        Unit unit = Spawn(Place(), Team.Red, axe);
+        GameObject w = Held(unit);
+        w.AddComponent<DamageBasedUnitsWeapon>();
+        Engine.Step(2);
+        int count = Unity.Entities.World.Active.GetOrCreateManager<TeamSystem>().GetAllUnits().Count;
+        Assert.Equal(20f * count, w.GetComponent<CollisionWeapon>().damage);
+        Material[] mats = w.GetComponentInChildren<MeshRenderer>().materials;
+        Assert.Same(dark, mats[0]);
+        Assert.Equal(0.10f * count, mats[1].color.b, 3);
+    }
+
+    [Fact]
+    public void DistanceShootAmount_shoots_more_arrows_at_close_targets()
+    {
+        Unit unit = Spawn(Place(), Team.Red, Gun("Longbow"));
+        GameObject w = Held(unit);
+        w.AddComponent<DistanceShootAmount>().range = 6f;
+        RangeWeapon rw = w.GetComponent<RangeWeapon>();
+        unit.data.distanceToTarget = 4f;
+        Engine.Step();
+        Assert.Equal(3, rw.numberOfObjects);
+        unit.data.distanceToTarget = 20f;
+        Engine.Step();
+        Assert.Equal(1, rw.numberOfObjects);
+    }
+
+    [Fact]
+    public void DistanceBasedAmmo_swaps_ammo_sound_and_cooldown_by_target_distance()
+    {
+        Unit unit = Spawn(Place(), Team.Red, Gun("IonGun", 2f));
+        GameObject w = Held(unit);
+        var dba = w.AddComponent<DistanceBasedAmmo>();
+        dba.Distance = 5f;
+        dba.CDMelee = 1.5f;
+        dba.MeleeAmmo = Asset("Flames");
+        dba.RangedAmmo = Asset("Plasma");
+        RangeWeapon rw = w.GetComponent<RangeWeapon>();
+        unit.data.distanceToTarget = 3f;
+        Engine.Step();
+        Assert.Same(dba.MeleeAmmo, rw.ObjectToSpawn);
+        Assert.Equal(1.5f, rw.internalCooldown);
+        Assert.Equal("Effects/FanBlow", rw.SoundRef);
+        unit.data.distanceToTarget = 12f;
+        Engine.Step();
+        Assert.Same(dba.RangedAmmo, rw.ObjectToSpawn);
+        Assert.Equal(2f, rw.internalCooldown);
+        Assert.Equal("Effects/WizardShoot", rw.SoundRef);
+    }
+
+    /// <summary>A red gunner and a blue unit at the distance; moving the blue one away flips the setting back.</summary>
+    static void NearThenFar<T>(System.Action<T> setUp, System.Action<RangeWeapon, bool> check) where T : MonoBehaviour
+    {
+        Vector3 at = Place();
+        Unit unit = Spawn(at, Team.Red, Gun("Gunner" + typeof(T).Name));
+        Unit enemy = Spawn(at + new Vector3(4, 0, 0), Team.Blue);
+        GameObject w = Held(unit);
+        setUp(w.AddComponent<T>());
+        Engine.Step();
+        check(w.GetComponent<RangeWeapon>(), true);
+        enemy.transform.position += new Vector3(30, 0, 0);
+        Engine.Step();
+        check(w.GetComponent<RangeWeapon>(), false);
+    }
+
+    [Fact]
+    public void ShootAmountBasedDist_shoots_more_when_the_nearest_enemy_is_close()
+    {
+        NearThenFar<ShootAmountBasedDist>(c => c.activationRange = 10f, (rw, near) => Assert.Equal(near ? 3 : 1, rw.numberOfObjects));
+    }
+
+    [Fact]
+    public void ChangeShootAmountBasedDist_shoots_more_when_the_nearest_enemy_is_close()
+    {
+        NearThenFar<ChangeShootAmountBasedDist>(c => c.numWhenClose = 5, (rw, near) => Assert.Equal(near ? 5 : 1, rw.numberOfObjects));
+    }
+
+    [Fact]
+    public void ChangeAmmoType_swaps_ammo_cooldown_and_sound_by_the_nearest_enemy()
+    {
+        GameObject close = Asset("Buckshot"), far = Asset("Slug");
+        NearThenFar<ChangeAmmoType>(c => { c.closeAmmunition = close; c.farAmmunition = far; c.closeAmmoSound = "near"; c.farAmmoSound = "far"; },
+            (rw, near) =>
+            {
+                Assert.Same(near ? close : far, rw.ObjectToSpawn);
+                Assert.Equal(near ? 0.1f : 1.4f, rw.internalCooldown);
+                Assert.Equal(near ? "near" : "far", rw.soundRef);
+            });
+    }
+
+    [Fact]
+    public void SoulforgeSwords_hover_at_their_points_and_throw_one_at_the_target()
+    {
+        Vector3 at = Place();
+        Unit unit = Spawn(at, Team.Red);
+        Unit enemy = Spawn(at + new Vector3(0, 0, 8), Team.Blue);
+        var sword = new GameObject("SoulSword");
+        Engine.MakeAsset(sword);
+        sword.AddComponent<MoveTransform>().gravity = 0f;
+        sword.AddComponent<ProjectileHit>().radius = 0.5f;
+        sword.AddComponent<RaycastTrail>().enabled = false;
+        sword.AddComponent<MeshRenderer>();
+        new GameObject("anim").AddComponent<Landfall.TABC.CodeAnimation>().transform.SetParent(sword.transform, false);
+        var move = new GameObject("SwordCasting");
+        move.transform.SetParent(unit.transform, false);
+        for (int i = 0; i < 2; i++)
+        {
+            var p = new GameObject("point" + i).AddComponent<ShootPosition>();
+            p.transform.SetParent(move.transform, false);
+            p.transform.localPosition = new Vector3(i * 2 - 1, 3, -1);
+        }
+        var ss = move.AddComponent<SoulforgeSwords>();
+        ss.sourceSword = sword;
+        ss.attackRate = 2f;
+        ss.throwSpeed = 20f;
+        ss.followSpeed = 30f;
+        ss.throwCurve = AnimationCurve.Constant(0, 1, 1);
+        int attacks = 0;
+        ss.Attacked += (target, id) => attacks++;
+        unit.WeaponHandler.attackSpeedMultiplier = 1.5f;
+        Engine.Step(60);
+        List<TeamHolder> swords = Spawned("SoulSword");
+        Assert.Equal(2, swords.Count(s => Vector3.Distance(s.transform.position, at) < 10));
+        TeamHolder first = swords.OrderBy(s => Vector3.Distance(s.transform.position, move.transform.GetChild(0).position)).First();
+        Assert.Equal(move.transform.GetChild(0).position, first.transform.position);
+        Assert.Equal(Team.Red, first.team);
+        Assert.Contains(first.GetComponent<MeshRenderer>(), unit.renderersToShowHide);
+        unit.data.targetMainRig = enemy.data.mainRig;
+        unit.data.distanceToTarget = 8f;
+        Engine.Step(60);
+        Assert.Equal(1, attacks);
+        Assert.Equal(50f, enemy.data.maxHealth - enemy.data.health);
+        Assert.Equal(2, Spawned("SoulSword").Count(s => Vector3.Distance(s.transform.position, at) < 10));
+        Assert.Contains(Spawned("SoulSword"), s => s.GetComponentInChildren<Landfall.TABC.CodeAnimation>().speedMultiplier == 1.5f);
     }
 }
