@@ -568,4 +568,60 @@ public class WeaponTests : System.IDisposable
         Assert.Equal(2, Spawned("SoulSword").Count(s => Vector3.Distance(s.transform.position, at) < 10));
         Assert.Contains(Spawned("SoulSword"), s => s.GetComponentInChildren<Landfall.TABC.CodeAnimation>().speedMultiplier == 1.5f);
     }
+
+#if SPECIAL_MOVEMENT_SCRIPTS // GunsCycler and LongSwordTrail live in SpecialMovementScripts.cs, with classes of other families
+    [Fact]
+    public void GunsCycler_swaps_in_another_gun_every_six_seconds_held_in_both_hands()
+    {
+        SoundPlayer sounds = Sounds();
+        foreach (string n in new[] { "Ppsh", "Mg-42", "AWP", "M2-Browning", "Barrett" })
+        {
+            GameObject g = Gun(n);
+            g.AddComponent<Holdable>();
+            g.GetComponent<RangeWeapon>().maxRange = 40f;
+            new GameObject("grip_L").AddComponent<HandLeft>().transform.SetParent(g.transform, false);
+            new GameObject("grip_R").AddComponent<HandRight>().transform.SetParent(g.transform, false);
+            Sdic("weapons", n, g);
+        }
+        Unit unit = Spawn(Place(), Team.Red, Gun("StartGun"));
+        GameObject old = Held(unit);
+        var move = new GameObject("GunsCycler");
+        move.transform.SetParent(unit.transform, false);
+        move.AddComponent<GunsCycler>();
+        Engine.Step(302);
+        Assert.False(old);
+        var gun = (RangeWeapon)unit.WeaponHandler.rightWeapon;
+        Assert.Equal(gun.maxRange, unit.m_AttackDistance * 5f);
+        Assert.Equal(Weapon.WeaponAlignment.Left, gun.weaponAlignment);
+        Assert.Same(gun.GetComponent<Holdable>(), unit.holdingHandler.rightObject);
+        Assert.Same(gun.GetComponent<Holdable>(), unit.holdingHandler.leftObject);
+        Assert.Same(unit.data, gun.connectedData);
+        Assert.Equal(HoldingHandler.HandActivity.WeaponReady, unit.holdingHandler.leftHandActivity);
+        Assert.NotNull(unit.data.leftHand.GetComponent<Joint>());
+        Assert.Contains(sounds.played, p => p.name == "UI/EquipWeapon" && p.position == unit.data.mainRig.position);
+    }
+
+    [Fact]
+    public void LongSwordTrail_lines_the_blade_with_team_trails_lit_while_swinging()
+    {
+        BoxerTrail();
+        Material[] red = { Mat("Glow_Red"), Mat("MusketSmokeBlack"), Mat("CompleteBlack") };
+        Mat("Glow_Blue");
+        Unit unit = Spawn(Place(), Team.Red, Sword("LongSword"));
+        GameObject w = Held(unit);
+        MeleeWeapon mw = w.GetComponent<MeleeWeapon>();
+        mw.canDealDamage = false;
+        w.AddComponent<LongSwordTrail>();
+        Engine.Step();
+        TrailRenderer[] trails = w.GetComponentsInChildren<TrailRenderer>();
+        Assert.Equal(26, trails.Length);
+        Assert.Equal(5.2f, trails[25].transform.localPosition.y, 3);
+        Assert.All(trails, t => Assert.Contains(t.material, red));
+        Assert.True(mw.canDealDamage);
+        Assert.False(trails[0].enabled);
+        Swing(w);
+        Engine.Step();
+        Assert.True(trails[0].enabled);
+    }
+#endif
 }
