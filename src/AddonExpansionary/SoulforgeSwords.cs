@@ -170,8 +170,8 @@ namespace AddonExpansionary
 			base.StopAllCoroutines();
 			for (int i = 0; i < this.swords.Count; i++)
 			{
-				this.swords[i].gameObject = null;
 				Destroy(this.swords[i].gameObject);
+				this.swords[i].gameObject = null;
 			}
 		}
 

@@ -151,8 +151,13 @@ namespace UnityEngine
             foreach (var mb in Behaviours()) if (mb) Resume(mb, c => c.Waiting is WaitForEndOfFrame);
 
             foreach (var d in delayedDestroy.Where(d => d.at <= Time.time).ToList()) { delayedDestroy.Remove(d); pendingDestroy.Add(d.obj); }
-            foreach (Object o in pendingDestroy.ToList()) DestroyNow(o);
-            pendingDestroy.Clear();
+            while (pendingDestroy.Count > 0)
+            {
+                // What OnDestroy asks to destroy goes too, in this frame.
+                var batch = pendingDestroy.ToList();
+                pendingDestroy.Clear();
+                foreach (Object o in batch) DestroyNow(o);
+            }
         }
 
         /// <summary>Runs frames until the condition holds or the bound is reached; true when it held.</summary>

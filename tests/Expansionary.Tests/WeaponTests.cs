@@ -567,6 +567,9 @@ public class WeaponTests : System.IDisposable
         Assert.Equal(50f, enemy.data.maxHealth - enemy.data.health);
         Assert.Equal(2, Spawned("SoulSword").Count(s => Vector3.Distance(s.transform.position, at) < 10));
         Assert.Contains(Spawned("SoulSword"), s => s.GetComponentInChildren<Landfall.TABC.CodeAnimation>().speedMultiplier == 1.5f);
+        Object.Destroy(move);
+        Engine.Step();
+        Assert.DoesNotContain(Spawned("SoulSword"), s => Vector3.Distance(s.transform.position, at) < 10);
     }
 
 #if SPECIAL_MOVEMENT_SCRIPTS // GunsCycler and LongSwordTrail live in SpecialMovementScripts.cs, with classes of other families
