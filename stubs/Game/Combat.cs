@@ -118,7 +118,8 @@ namespace TFBGames
 
     public partial class HoldingHandler : MonoBehaviour
     {
-        public enum HandType { Right, Left }
+        public enum HandType { Right, Left, right = Right, left = Left }
+        public enum HandActivity { None, Hold, WeaponReady, HoldingWeaponRight }
         public Transform rightHand, leftHand;
         public Holdable rightObject, leftObject;
         public HandActivity rightHandActivity, leftHandActivity;

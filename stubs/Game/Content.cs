@@ -16,20 +16,21 @@ namespace Landfall.TABS
         public UnitBlueprint[] Units = new UnitBlueprint[0];
         public bool m_displayFaction = true;
     }
+}
 
-    public partial interface ISaveLoaderService
-    {
-        bool HasUnlockedSecret(string secret);
-        void UnlockSecret(string secret);
-    }
+// The save loader service is in the global namespace, as the game keeps it.
+public partial interface ISaveLoaderService
+{
+    bool HasUnlockedSecret(string secret);
+    void UnlockSecret(string secret);
+}
 
-    /// <summary>The player's save: it starts with nothing unlocked.</summary>
-    public partial class SaveLoaderService : ISaveLoaderService
-    {
-        readonly HashSet<string> unlockedSecrets = new HashSet<string>();
-        public bool HasUnlockedSecret(string secret) => unlockedSecrets.Contains(secret);
-        public void UnlockSecret(string secret) => unlockedSecrets.Add(secret);
-    }
+/// <summary>The player's save: it starts with nothing unlocked.</summary>
+public partial class SaveLoaderService : ISaveLoaderService
+{
+    readonly HashSet<string> unlockedSecrets = new HashSet<string>();
+    public bool HasUnlockedSecret(string secret) => unlockedSecrets.Contains(secret);
+    public void UnlockSecret(string secret) => unlockedSecrets.Add(secret);
 }
 
 namespace Landfall.TABS.Workshop
@@ -117,7 +118,8 @@ namespace Landfall.TABS
     {
         public Landfall.TABS.Services.TimeState State { get; private set; }
         public float TimeScale => Time.timeScale;
-        public bool AllowZeroTimeScaleForMultiplayer { get; set; }
+        public bool allowZeroTimeScaleForMultiplayer;
+        public void AllowZeroTimeScaleForMultiplayer() => allowZeroTimeScaleForMultiplayer = true;
         public bool locked;
         public void SetState(Landfall.TABS.Services.TimeState state) { State = state; Time.timeScale = state == Landfall.TABS.Services.TimeState.Paused ? 0f : 1f; }
         public void SetTimeScale(float scale) => Time.timeScale = scale;

@@ -1,13 +1,4 @@
-// Stand-in for the engine's joints: a joint component connecting its body to another; no solver.
-namespace UnityEngine
-{
-    public partial class Joint : Component
-    {
-        public Rigidbody connectedBody;
-        public Vector3 anchor;
-    }
-}
-
+// Stand-in for the engine's serializer on a new component: its serializable fields start non-null.
 namespace UnityEngine
 {
     public static partial class Engine

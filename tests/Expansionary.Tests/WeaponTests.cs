@@ -572,7 +572,6 @@ public class WeaponTests : System.IDisposable
         Assert.DoesNotContain(Spawned("SoulSword"), s => Vector3.Distance(s.transform.position, at) < 10);
     }
 
-#if SPECIAL_MOVEMENT_SCRIPTS // GunsCycler and LongSwordTrail live in SpecialMovementScripts.cs, with classes of other families
     [Fact]
     public void GunsCycler_swaps_in_another_gun_every_six_seconds_held_in_both_hands()
     {
@@ -626,5 +625,4 @@ public class WeaponTests : System.IDisposable
         Engine.Step();
         Assert.True(trails[0].enabled);
     }
-#endif
 }
