@@ -1,8 +1,5 @@
 // Stand-in for the game's parts that the unit effects use: an effect's damage multiplier, colour
-// names, RemoveAfterSeconds, SinkOnDeath, GravityHandler, FootSupport and GooglyEye. Below them, what
-// the other classes of the plug-in's SpecialMovementScripts.cs call (hand markers, weapon
-// alignment, grabbing and hand joints, team switching, RaycastTrail, Outline; the blueprint's full
-// Spawn is in BattleStateFamily.cs), so that the file compiles.
+// names, RemoveAfterSeconds, SinkOnDeath, GravityHandler, FootSupport and GooglyEye.
 using System;
 using System.Linq;
 using Landfall.TABS;
@@ -74,81 +71,4 @@ public partial class GooglyEye : MonoBehaviour
     public enum EyeState { NEUTRAL, ANGRY, SCARED, Mad, WideOpen, WideShut }
     public EyeState currentState;
     public void SetState(EyeState state) => currentState = state;
-}
-
-// ---- for the other classes of SpecialMovementScripts.cs ----
-public partial class HandRight : MonoBehaviour { }
-public partial class HandLeft : MonoBehaviour { }
-
-public partial class Weapon
-{
-    public enum WeaponAlignment { Right, Left }
-    public WeaponAlignment weaponAlignment;
-}
-
-public partial class Holdable
-{
-    public HoldingHandler holdingHandler;
-
-    /// <summary>The holdable is now held by the unit of that data: its weapon belongs to that unit.</summary>
-    public void WasGrabbed(DataHandler data, Transform hand)
-    {
-        held = true;
-        Weapon weapon = GetComponentInChildren<Weapon>();
-        if (weapon) weapon.connectedData = data;
-        if (data) holdingHandler = data.unit ? data.unit.holdingHandler : null;
-    }
-}
-
-public partial class WeaponHandler
-{
-    /// <summary>Makes the weapon the unit's weapon in that hand.</summary>
-    public void SetWeapon(Weapon weapon, HoldingHandler.HandType hand)
-    {
-        DataHandler data = GetComponent<DataHandler>() ?? transform.root.GetComponentInChildren<DataHandler>();
-        if (weapon) weapon.connectedData = data;
-        if (hand == HoldingHandler.HandType.Right) rightWeapon = weapon; else leftWeapon = weapon;
-    }
-}
-
-public partial class HoldingHandler
-{
-    // The joints that hold a weapon in the hands; private, as in the game, where they are set by name.
-#pragma warning disable CS0169
-    ConfigurableJoint leftHandJoint, rightHandJoint;
-#pragma warning restore CS0169
-}
-
-public static partial class JointActions
-{
-    /// <summary>Joins the body to the holdable at the given point: a joint on the body's object, connected to the holdable's rigidbody.</summary>
-    public static ConfigurableJoint AttachJoint(Rigidbody rig, Holdable holdable, Vector3 position, Quaternion rotation, bool ignoreCollision, float breakForce)
-    {
-        ConfigurableJoint joint = rig.gameObject.AddComponent<ConfigurableJoint>();
-        joint.connectedBody = holdable.GetComponentInChildren<Rigidbody>();
-        joint.anchor = rig.transform.InverseTransformPoint(position);
-        return joint;
-    }
-}
-
-/// <summary>The projectile's hit check between frames; it skips the next ignoredFrames frames.</summary>
-public partial class RaycastTrail : MonoBehaviour
-{
-    public int ignoredFrames;
-}
-
-public partial class Outline : MonoBehaviour { }
-
-namespace Landfall.TABS
-{
-    public partial class Unit
-    {
-        public float m_AttackDistance;
-    }
-
-    public partial class TeamHolder
-    {
-        /// <summary>The object now fights for the other team.</summary>
-        public void SwitchTeam() => team = team == Team.Red ? Team.Blue : Team.Red;
-    }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the game's parts that the weapon components use: the code-driven animation
-// (Landfall.TABC.CodeAnimation), sticking projectiles, the boss sword's ground mask, the range
-// weapon's sound by its other name, and FetchComponent. (Hands, grips, hand joints and
-// RemoveAfterSeconds are in UnitEffectsFamily.cs.)
+// (Landfall.TABC.CodeAnimation), the boss sword's ground mask, the range weapon's sound by its
+// other name, and FetchComponent. (Hands, grips, hand joints and RemoveAfterSeconds are in
+// UnitEffectsFamily.cs; ProjectileStick and RaycastTrail in ProjectilesFamily.cs.)
 using UnityEngine;
 
 namespace Landfall.TABC
@@ -17,12 +17,6 @@ public partial class RangeWeapon
 {
     /// <summary>The weapon's shot sound (the same value as soundRef).</summary>
     public string SoundRef { get => soundRef; set => soundRef = value; }
-}
-
-/// <summary>On a projectile that sticks into what it hits: whether it has stuck.</summary>
-public partial class ProjectileStick : MonoBehaviour
-{
-    public bool stuck;
 }
 
 /// <summary>The boss sword's swing effect; holds the ground mask its swing casts against.</summary>

@@ -599,7 +599,7 @@ public class WeaponTests : System.IDisposable
         Assert.Same(gun.GetComponent<Holdable>(), unit.holdingHandler.leftObject);
         Assert.Same(unit.data, gun.connectedData);
         Assert.Equal(HoldingHandler.HandActivity.WeaponReady, unit.holdingHandler.leftHandActivity);
-        Assert.NotNull(unit.data.leftHand.GetComponent<Joint>());
+        Assert.Contains(gun.GetComponents<Joint>(), j => j.connectedBody == unit.data.leftHand.GetComponent<Rigidbody>());
         Assert.Contains(sounds.played, p => p.name == "UI/EquipWeapon" && p.position == unit.data.mainRig.position);
     }
 
