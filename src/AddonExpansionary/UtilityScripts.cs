@@ -12,7 +12,7 @@ namespace AddonExpansionary
             this.gameObject.transform.localRotation = Quaternion.Euler(xscale, yscale, zscale);
         }
     }
-    public class MarinaWaterPassive : MonoBehaviour
+    public class ExpansionaryWaterModifier : MonoBehaviour
     {
         public float force = 1000;
         public float deadForce;

@@ -165,7 +165,7 @@ namespace Expansionary
                     expansionaryWater.force = array[i].force;
                     // The modifier's healOverTime takes the value of the source's damageOverTime.
                     expansionaryWater.healOverTime = array[i].damageOverTime;
-                    expansionaryWater.waterSinkOffset = array[i].waterSinkOffset;
+                    expansionaryWater.offet = array[i].waterSinkOffset;
                     expansionaryWater.streamForce = array[i].streamForce;
                     // m_killMask is private on Water, so it is read by reflection.
                     expansionaryWater.m_killMask = (LayerMask)SLMA.s.GetField<Water>(array[i], "m_killMask");

@@ -85,6 +85,7 @@ namespace Landfall.TABS
             if (booted) return;
             booted = true;
             BuildContent();
+            RegisterScenes();
             var boot = new GameObject("GameBoot").AddComponent<GameBoot>();
             UnityEngine.Object.DontDestroyOnLoad(boot.gameObject);
         }
