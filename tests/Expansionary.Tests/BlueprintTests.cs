@@ -1,0 +1,56 @@
+using DM;
+using Landfall.TABS;
+using SLMA;
+using SLMA.UPool;
+using UnityEngine;
+using Xunit;
+
+public class BlueprintTests
+{
+    [Fact]
+    public void SetBlueprint_gives_the_plugins_units_their_pooled_bodies_and_gear_and_leaves_the_games_own()
+    {
+        GameFixture.Init();
+        var db = ContentDatabase.Instance().LandfallContentDatabase;
+        var deadeye = (UnitBlueprint)SLMALoader.SDic["blueprints"]["UNIT_WESTERN_DEADEYE"];
+        GameObject vanillaBase = deadeye.UnitBase, vanillaRight = deadeye.RightWeapon, vanillaLeft = deadeye.LeftWeapon;
+        GameObject[] vanillaProps = deadeye.m_props, vanillaMoves = deadeye.objectsToSpawnAsChildren;
+
+        // As Loader does: every blueprint, then its Validate.
+        foreach (UnitBlueprint blueprint in Resources.FindObjectsOfTypeAll<UnitBlueprint>())
+        {
+            Expansionary.UManager.SetBlueprint(blueprint, db);
+            blueprint.Validate();
+        }
+
+        var headhunter = (UnitBlueprint)SLMATool.SLMADic["Headhunter"];
+        Assert.Same(MyPool.GetObject("Headhunter_Base"), headhunter.UnitBase);
+        Assert.NotSame(SLMALoader.SDic["bases"]["Humanoid"], headhunter.UnitBase);
+        Assert.Same(MyPool.GetObject("HunterLongsword"), headhunter.RightWeapon);
+        Assert.NotSame(SLMALoader.SDic["weapons"]["FlamingSword"], headhunter.RightWeapon);
+        Assert.Contains(MyPool.GetObject("Headhunter_Helmet"), headhunter.m_props);
+
+        var drunken = (UnitBlueprint)SLMATool.SLMADic["Drunken Master"];
+        Assert.Same(MyPool.GetObject("DrunkenPunches_Left"), drunken.LeftWeapon);
+        Assert.Contains(MyPool.GetObject("Move_KickDrunk"), drunken.objectsToSpawnAsChildren);
+
+        // Snakeeye, the Deadeye's copy, keeps the Deadeye body and gets the snake rifle.
+        var snakeeye = (UnitBlueprint)SLMATool.SLMADic["Snakeeye"];
+        Assert.Same(vanillaBase, snakeeye.UnitBase);
+        Assert.Same(MyPool.GetObject("Snake_Winchester"), snakeeye.RightWeapon);
+
+        // The spawned Headhunter stands on its pooled body and holds a copy of the longsword.
+        GameObject spawned = headhunter.Spawn(new Vector3(91000f, 0f, 0f), Quaternion.identity, Team.Red)[0];
+        Assert.Equal("Headhunter", spawned.name);
+        Assert.Equal(MyPool.GetObject("Headhunter_Base").transform.childCount, spawned.transform.childCount);
+        Holdable held = spawned.GetComponentInChildren<HoldingHandler>().rightObject;
+        Assert.StartsWith("HunterLongsword", held.name);
+        Assert.NotSame(MyPool.GetObject("HunterLongsword"), held.gameObject);
+
+        Assert.Same(vanillaBase, deadeye.UnitBase);
+        Assert.Same(vanillaRight, deadeye.RightWeapon);
+        Assert.Same(vanillaLeft, deadeye.LeftWeapon);
+        Assert.Same(vanillaProps, deadeye.m_props);
+        Assert.Same(vanillaMoves, deadeye.objectsToSpawnAsChildren);
+    }
+}
