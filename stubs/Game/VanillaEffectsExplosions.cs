@@ -260,8 +260,6 @@ public partial class ProjectileHitAddEffectWithSize : ProjectileHitEffect
     public override bool DoEffect(HitData hit) { if (hit.unit) UnitEffects.AddEffectToTarget(hit.unit.gameObject, EffectPrefab); return false; }
 }
 
-public partial class EvilBossSwing : MonoBehaviour { public LayerMask mask; }
-
 /// <summary>Colours particles by the team of their unit: a material and/or a colour for each team.</summary>
 public partial class ParticleTeamColor : MonoBehaviour
 {
