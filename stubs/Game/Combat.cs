@@ -350,7 +350,9 @@ namespace TFBGames
                 if (u.data == null || u.data.Dead || hitUnits.Contains(u)) continue;
                 if (Vector3.Distance(u.data.mainRig.position, transform.position) > radius * transform.lossyScale.x) continue;
                 if (ignoreTeamMates && th && u.Team == th.team) continue;
+                if (onlyTeamMates && th && u.Team != th.team) continue;
                 hitUnits.Add(u);
+                if (stopAttacksFor > 0f && u.data.weaponHandler) u.data.weaponHandler.StopAttacksFor(stopAttacksFor);
                 u.data.healthHandler.TakeDamage(damage, u.data.mainRig.position - transform.position, th ? th.spawnerUnit : null);
                 u.data.mainRig.AddExplosionForce(force, transform.position, radius * transform.lossyScale.x, 0f, ForceMode.Impulse);
                 foreach (ExplosionAddEffect e in GetComponents<ExplosionAddEffect>()) e.Apply(u.gameObject);
