@@ -22,8 +22,8 @@ public partial class DamageOverTimeEffect : UnitEffectBase
     public bool ShouldSkipDeadTests;
     public UnitColorInstance color = new UnitColorInstance();
     public AnimationCurve colorCurve = AnimationCurve.Linear(0f, 1f, 1f, 0f);
-    public int stacks;
-    public float sinceApplied;
+    int stacks;
+    float sinceApplied;
 
     public override void DoEffect() { stacks = 1; sinceApplied = 0f; Push(); }
     public override void Ping() { stacks++; sinceApplied = 0f; Push(); }
@@ -86,8 +86,10 @@ public partial class AssassEffect : UnitEffectBase
 /// <summary>The ice arrow's frost: each application adds amount; at effectAmount the unit freezes (its rigs held).</summary>
 public partial class Effect_IceArrow : UnitEffectBase
 {
-    public float amount = 50f, effectAmount = 100f, current;
-    public bool ShouldSkipDeadTests, frozen;
+    public float amount = 50f, effectAmount = 100f;
+    float current;
+    bool frozen;
+    public bool ShouldSkipDeadTests;
     public Material iceMaterial;
     public Color fostColor = Color.cyan;
     public UnitColorInstance color = new UnitColorInstance();
@@ -109,7 +111,8 @@ public partial class Effect_IceArrow : UnitEffectBase
 /// decays by decaySpeed a second (scaled by scalingDecaySpeed as it goes).</summary>
 public partial class AttackSpeedOverTimeEffect : UnitEffectBase
 {
-    public float attackSpeedToAdd = 1f, decaySpeed = 1f, scalingDecaySpeed = 1f, bonus;
+    public float attackSpeedToAdd = 1f, decaySpeed = 1f, scalingDecaySpeed = 1f;
+    float bonus;
     float decayFor;
     public override void DoEffect() => Ping();
     public override void Ping() { Apply(attackSpeedToAdd); decayFor = 0f; }
