@@ -210,7 +210,7 @@ namespace Landfall.TABS
         }
 
         /// <summary>Sets a field (or property) from its text: numbers, bools, enums, strings, "x,y,z" vectors,
-        /// "r,g,b[,a]" colours, "category/name" for another object of the content, "./Child/Path" inside the prefab.</summary>
+        /// "r,g,b[,a]" colours, a number for a layer mask, "category/name" for another object of the content, "./Child/Path" inside the prefab.</summary>
         static void SetValue(Component comp, string field, string text, GameObject prefab, Func<string, string, int, UnityEngine.Object> refer, int line)
         {
             const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -241,6 +241,7 @@ namespace Landfall.TABS
             else if (type.IsEnum) value = Enum.Parse(type, text);
             else if (type == typeof(Vector3)) { float[] v = Floats(); value = new Vector3(v[0], v[1], v[2]); }
             else if (type == typeof(Color)) { float[] v = Floats(); value = new Color(v[0], v[1], v[2], v.Length > 3 ? v[3] : 1f); }
+            else if (type == typeof(LayerMask)) value = (LayerMask)int.Parse(text, CultureInfo.InvariantCulture);
             else value = Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
             if (f != null) f.SetValue(comp, value); else p.SetValue(comp, value);
         }

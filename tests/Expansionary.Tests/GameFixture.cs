@@ -29,3 +29,10 @@ public static class GameFixture
     /// <summary>Boot() and the plug-in's UManager.Init run once.</summary>
     public static void Init() => _ = initialized.Value;
 }
+
+/// <summary>Every test runs in the world the plug-in has loaded into, whatever order the tests run in.</summary>
+[Xunit.CollectionDefinition("World")]
+public class WorldCollection : Xunit.ICollectionFixture<WorldCollection.Loaded>
+{
+    public class Loaded { public Loaded() => GameFixture.Init(); }
+}

@@ -6,6 +6,7 @@ using SLMA.UPool;
 using UnityEngine;
 using Xunit;
 
+[Xunit.Collection("World")]
 public class InitTests
 {
     [Fact]

@@ -5,6 +5,7 @@ using Landfall.TABS;
 using UnityEngine;
 using Xunit;
 
+[Xunit.Collection("World")]
 public class LooksAndMotionTests
 {
     static (GameObject root, ParticleSystem[] ps) WithParticles(int count)

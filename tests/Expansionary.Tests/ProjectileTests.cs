@@ -7,6 +7,7 @@ using Landfall.TABS.AI.Systems;
 using UnityEngine;
 using Xunit;
 
+[Xunit.Collection("World")]
 public class ProjectileTests : System.IDisposable
 {
     // What a test puts in the scene goes when it ends, so the world stays small for the tests after it.
@@ -98,7 +99,9 @@ public class ProjectileTests : System.IDisposable
     public void TeleportProjectile_moves_the_shooter_to_the_hit()
     {
         Boot();
-        if (!SLMA.UPool.MyPool.GetObject("E_RogueSmoke")) SLMA.UPool.MyPool.AddObject("E_RogueSmoke", new GameObject("smoke"), false, HideFlags.DontSave);
+        // The pooled smoke as the plug-in's SetExplosion leaves it: it harms and pushes nothing.
+        GameObject smoke = SLMA.UPool.MyPool.GetObject("E_RogueSmoke") ?? SLMA.UPool.MyPool.AddObject("E_RogueSmoke", new GameObject("smoke"), false, HideFlags.DontSave);
+        foreach (Explosion e in smoke.GetComponentsInChildren<Explosion>(true)) e.damage = e.force = e.radius = 0f;
         var p = Projectile("P_Teleport");
         p.AddComponent<TeleportProjectile>();
         var shooter = Spawn(Lane(2), Team.Red, weapon: Gun());
@@ -370,8 +373,9 @@ public class ProjectileTests : System.IDisposable
     [Fact]
     public void TimeBlink_blinks_the_attacker_to_its_target()
     {
-        Register("explosions", "E_CrescentExplosion", Asset(new GameObject("E_CrescentExplosion")));
         var (attacker, target, weapon) = Swordsman<TimeBlink>(15, 10f);
+        // The game's crescent burst at the arrival pushes the target away: pinned, it stays where the blink aims.
+        foreach (Rigidbody r in target.data.allRigs.AllRigs) r.isKinematic = true;
         weapon.GetComponent<TimeBlink>().delay = 0.1f;
         weapon.Attack(target.data.mainRig);
         Assert.True(Vector3.Distance(attacker.data.mainRig.position, target.data.mainRig.position) > 9f);

@@ -6,6 +6,7 @@ using Xunit;
 
 // Unit effects: a red blast or shot hands the effect to a blue unit through the game's add-effect
 // paths; each test checks what the effect changed on that unit.
+[Xunit.Collection("World")]
 public class UnitEffectTests : System.IDisposable
 {
     readonly System.Collections.Generic.List<GameObject> made = new System.Collections.Generic.List<GameObject>();

@@ -8,6 +8,7 @@ using Xunit;
 
 /// <summary>Units, health, death and spawns: each test builds its scene at its own x offset between 20000
 /// and 23000, and what is left there is removed after the test.</summary>
+[Xunit.Collection("World")]
 public class UnitHealthTests : System.IDisposable
 {
     public void Dispose()

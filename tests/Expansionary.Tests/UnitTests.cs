@@ -2,6 +2,7 @@ using AddonExpansionary;
 using UnityEngine;
 using Xunit;
 
+[Xunit.Collection("World")]
 public class UnitTests
 {
     [Fact]

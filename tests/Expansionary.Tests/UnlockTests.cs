@@ -3,6 +3,7 @@ using UnityEngine;
 using UnlockableUnit;
 using Xunit;
 
+[Xunit.Collection("World")]
 public class UnlockTests
 {
     [Fact]

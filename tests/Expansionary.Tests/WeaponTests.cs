@@ -6,6 +6,7 @@ using Landfall.TABS.AI.Systems;
 using UnityEngine;
 using Xunit;
 
+[Xunit.Collection("World")]
 public class WeaponTests : System.IDisposable
 {
     // What a test builds in the scene is removed after it, so that later tests step fewer objects.
@@ -63,10 +64,12 @@ public class WeaponTests : System.IDisposable
         if (!d.ContainsKey(name)) d[name] = o;
     }
 
+    /// <summary>The pooled object, with the components that the plug-in's Set* passes give it added where missing.</summary>
     static GameObject Pool(string name, params System.Type[] components)
     {
-        if (!SLMA.UPool.MyPool.GetObject(name)) SLMA.UPool.MyPool.AddObject(name, Asset(name, components), false, HideFlags.DontSave);
-        return SLMA.UPool.MyPool.GetObject(name);
+        GameObject o = SLMA.UPool.MyPool.GetObject(name) ?? SLMA.UPool.MyPool.AddObject(name, Asset(name), false, HideFlags.DontSave);
+        foreach (var t in components) if (!o.GetComponentInChildren(t, true)) o.AddComponent(t);
+        return o;
     }
 
     static Material Mat(string name)
@@ -76,15 +79,7 @@ public class WeaponTests : System.IDisposable
     }
 
     /// <summary>The Super Boxer's trail, which several components copy.</summary>
-    static TrailRenderer BoxerTrail()
-    {
-        var w = new GameObject("Leg_SuperBoxer_W");
-        var t = w.AddComponent<TrailRenderer>();
-        t.time = 0.5f; t.widthMultiplier = 0.3f;
-        Engine.MakeAsset(w);
-        Sdic("weapons", "Leg_SuperBoxer_W", w);
-        return ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>();
-    }
+    static TrailRenderer BoxerTrail() => ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>();
 
     static List<TeamHolder> Spawned(string prefab) =>
         Object.FindObjectsOfType<TeamHolder>().Where(t => t.name.StartsWith(prefab + "(Clone)")).ToList();
@@ -172,7 +167,8 @@ public class WeaponTests : System.IDisposable
     [Fact]
     public void SwingSummonWaveDash_spawns_one_dash_per_swing_that_drags_the_wielder()
     {
-        Pool("E_WaveDash", typeof(DragUnit));
+        // The pooled dash as the plug-in's SetExplosion leaves it: it drags, and its blast spares the team.
+        foreach (Explosion e in Pool("E_WaveDash", typeof(DragUnit)).GetComponentsInChildren<Explosion>(true)) e.ignoreTeamMates = true;
         Unit unit = Spawn(Place(), Team.Blue, Sword("DashSword"));
         GameObject w = Held(unit);
         w.AddComponent<SwingSummonWaveDash>();
@@ -355,9 +351,6 @@ public class WeaponTests : System.IDisposable
     {
         TrailRenderer source = BoxerTrail();
         Pool("TrailThunderstruck");
-        var boss = Asset("Darkkingsword", typeof(EvilBossSwing));
-        boss.GetComponent<EvilBossSwing>().mask = 1;
-        Sdic("weapons", "Darkkingsword", boss);
         Unit unit = Spawn(Place(), Team.Red, Sword("AscendSword"));
         GameObject w = Held(unit);
         w.AddComponent<WeaponCreateSubAscend>().countSet = 3;
@@ -576,15 +569,6 @@ public class WeaponTests : System.IDisposable
     public void GunsCycler_swaps_in_another_gun_every_six_seconds_held_in_both_hands()
     {
         SoundPlayer sounds = Sounds();
-        foreach (string n in new[] { "Ppsh", "Mg-42", "AWP", "M2-Browning", "Barrett" })
-        {
-            GameObject g = Gun(n);
-            g.AddComponent<Holdable>();
-            g.GetComponent<RangeWeapon>().maxRange = 40f;
-            new GameObject("grip_L").AddComponent<HandLeft>().transform.SetParent(g.transform, false);
-            new GameObject("grip_R").AddComponent<HandRight>().transform.SetParent(g.transform, false);
-            Sdic("weapons", n, g);
-        }
         Unit unit = Spawn(Place(), Team.Red, Gun("StartGun"));
         GameObject old = Held(unit);
         var move = new GameObject("GunsCycler");

@@ -1,0 +1,34 @@
+using AddonExpansionary;
+using Landfall.TABS;
+using UnityEngine;
+using Xunit;
+
+[Xunit.Collection("World")]
+public class WaterTests
+{
+    [Fact]
+    public void The_water_modifier_heals_a_hurt_Marina_in_it_and_no_other_unit()
+    {
+        var water = new GameObject("water");
+        water.transform.position = new Vector3(30000f, 0f, 0f);
+        var volume = water.AddComponent<BoxCollider>();
+        volume.isTrigger = true;
+        volume.size = new Vector3(20f, 10f, 20f);
+        water.AddComponent<ExpansionaryWaterModifier>().healOverTime = 2f;
+
+        Unit Hurt(string name, float x)
+        {
+            var bp = ScriptableObject.CreateInstance<UnitBlueprint>();
+            bp.Name = name;
+            Unit u = bp.Spawn(new Vector3(x, -3f, 0f), Quaternion.identity, Team.Red)[0].GetComponent<Unit>();
+            u.data.healthHandler.TakeDamage(90f, Vector3.zero);
+            return u;
+        }
+        Unit marina = Hurt("Marina Diver", 29997f), other = Hurt("Squire", 30003f);
+        Engine.Step(3);
+        Assert.True(marina.data.health > 10f);
+        Assert.Equal(10f, other.data.health);
+        Assert.Equal(1f, marina.data.immunityForSeconds);
+        foreach (var o in new Object[] { water, marina.gameObject, other.gameObject }) Object.DestroyImmediate(o);
+    }
+}
