@@ -5,6 +5,7 @@ using SLMA.UPool;
 using UnityEngine;
 using Xunit;
 
+[Xunit.Collection("World")]
 public class BlueprintTests
 {
     [Fact]
