@@ -9,6 +9,7 @@ using Xunit;
 
 /// <summary>The plug-in's effect and explosion pass, run as Loader runs it: the Set* method once for every
 /// GameObject that has the component; then values that different blocks set on the pooled objects.</summary>
+[Xunit.Collection("World")]
 public class EffectExplosionPassTests
 {
     [Fact]
