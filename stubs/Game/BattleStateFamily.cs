@@ -1,6 +1,6 @@
 // Stand-in for the game's parts that the battle-state listeners use: the game mode service with
-// its current game mode (win conditions and the declared winner), spawning a blueprint at a size
-// or with the spawned unit handed back.
+// its current game mode (win conditions and the declared winner), the head marker, the screen
+// shake, team colours, a spell's target rig, and the rope parts of EXP_CombatMoves.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,33 +43,6 @@ namespace Landfall.TABS.GameMode
     }
 }
 
-namespace Landfall.TABS
-{
-    public partial class UnitBlueprint
-    {
-        /// <summary>Spawns the unit of the team, its size scaled by sizeMultiplier.</summary>
-        public GameObject[] Spawn(Vector3 position, Quaternion rotation, Team team, float sizeMultiplier, object poolInfo = null)
-        {
-            GameObject[] spawned = Spawn(position, rotation, team);
-            spawned[0].transform.localScale *= sizeMultiplier;
-            return spawned;
-        }
-
-        /// <summary>Spawns the unit of the team, scaled by sizeMultiplier, with its mount when asked; hands out the unit.</summary>
-        public GameObject[] Spawn(Vector3 position, Quaternion rotation, Team team, out Unit unit, float sizeMultiplier = 1f, bool isNetworked = false, bool spawnMount = true, int unitID = 0, object poolInfo = null)
-        {
-            UnitBlueprint mount = Mount;
-            if (!spawnMount) Mount = null;
-            GameObject[] spawned;
-            try { spawned = Spawn(position, rotation, team); }
-            finally { Mount = mount; }
-            spawned[0].transform.localScale *= sizeMultiplier;
-            unit = spawned[0].GetComponentInChildren<Unit>();
-            return spawned;
-        }
-    }
-}
-
 /// <summary>Marks a unit's head.</summary>
 public partial class Head : MonoBehaviour { }
 
@@ -104,27 +77,6 @@ public partial class SpellTarget
     public Rigidbody rig;
 }
 
-/// <summary>A rider's mount: the mount position it sits on.</summary>
-public partial class Mount : MonoBehaviour
-{
-    private MountPos myMountPos;
-}
-
-/// <summary>Kills its unit after the given seconds.</summary>
-public partial class KillAfterSeconds : MonoBehaviour
-{
-    public float seconds = 1f;
-    float elapsed;
-    void Update()
-    {
-        elapsed += Time.deltaTime;
-        if (elapsed < seconds) return;
-        DataHandler data = transform.root.GetComponentInChildren<DataHandler>();
-        if (data && !data.Dead) data.healthHandler.Die();
-        enabled = false;
-    }
-}
-
 /// <summary>Keeps its object on a body part of the unit it sits in.</summary>
 public partial class GoToBodyPart : MonoBehaviour
 {
@@ -144,41 +96,4 @@ public partial class GoToBodyPart : MonoBehaviour
 public partial class Disarm : MonoBehaviour
 {
     public void DoDisarm(Unit unit) { if (unit && unit.holdingHandler) unit.holdingHandler.LetGoOfAll(); }
-}
-
-// ---- also needed by the unit-effects family (UnitEffectsFamily.cs defines the same): keep one at the merge ----
-
-/// <summary>Destroys its object after the given seconds.</summary>
-public partial class RemoveAfterSeconds : MonoBehaviour
-{
-    public float seconds = 1f;
-    float elapsed;
-    void Update()
-    {
-        elapsed += Time.deltaTime;
-        if (elapsed >= seconds) Destroy(gameObject);
-    }
-}
-
-/// <summary>Sinks a dead unit: after time seconds its body moves down moveMultiplier metres a second.</summary>
-public partial class SinkOnDeath : MonoBehaviour
-{
-    public float moveMultiplier = 1f, time = 3f;
-    float sinceDeath = -1f;
-    public void Sink() => sinceDeath = 0f;
-    void Update()
-    {
-        DataHandler data = transform.root.GetComponentInChildren<DataHandler>();
-        if (!data || !data.Dead) return;
-        if (sinceDeath < 0f) sinceDeath = 0f;
-        sinceDeath += Time.deltaTime;
-        if (sinceDeath >= time) transform.root.position += Vector3.down * moveMultiplier * Time.deltaTime;
-    }
-}
-
-/// <summary>A foot's grip: the materials and support times the unit's balance reads.</summary>
-public partial class FootSupport : MonoBehaviour
-{
-    public PhysicMaterial foot, slippery;
-    public float extraSupportTime, extraNoSupportTime;
 }

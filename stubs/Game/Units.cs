@@ -12,15 +12,14 @@ namespace Landfall.TABS
 
     public partial class Unit : MonoBehaviour
     {
-        public enum UnitType { Warrior, Vehicle, Bird, Special }
-        public enum RigTypes { Humanoid, Vehicle, Other }
+        public enum UnitType { Warrior, Vehicle, Bird, Special, Warmachine }
         public DataHandler data;
         public Team Team;
         public UnitBlueprint unitBlueprint;
         public HoldingHandler holdingHandler;
         public WeaponHandler WeaponHandler;
         public UnitType unitType;
-        public RigTypes RigType;
+        public Stitcher.TransformCatalog.RigType RigType;
         public bool IsSpawnedInBlindPlacement;
         public bool IsRemotelyControlled;
         public bool healthBarActive = true;
