@@ -19,14 +19,12 @@ namespace Landfall.TABS.GameMode
     public partial class GameMode
     {
         public WinConditionPropagator WinConditionPropagator = new WinConditionPropagator();
-        public Team? Winner;
+        public Team? Winner, AnnouncedWinner;
         public string WinnerMessage;
-        public int winnerAnnouncements;
-        public event Action<Team, string> WinnerDecided;
         public void OnWinnerDecided(Team team, string message)
         {
-            winnerAnnouncements++;
-            WinnerDecided?.Invoke(team, message);
+            AnnouncedWinner = team;
+            WinnerMessage = message;
         }
         public void DecideWinner(Team team, string message)
         {
@@ -92,8 +90,5 @@ public partial class GoToBodyPart : MonoBehaviour
     }
 }
 
-/// <summary>On a hitting object: the unit it hits lets go of what it holds.</summary>
-public partial class Disarm : MonoBehaviour
-{
-    public void DoDisarm(Unit unit) { if (unit && unit.holdingHandler) unit.holdingHandler.LetGoOfAll(); }
-}
+/// <summary>The game's disarm effect on a hitting object; the plug-in only removes it.</summary>
+public partial class Disarm : MonoBehaviour { }
