@@ -1,4 +1,5 @@
 using UnityEngine;
+using Landfall.TABS;
 namespace AddonExpansionary
 {
     public class ChangeLRotationVector3XYZ : MonoBehaviour
@@ -11,7 +12,7 @@ namespace AddonExpansionary
             this.gameObject.transform.localRotation = Quaternion.Euler(xscale, yscale, zscale);
         }
     }
-    public class MarinaWaterPassive : MonoBehaviour
+    public class ExpansionaryWaterModifier : MonoBehaviour
     {
         public float force = 1000;
         public float deadForce;

@@ -1,6 +1,6 @@
 // Stand-in for the game's parts that the battle-state listeners use: the game mode service with
-// its current game mode (win conditions and the declared winner), the head marker, the screen
-// shake, team colours, a spell's target rig, and the rope parts of EXP_CombatMoves.cs.
+// its current game mode (win conditions and the declared winner), spawning a blueprint at a size
+// or with the spawned unit handed back.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,12 +19,14 @@ namespace Landfall.TABS.GameMode
     public partial class GameMode
     {
         public WinConditionPropagator WinConditionPropagator = new WinConditionPropagator();
-        public Team? Winner, AnnouncedWinner;
+        public Team? Winner;
         public string WinnerMessage;
+        public int winnerAnnouncements;
+        public event Action<Team, string> WinnerDecided;
         public void OnWinnerDecided(Team team, string message)
         {
-            AnnouncedWinner = team;
-            WinnerMessage = message;
+            winnerAnnouncements++;
+            WinnerDecided?.Invoke(team, message);
         }
         public void DecideWinner(Team team, string message)
         {
@@ -38,6 +40,33 @@ namespace Landfall.TABS.GameMode
     {
         public readonly List<string> winConditions = new List<string> { "AllEnemiesDead" };
         public void ClearAllWinConditions() => winConditions.Clear();
+    }
+}
+
+namespace Landfall.TABS
+{
+    public partial class UnitBlueprint
+    {
+        /// <summary>Spawns the unit of the team, its size scaled by sizeMultiplier.</summary>
+        public GameObject[] Spawn(Vector3 position, Quaternion rotation, Team team, float sizeMultiplier, object poolInfo = null)
+        {
+            GameObject[] spawned = Spawn(position, rotation, team);
+            spawned[0].transform.localScale *= sizeMultiplier;
+            return spawned;
+        }
+
+        /// <summary>Spawns the unit of the team, scaled by sizeMultiplier, with its mount when asked; hands out the unit.</summary>
+        public GameObject[] Spawn(Vector3 position, Quaternion rotation, Team team, out Unit unit, float sizeMultiplier = 1f, bool isNetworked = false, bool spawnMount = true, int unitID = 0, object poolInfo = null)
+        {
+            UnitBlueprint mount = Mount;
+            if (!spawnMount) Mount = null;
+            GameObject[] spawned;
+            try { spawned = Spawn(position, rotation, team); }
+            finally { Mount = mount; }
+            spawned[0].transform.localScale *= sizeMultiplier;
+            unit = spawned[0].GetComponentInChildren<Unit>();
+            return spawned;
+        }
     }
 }
 
@@ -75,6 +104,27 @@ public partial class SpellTarget
     public Rigidbody rig;
 }
 
+/// <summary>A rider's mount: the mount position it sits on.</summary>
+public partial class Mount : MonoBehaviour
+{
+    private MountPos myMountPos;
+}
+
+/// <summary>Kills its unit after the given seconds.</summary>
+public partial class KillAfterSeconds : MonoBehaviour
+{
+    public float seconds = 1f;
+    float elapsed;
+    void Update()
+    {
+        elapsed += Time.deltaTime;
+        if (elapsed < seconds) return;
+        DataHandler data = transform.root.GetComponentInChildren<DataHandler>();
+        if (data && !data.Dead) data.healthHandler.Die();
+        enabled = false;
+    }
+}
+
 /// <summary>Keeps its object on a body part of the unit it sits in.</summary>
 public partial class GoToBodyPart : MonoBehaviour
 {
@@ -90,5 +140,15 @@ public partial class GoToBodyPart : MonoBehaviour
     }
 }
 
-/// <summary>The game's disarm effect on a hitting object; the plug-in only removes it.</summary>
-public partial class Disarm : MonoBehaviour { }
+/// <summary>On a hitting object: the unit it hits lets go of what it holds.</summary>
+public partial class Disarm : MonoBehaviour
+{
+    public void DoDisarm(Unit unit) { if (unit && unit.holdingHandler) unit.holdingHandler.LetGoOfAll(); }
+}
+
+// RemoveAfterSeconds, SinkOnDeath and FootSupport are in UnitEffectsFamily.cs; the battle-state
+// listeners also start a sinking by hand.
+public partial class SinkOnDeath
+{
+    public void Sink() => sinceDeath = 0f;
+}

@@ -1,5 +1,8 @@
-// Stand-in for the engine parts the battle-state listeners use: ColorUtility's hex colour text,
-// and a particle system that brings its renderer along.
+// Stand-in for the engine parts the battle-state listeners and their files use: ColorUtility's
+// hex colour text. (Joint motions, a PhysicMaterial's combine modes and the particle system's
+// renderer are in UnitEffectsFamily.cs.)
+using System;
+
 namespace UnityEngine
 {
     public static partial class ColorUtility
@@ -8,6 +11,4 @@ namespace UnityEngine
         public static string ToHtmlStringRGB(Color c) => Byte(c.r).ToString("X2") + Byte(c.g).ToString("X2") + Byte(c.b).ToString("X2");
     }
 
-    [RequireComponent(typeof(ParticleSystemRenderer))]
-    public partial class ParticleSystem { }
 }

@@ -22,8 +22,10 @@ namespace UnityEngine
         /// <summary>Marks a GameObject hierarchy as an asset (a prefab): in no scene, never awake.</summary>
         public static void MakeAsset(GameObject go)
         {
-            if (go.transform.parent != null) go.transform.SetParent(null, false);
-            if (go.activeInHierarchy) Deactivate(go);
+            if (go.activeInHierarchy && !IsAsset(go)) Deactivate(go);
+            // detached by hand: SetParent would wake up a child of an inactive parent on its way out
+            Transform t = go.transform;
+            if (t.parentField != null) { t.parentField.children.Remove(t); t.parentField = null; }
             go.scene = default;
         }
         public static bool IsAsset(GameObject go) => !go.transform.root.gameObject.scene.IsValid();
@@ -124,7 +126,7 @@ namespace UnityEngine
         }
 
         static List<MonoBehaviour> Behaviours() =>
-            Object.live.OfType<MonoBehaviour>().Where(mb => mb.awoken && !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy).ToList();
+            Object.live.OfType<MonoBehaviour>().Where(mb => mb.awoken && !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy && !IsAsset(mb.gameObject)).ToList();
 
         /// <summary>Runs one frame of the player loop.</summary>
         public static void Step()
@@ -151,8 +153,13 @@ namespace UnityEngine
             foreach (var mb in Behaviours()) if (mb) Resume(mb, c => c.Waiting is WaitForEndOfFrame);
 
             foreach (var d in delayedDestroy.Where(d => d.at <= Time.time).ToList()) { delayedDestroy.Remove(d); pendingDestroy.Add(d.obj); }
-            foreach (Object o in pendingDestroy.ToList()) DestroyNow(o);
-            pendingDestroy.Clear();
+            while (pendingDestroy.Count > 0)
+            {
+                // What OnDestroy asks to destroy goes too, in this frame.
+                var batch = pendingDestroy.ToList();
+                pendingDestroy.Clear();
+                foreach (Object o in batch) DestroyNow(o);
+            }
         }
 
         /// <summary>Runs frames until the condition holds or the bound is reached; true when it held.</summary>
