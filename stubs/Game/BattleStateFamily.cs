@@ -152,3 +152,6 @@ public partial class SinkOnDeath
 {
     public void Sink() => sinceDeath = 0f;
 }
+
+/// <summary>The game's aim compensation on a projectile; the plug-in copies it from a vanilla projectile.</summary>
+public partial class Compensation : MonoBehaviour { }

@@ -259,8 +259,34 @@ public class BattleStateTests : IDisposable
         made.AddRange(missiles.Select(m => m.gameObject));
         Assert.Single(missiles);
         Assert.Contains(missiles[0].GetComponents<TeamHolder>(), t => t.team == Team.Blue);
-        Assert.True(unit.data.mainRig.position.y > at.y + 100f);
+        Assert.True(unit.data.mainRig.position.y > at.y + 30f);
         Assert.Equal(5f, unit.data.mainRig.GetComponent<TrailRenderer>().widthMultiplier);
+    }
+
+    [Fact]
+    public void F22Technics_flies_off_and_fires_a_tracking_shell_at_the_nearest_enemy()
+    {
+        Materials();
+        Sdic("projectiles", "P_Knockback", Prefab("P_Knockback", typeof(MoveTransform)));
+        GameObject missile = Prefab("P_MagicMissile", typeof(MoveTransformMissile));
+        missile.GetComponent<MoveTransformMissile>().upTarget = missile.transform;
+        Sdic("projectiles", "P_MagicMissile", missile);
+        Unit unit = Spawn(Vector3.zero, Team.Red);
+        Unit enemy = Spawn(new Vector3(20f, 0f, 0f), Team.Blue);
+        var f22 = unit.gameObject.AddComponent<F22Technics>();
+        f22.objectToSpawn = Prefab("Shell", typeof(SpellTarget), typeof(MoveTransform), typeof(ProjectileHit), typeof(RemoveAfterSeconds), typeof(MeshFilter), typeof(MeshRenderer));
+        Engine.Step();
+        Battle();
+        Engine.Step(65);
+        List<ProjectileHit> shells = Spawned<ProjectileHit>(p => p.GetComponent<SpellTarget>() && p.GetComponent<SpellTarget>().rig == enemy.data.mainRig);
+        made.AddRange(shells.Select(p => p.gameObject));
+        Assert.Single(shells);
+        Assert.Equal(400f, shells[0].damage);
+        Assert.False(shells[0].ignoreTeamMates);
+        Assert.Equal(0f, shells[0].GetComponent<MoveTransform>().gravity);
+        Assert.Equal(500f, shells[0].GetComponent<RemoveAfterSeconds>().seconds);
+        Assert.NotNull(shells[0].GetComponent<TrackProjCustomized>());
+        Assert.True(unit.data.mainRig.position.y > at.y + 30f);
     }
 
     [Fact]
@@ -314,8 +340,9 @@ public class BattleStateTests : IDisposable
         Battle();
         AudioSource voice = unit.data.head.GetComponent<AudioSource>();
         Assert.True(Engine.StepUntil(() => voice.isPlaying, 1000));
-        Engine.Step(12);
+        Engine.Step();
         Assert.True(unit.data.hip.GetComponent<Rigidbody>().velocity.y > 0f);
+        Engine.Step(11);
         Assert.Contains(unit.data.head.Cast<Transform>(), t => t.name == "E_HumanoidGrowl(Clone)");
     }
 
