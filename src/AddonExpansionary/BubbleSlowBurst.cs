@@ -43,7 +43,7 @@ namespace AddonExpansionary
                     unitBlueprint.health = this.unit.unitBlueprint.health / 1.5f;
                     unitBlueprint.massMultiplier = 20f;
                     unitBlueprint.damageMultiplier = 0.3f;
-                    unitBlueprint.RightWeapon = UPool.MyPool.GetObject("Backfacing_Katana");
+                    unitBlueprint.RightWeapon = SLMA.UPool.MyPool.GetObject("Backfacing_Katana");
                     unitBlueprint.holdinigWithTwoHands = true;
                     Material material = new Material(Shader.Find("Standard"))
                     {

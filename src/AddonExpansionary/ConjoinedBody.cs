@@ -19,7 +19,7 @@ namespace AddonExpansionary
             conjoinedUnit = gameObject.transform.root.gameObject.GetComponentInChildren<Unit>();
             // Reads the private myMountPos field through SLMA reflection to find where this unit
             // is mounted.
-            mountPos = (MountPos)(object)SLMA.SLMA.s.GetField<Mount>(gameObject.transform.root.gameObject.GetComponentInChildren<Mount>(), "myMountPos");
+            mountPos = (MountPos)(object)SLMA.s.GetField<Mount>(gameObject.transform.root.gameObject.GetComponentInChildren<Mount>(), "myMountPos");
             wretchedEmmisarry = ((MonoBehaviour)mountPos).gameObject.gameObject.transform.root.gameObject.transform.root.gameObject.GetComponentInChildren<Unit>();
             // Health is set to 50 times the carrier's current health, once at Start.
             conjoinedUnit.data.health = wretchedEmmisarry.data.health * 50f;

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using Expansionary.UManager;
+using static Expansionary.UManager;
 
 namespace AddonExpansionary
 {

@@ -2,7 +2,6 @@ using Landfall.TABS;
 using Landfall.TABS.GameState;
 using UnityEngine;
 
-using static Expansionary.Main;
 
 namespace AddonExpansionary
 

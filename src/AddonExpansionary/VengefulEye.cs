@@ -2,7 +2,6 @@ using System;
 using BepInEx;
 using Landfall.TABS;
 using Unity.Entities;
-using Stitcher;
 using TFBGames;
 using UnityEngine;
 

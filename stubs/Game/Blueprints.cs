@@ -122,7 +122,7 @@ namespace Landfall.TABS
             data.footLeft = Part("Foot_Left", data.legLeft, new Vector3(0, -0.45f, 0));
             data.mainRig = data.hip.GetComponent<Rigidbody>();
             data.allRigs.AllRigs = rigs.ToArray();
-            data.allRigs.AllDrags = rigs.Select(r => r.drag).ToArray();
+            data.allRigs.AllDrags = rigs.Select(r => new Vector2(r.drag, r.angularDrag)).ToArray();
             var hh = root.GetComponent<HoldingHandler>();
             hh.rightHand = data.rightHand; hh.leftHand = data.leftHand;
             Engine.MakeAsset(root);

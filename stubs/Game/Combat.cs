@@ -223,6 +223,7 @@ namespace TFBGames
             {
                 foreach (ProjectileSurfaceEffect e in c.GetComponentsInParent<ProjectileSurfaceEffect>()) keep |= e.DoEffect(hit, gameObject);
             }
+            SpawnObjects(hit);
             hits++;
             if (!keep && destroyOnHit) { done = true; Destroy(gameObject); }
             return !keep;

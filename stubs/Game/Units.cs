@@ -100,8 +100,11 @@ namespace Landfall.TABS
     public partial class RigidbodyHolder : MonoBehaviour
     {
         public Rigidbody[] AllRigs = new Rigidbody[0];
-        public float[] AllDrags = new float[0];
-        public void setKinematic(bool kinematic) { foreach (Rigidbody r in AllRigs) r.isKinematic = kinematic; }
+        /// <summary>Each rig's drag (x) and angular drag (y).</summary>
+        public Vector2[] AllDrags = new Vector2[0];
+        bool kinematic;
+        /// <summary>Setting it makes every rig kinematic or not.</summary>
+        public bool setKinematic { get => kinematic; set { kinematic = value; foreach (Rigidbody r in AllRigs) r.isKinematic = value; } }
     }
 
     /// <summary>Who spawned an object: its team and the unit or weapon behind it.</summary>

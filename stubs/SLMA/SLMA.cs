@@ -114,10 +114,10 @@ namespace SLMA
             if (m is FieldInfo f) f.SetValue(obj, value); else ((PropertyInfo)m).SetValue(obj, value);
         }
 
-        public static TValue GetField<TValue>(object obj, string name)
+        public static object GetField<T>(T obj, string name)
         {
             MemberInfo m = Member(obj.GetType(), name);
-            return (TValue)(m is FieldInfo f ? f.GetValue(obj) : ((PropertyInfo)m).GetValue(obj));
+            return m is FieldInfo f ? f.GetValue(obj) : ((PropertyInfo)m).GetValue(obj);
         }
     }
 }
