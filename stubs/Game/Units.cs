@@ -102,9 +102,9 @@ namespace Landfall.TABS
         public Rigidbody[] AllRigs = new Rigidbody[0];
         /// <summary>Each rig's drag (x) and angular drag (y).</summary>
         public Vector2[] AllDrags = new Vector2[0];
-        bool kinematic;
-        /// <summary>Setting it makes every rig kinematic or not.</summary>
-        public bool setKinematic { get => kinematic; set { kinematic = value; foreach (Rigidbody r in AllRigs) r.isKinematic = value; } }
+        /// <summary>When set, the holder makes every rig kinematic as it starts.</summary>
+        public bool setKinematic;
+        void Start() { if (setKinematic) foreach (Rigidbody r in AllRigs) r.isKinematic = true; }
     }
 
     /// <summary>Who spawned an object: its team and the unit or weapon behind it.</summary>

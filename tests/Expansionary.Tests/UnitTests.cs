@@ -7,7 +7,7 @@ using Landfall.TABS;
 using UnityEngine;
 using Xunit;
 
-public class UnitTests
+public class UnitTests : System.IDisposable
 {
     [Fact]
     public void AngeryEye_turns_both_eyes_by_its_parent_name()
@@ -29,11 +29,20 @@ public class UnitTests
     }
 
     // ---- helpers: units far from other tests (x = 70000 and up), services, registered content ----
-    static Unit Spawn(float x, Team team = Team.Red, float health = 100f)
+    // what a test leaves is removed after it, so that the world stays small for the next ones
+    readonly List<GameObject> made = new List<GameObject>();
+    public void Dispose()
+    {
+        Time.timeScale = 1f;
+        foreach (GameObject go in made) if (go) Object.DestroyImmediate(go);
+    }
+    Unit Spawn(float x, Team team = Team.Red, float health = 100f)
     {
         var bp = ScriptableObject.CreateInstance<UnitBlueprint>();
         bp.health = health;
-        return bp.Spawn(new Vector3(x, 0, 0), Quaternion.identity, team)[0].GetComponent<Unit>();
+        GameObject go = bp.Spawn(new Vector3(x, 0, 0), Quaternion.identity, team)[0];
+        made.Add(go);
+        return go.GetComponent<Unit>();
     }
     static void Services()
     {
@@ -93,13 +102,13 @@ public class UnitTests
         var face = new GameObject("face");
         var mr = new GameObject("mesh").AddComponent<MeshRenderer>(); mr.transform.SetParent(face.transform);
         face.AddComponent<FaceFlicks>();
-        Time.timeScale = 1f;
+        Time.timeScale = 10f; // 0.2 s a frame
         Engine.Step();
         Assert.Same(gold, mr.sharedMaterials[1]);
         Assert.Equal(3000, mr.sharedMaterials[0].renderQueue);
-        Engine.Step(50);
+        Engine.Step(5);
         Assert.Same(glow, mr.sharedMaterials[1]);
-        Engine.Step(51);
+        Engine.Step(6);
         Assert.Same(gold, mr.sharedMaterials[1]);
     }
 
@@ -151,11 +160,11 @@ public class UnitTests
         Unit unit = Spawn(70300);
         var chute = new GameObject("parachute"); chute.transform.SetParent(unit.transform);
         chute.AddComponent<Parachute_Functions>();
-        Time.timeScale = 1f;
-        Engine.Step(10);
+        Time.timeScale = 10f; // 0.2 s a frame
+        Engine.Step(5);
         Assert.True(unit.data.mainRig.velocity.y > 0f);
         Assert.All(unit.data.allRigs.AllRigs, r => Assert.False(r.useGravity));
-        Engine.Step(360);
+        Engine.Step(32);
         Assert.All(unit.data.allRigs.AllRigs, r => Assert.True(r.useGravity));
         Assert.True(chute == null);
     }
@@ -206,5 +215,175 @@ public class UnitTests
             Assert.Equal(picked.colour ?? Color.white, mr.sharedMaterial.color);
             Assert.Equal(picked.colour == null, potion.GetComponent<GameObjectMapper>() != null);
         }
+    }
+
+    [Fact]
+    public void BubbleSlowBurst_stops_bursts_and_sometimes_leaves_a_black_clone()
+    {
+        Services();
+        Time.timeScale = 1f;
+        Unit unit = Spawn(70600, Team.Blue, 300f);
+        var gun = new GameObject("gun"); gun.transform.SetParent(unit.transform);
+        var katana = Pooled("Backfacing_Katana");
+        if (!katana.GetComponentInChildren<Renderer>()) katana.AddComponent<MeshRenderer>();
+        GameObject burst = Prefab("UB_BubbleBurst");
+        var bubbles = new List<MoveTransform>();
+        for (int i = 0; i < 16; i++)
+        {
+            var b = new GameObject("bubble"); b.transform.position = new Vector3(70620 + i * 10, 50, 0);
+            var move = b.AddComponent<MoveTransform>(); move.gravity = 0f; move.velocity = Vector3.forward * 30f;
+            TeamHolder.AddTeamHolder(b, unit, Team.Blue).spawnerWeapon = gun;
+            b.AddComponent<BubbleSlowBurst>().explosion = burst;
+            bubbles.Add(move);
+        }
+        Engine.Step(10);
+        Assert.Equal(0f, bubbles[0].velocity.magnitude, 3);
+        Engine.Step(45);
+        Assert.All(bubbles, b => Assert.True(b == null));
+        var bursts = Object.FindObjectsOfType<TeamHolder>().Where(t => t.name == "UB_BubbleBurst(Clone)" && t.transform.position.x >= 70620f && t.transform.position.x < 70800f).ToList();
+        Assert.Equal(16, bursts.Count);
+        Assert.All(bursts, t => Assert.Equal(Team.Blue, t.team));
+        var clones = Object.FindObjectsOfType<Unit>().Where(u => u.unitBlueprint && u.unitBlueprint.excludeFromWinCondition && u.transform.position.x >= 70620f && u.transform.position.x < 70800f).ToList();
+        Assert.NotEmpty(clones); // 40 % each: all 16 missing is 0.03 %
+        made.AddRange(clones.Select(u => u.gameObject));
+        Unit clone = clones[0];
+        Assert.Equal(Team.Blue, clone.Team);
+        Assert.Equal(200f, clone.data.maxHealth, 3);
+        Assert.Equal(300f, unit.unitBlueprint.health);
+        Assert.Equal(7, clone.GetComponentInChildren<Renderer>().sharedMaterials.Length);
+        Assert.All(clone.GetComponentInChildren<Renderer>().sharedMaterials, m => Assert.Equal(Color.black, m.color));
+    }
+
+    [Fact]
+    public void ConjoinedBody_rides_above_its_carriers_torso_while_it_lives()
+    {
+        Unit carrier = Spawn(70900), rider = Spawn(70905);
+        var pos = new GameObject("MountPos").AddComponent<MountPos>(); pos.transform.SetParent(carrier.data.torso, false);
+        Mounted(rider, pos);
+        rider.data.allRigs.AllDrags = rider.data.allRigs.AllRigs.Select(r => new Vector2(1f, 1f)).ToArray();
+        rider.gameObject.AddComponent<ConjoinedBody>();
+        Engine.Step();
+        Assert.Equal(5000f, rider.data.health);
+        Assert.All(rider.data.allRigs.AllRigs, r => Assert.False(r.useGravity));
+        Assert.All(rider.data.allRigs.AllDrags, d => Assert.Equal(Vector2.zero, d));
+        Assert.Equal(1f, rider.data.immunityForSeconds);
+        Assert.True(Vector3.Distance(carrier.data.torso.position + Vector3.up * 3.2f, rider.data.hip.position) < 0.01f);
+    }
+
+    [Fact]
+    public void TrappedAndTormentedBody_holds_the_body_below_and_twitches_it()
+    {
+        Unit unit = Spawn(71000);
+        unit.data.allRigs.AllDrags = unit.data.allRigs.AllRigs.Select(r => new Vector2(0.8f, 0.4f)).ToArray();
+        unit.gameObject.AddComponent<TrappedAndTormentedBody>();
+        Engine.Step();
+        Assert.Equal(-22f, unit.transform.position.y, 3);
+        Assert.Equal(unit.transform.position, unit.data.hip.position);
+        Assert.Equal(new Vector2(0.4f, 0.2f), unit.data.allRigs.AllDrags[0]);
+        Engine.Step(7);
+        Assert.Equal(Vector3.one, unit.data.legLeft.localScale);
+        Assert.InRange(unit.data.head.localScale.x, 0.98f, 1.02f);
+        Assert.NotEqual(1f, unit.data.head.localScale.x);
+    }
+
+    [Fact]
+    public void OnVehicleDeathInstantiateOnRider_spawns_on_the_rider_when_the_vehicle_dies()
+    {
+        Unit vehicle = Spawn(71100, Team.Blue), rider = Spawn(71100, Team.Blue);
+        var pos = new GameObject("MountPos").AddComponent<MountPos>(); pos.transform.SetParent(vehicle.data.torso, false);
+        Mounted(rider, pos);
+        var c = new GameObject("on death"); c.transform.SetParent(rider.transform);
+        c.AddComponent<OnVehicleDeathInstantiateOnRider>().objectToSpawns = new[] { Prefab("UB_Wreck") };
+        Engine.Step();
+        Assert.Null(rider.transform.Find("UB_Wreck(Clone)"));
+        vehicle.data.healthHandler.Die();
+        Transform wreck = rider.transform.Find("UB_Wreck(Clone)");
+        Assert.NotNull(wreck);
+        Assert.Equal(rider.data.mainRig.position, wreck.position);
+        Assert.Equal(Team.Blue, wreck.GetComponent<TeamHolder>().team);
+    }
+
+    [Fact]
+    public void Barrel_Hide_hides_near_its_target_then_comes_out()
+    {
+        Services();
+        Time.timeScale = 10f; // 0.2 s a frame
+        Unit unit = Spawn(71200);
+        var shell = new GameObject("shell"); shell.transform.SetParent(unit.data.torso, false);
+        var mc = new GameObject("barrel").AddComponent<MeshCollider>(); mc.transform.SetParent(shell.transform, false);
+        var c = new GameObject("hide"); c.transform.SetParent(unit.transform);
+        c.AddComponent<Barrel_Hide>();
+        unit.data.distanceToTarget = 1.5f;
+        Engine.Step();
+        Assert.All(unit.data.allRigs.AllRigs, r => Assert.True(r.isKinematic));
+        Assert.Equal(Vector3.one * 0.1f, unit.data.hip.localScale);
+        Assert.Equal(1f, unit.data.immunityForSeconds);
+        Assert.True(unit.data.weaponHandler.stopAttacksUntil > Time.time);
+        Assert.True(mc.convex);
+        Assert.Equal(Vector3.one * 10f, shell.transform.localScale);
+        Assert.Contains(ServiceLocator.GetService<SoundPlayer>().played, p => p.name == "UI/Unit Removed");
+        Engine.Step(21);
+        Assert.All(unit.data.allRigs.AllRigs, r => Assert.False(r.isKinematic));
+        Assert.Equal(Vector3.one, unit.data.hip.localScale);
+        Assert.False(mc.convex);
+        Assert.Equal(Vector3.one, shell.transform.localScale);
+    }
+
+    [Fact]
+    public void AddWingsCurvy_folds_the_wings_near_the_target_and_spreads_them_far()
+    {
+        Unit unit = Spawn(71300);
+        var wings = new GameObject("wings").AddComponent<Wings>(); wings.transform.SetParent(unit.transform);
+        var anim = new GameObject("anim").AddComponent<Animator>(); anim.transform.SetParent(wings.transform);
+        var c = new GameObject("curvy"); c.transform.SetParent(unit.transform);
+        c.AddComponent<AddWingsCurvy>();
+        unit.data.distanceToTarget = 100f;
+        Engine.Step(55);
+        Assert.Equal(30f, wings.flightCurve.keys[0].time);
+        Assert.Equal(3f, wings.flightCurve.keys[0].value);
+        Assert.Equal(1f, anim.speed);
+        unit.data.distanceToTarget = 5f;
+        Engine.Step();
+        Assert.Equal(1f, wings.flightCurve.keys[0].time);
+        Assert.Equal(1f, ((Keyframe)SLMA.s.GetField(wings, "flightCurveLastKeyFrame")).value);
+        Assert.Equal(0.1f, anim.speed, 3);
+    }
+
+    [Fact]
+    public void GeomancerShieldCollider_puts_a_flat_slab_on_the_object()
+    {
+        if (Expansionary.UManager.bundle == null || !Expansionary.UManager.bundle.Contains("GeomancerCollision"))
+            Expansionary.UManager.bundle = AssetBundle.LoadFromStream(new MemoryStream(Encoding.UTF8.GetBytes("GameObject GeomancerCollision\n")));
+        var slab = (GameObject)Expansionary.UManager.bundle.LoadAsset("GeomancerCollision");
+        if (!slab.GetComponentInChildren<BoxCollider>()) slab.AddComponent<BoxCollider>();
+        var shield = new GameObject("shield"); shield.transform.position = new Vector3(71400, 0, 0);
+        shield.AddComponent<GeomancerShieldCollider>();
+        Engine.Step();
+        Transform field = shield.transform.Find("GeomancerCollision(Clone)");
+        Assert.Equal(new Vector3(1f, 0.04f, 1f), field.GetComponentInChildren<BoxCollider>().size);
+        shield.transform.position = new Vector3(71400, 5, 0);
+        Engine.Step();
+        Assert.Equal(shield.transform.position, field.position);
+    }
+
+    [Fact]
+    public void GroundSkinner_and_GameObjectMapper_reskin_with_the_maps_ground()
+    {
+        var map = MapSettings.Instance ?? new GameObject("map").AddComponent<MapSettings>();
+        if (!map.mapGroundMaterial) map.mapGroundMaterial = new Material(Shader.Find("Standard")) { name = "ground" };
+        Material ground = map.mapGroundMaterial;
+        Unit unit = Spawn(71500);
+        var body = new GameObject("body").AddComponent<MeshRenderer>(); body.transform.SetParent(unit.transform);
+        body.sharedMaterials = new[] { new Material(Shader.Find("Standard")), new Material(Shader.Find("Standard")) };
+        var tc = body.gameObject.AddComponent<TeamColor>();
+        unit.gameObject.AddComponent<GroundSkinner>();
+        var rock = new GameObject("rock"); rock.transform.position = new Vector3(71510, 0, 0);
+        var rockMr = rock.AddComponent<MeshRenderer>(); rockMr.sharedMaterial = new Material(Shader.Find("Standard"));
+        rock.AddComponent<GameObjectMapper>();
+        Engine.Step();
+        Assert.Equal(new[] { ground, ground }, body.sharedMaterials);
+        Assert.Same(ground, tc.redMaterial);
+        Assert.Same(ground, tc.blueMaterial);
+        Assert.Equal(new[] { ground }, rockMr.sharedMaterials);
     }
 }
