@@ -386,4 +386,70 @@ public class UnitTests : System.IDisposable
         Assert.Same(ground, tc.blueMaterial);
         Assert.Equal(new[] { ground }, rockMr.sharedMaterials);
     }
+
+    [Fact]
+    public void EyeKeepOpened_holds_the_eye_wide_open()
+    {
+        var face = new GameObject("face");
+        var eye = new GameObject("eye").AddComponent<GooglyEye>(); eye.transform.SetParent(face.transform);
+        face.AddComponent<EyeKeepOpened>();
+        Engine.Step();
+        Assert.Equal(GooglyEye.EyeState.WideOpen, eye.currentState);
+        eye.SetState(GooglyEye.EyeState.ANGRY);
+        Engine.Step();
+        Assert.Equal(GooglyEye.EyeState.WideOpen, eye.currentState);
+    }
+
+    [Fact]
+    public void LimitChildAmount_removes_extra_children_and_shows_immunity()
+    {
+        Pooled("E_EffectImmunityIndication");
+        Unit unit = Spawn(71600);
+        var holder = new GameObject("effects"); holder.transform.SetParent(unit.transform);
+        for (int i = 0; i < 3; i++) new GameObject("effect" + i).transform.SetParent(holder.transform);
+        holder.AddComponent<LimitChildAmount>().maxChildAmount = 1;
+        Engine.Step();
+        Assert.Equal(1, holder.transform.childCount);
+        Assert.Equal("effect0", holder.transform.GetChild(0).name);
+        Assert.Equal(2, unit.data.rightHand.Cast<Transform>().Count(t => t.name == "E_EffectImmunityIndication(Clone)"));
+    }
+
+    [Fact]
+    public void LoopExplosion_explodes_again_after_each_delay()
+    {
+        Unit first = Spawn(71700), second = Spawn(71800);
+        var loop = new GameObject("loop"); loop.transform.position = first.data.mainRig.position;
+        var ex = new GameObject("blast").AddComponent<Explosion>(); ex.transform.SetParent(loop.transform, false);
+        ex.explodeOnStart = false; ex.damage = 10f; ex.force = 0f; ex.radius = 3f;
+        loop.AddComponent<LoopExplosion>();
+        Engine.Step();
+        Assert.Equal(90f, first.data.health);
+        second.transform.position = first.transform.position;
+        Engine.Step(6);
+        Assert.Equal(90f, second.data.health);
+    }
+
+    [Fact]
+    public void MapFunctionality_used_map_halves_the_nearest_enemy_and_is_spent()
+    {
+        Services();
+        Pooled("E_MapUsed");
+        GameObject map = Prefab("UB_Map", typeof(RangeWeapon), typeof(MapFunctionality));
+        Unit enemy = Spawn(71905, Team.Blue), far = Spawn(71950, Team.Blue);
+        var outline = new GameObject("outline").AddComponent<Outline>(); outline.transform.SetParent(enemy.transform); outline.enabled = false;
+        var bp = ScriptableObject.CreateInstance<UnitBlueprint>(); bp.LeftWeapon = map;
+        Unit unit = bp.Spawn(new Vector3(71900, 0, 0), Quaternion.identity, Team.Red)[0].GetComponent<Unit>(); made.Add(unit.gameObject);
+        Weapon weapon = unit.WeaponHandler.leftWeapon;
+        Engine.Step(2);
+        weapon.Attack(enemy.data.mainRig);
+        Assert.Equal(50f, enemy.data.health);
+        Assert.Equal(100f, far.data.health);
+        Assert.True(outline.enabled);
+        Assert.Equal(HoldingHandler.HandActivity.WeaponReady, unit.holdingHandler.leftHandActivity);
+        weapon.Attack(enemy.data.mainRig);
+        Assert.Equal(50f, enemy.data.health);
+        Engine.Step();
+        Assert.True(weapon == null);
+        Assert.Contains(Object.FindObjectsOfType<TeamHolder>(), t => t.name == "E_MapUsed(Clone)" && t.team == Team.Red && t.transform.position.x > 71890f && t.transform.position.x < 71910f);
+    }
 }
