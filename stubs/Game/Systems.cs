@@ -64,7 +64,7 @@ public partial class ServiceLocator : MonoBehaviour
 
 public partial class SoundEffectVariations
 {
-    public enum MaterialType { Default, None, Mixed, Metal, Wood, Flesh, Common, Stone, Cloth }
+    public enum MaterialType { Default, None, Mixed, Metal, Wood, Flesh, Common, Stone, Cloth, Air }
 }
 
 /// <summary>Plays named sound effects; nothing is heard, each request is kept.</summary>
@@ -90,8 +90,8 @@ namespace Landfall.TABS
         public string m_settingsKey;
         public int currentValue;
         public float currentSliderValue;
-        public event Action<SettingsInstance> OnValueChanged;
-        public void SetValue(int v) { currentValue = v; OnValueChanged?.Invoke(this); }
+        public event Action<int> OnValueChanged;
+        public void SetValue(int v) { currentValue = v; OnValueChanged?.Invoke(v); }
     }
 
     public partial class GlobalSettingsHandler : MonoBehaviour
@@ -117,7 +117,7 @@ namespace Landfall.TABS.Services
         void UnPause();
         void Unlock();
         void ResetAudioMixer();
-        bool AllowZeroTimeScaleForMultiplayer { get; set; }
+        void AllowZeroTimeScaleForMultiplayer();
     }
 }
 

@@ -11,12 +11,6 @@ namespace UnityEngine
         public PhysicMaterialCombine frictionCombine, bounceCombine;
     }
 
-    public partial class Joint : Component
-    {
-        public Rigidbody connectedBody;
-        public Vector3 anchor;
-    }
-
     public partial class ConfigurableJoint : Joint
     {
         public ConfigurableJointMotion angularXMotion, angularYMotion, angularZMotion;
