@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
 using AddonExpansionary;
 using Landfall.TABS;
 using UnityEngine;
@@ -44,13 +42,10 @@ public class UnitTests : System.IDisposable
         made.Add(go);
         return go.GetComponent<Unit>();
     }
-    static void Services()
-    {
-        GameContent.Boot();
-        Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20);
-    }
+    static void Services() => GameFixture.Boot();
     static T Content<T>(string category, string name, System.Func<T> make) where T : Object
     {
+        Services(); // SDic is built first, so what a test adds stays
         if (!SLMALoader.SDic.TryGetValue(category, out var d)) SLMALoader.SDic[category] = d = new Dictionary<string, object>();
         if (!d.TryGetValue(name, out object o) || !(o is T)) d[name] = o = make();
         return (T)o;
@@ -352,8 +347,7 @@ public class UnitTests : System.IDisposable
     [Fact]
     public void GeomancerShieldCollider_puts_a_flat_slab_on_the_object()
     {
-        if (Expansionary.UManager.bundle == null || !Expansionary.UManager.bundle.Contains("GeomancerCollision"))
-            Expansionary.UManager.bundle = AssetBundle.LoadFromStream(new MemoryStream(Encoding.UTF8.GetBytes("GameObject GeomancerCollision\n")));
+        if (Expansionary.UManager.bundle == null) Expansionary.UManager.LoadBundle("expansionarybundle");
         var slab = (GameObject)Expansionary.UManager.bundle.LoadAsset("GeomancerCollision");
         if (!slab.GetComponentInChildren<BoxCollider>()) slab.AddComponent<BoxCollider>();
         var shield = new GameObject("shield"); shield.transform.position = new Vector3(71400, 0, 0);
