@@ -347,7 +347,7 @@ public class UnitTests : System.IDisposable
     [Fact]
     public void GeomancerShieldCollider_puts_a_flat_slab_on_the_object()
     {
-        if (Expansionary.UManager.bundle == null) Expansionary.UManager.LoadBundle("expansionarybundle");
+        if (Expansionary.UManager.bundle == null || !Expansionary.UManager.bundle.Contains("GeomancerCollision")) Expansionary.UManager.LoadBundle("expansionarybundle");
         var slab = (GameObject)Expansionary.UManager.bundle.LoadAsset("GeomancerCollision");
         if (!slab.GetComponentInChildren<BoxCollider>()) slab.AddComponent<BoxCollider>();
         var shield = new GameObject("shield"); shield.transform.position = new Vector3(71400, 0, 0);
@@ -445,5 +445,136 @@ public class UnitTests : System.IDisposable
         Engine.Step();
         Assert.True(weapon == null);
         Assert.Contains(Object.FindObjectsOfType<TeamHolder>(), t => t.name == "E_MapUsed(Clone)" && t.team == Team.Red && t.transform.position.x > 71890f && t.transform.position.x < 71910f);
+    }
+
+    [Fact]
+    public void GlideDownOnStart_lifts_the_body_22_up()
+    {
+        Unit unit = Spawn(72000);
+        float hip = unit.data.hip.position.y;
+        unit.gameObject.AddComponent<GlideDownOnStart>();
+        Engine.Step();
+        Assert.Equal(hip + 22f, unit.data.hip.position.y, 3);
+    }
+
+    [Fact]
+    public void UnnamedWhisper_whispers_from_the_head_of_a_living_unit()
+    {
+        if (Expansionary.UManager.bundle == null || !Expansionary.UManager.bundle.Contains("Unnamed Sound")) Expansionary.UManager.LoadBundle("expansionarybundle");
+        Unit unit = Spawn(72100), dead = Spawn(72110);
+        dead.data.healthHandler.Die();
+        unit.gameObject.AddComponent<UnnamedWhisper>();
+        dead.gameObject.AddComponent<UnnamedWhisper>();
+        Time.timeScale = 0.5f;
+        Engine.Step();
+        AudioSource source = unit.data.head.GetComponent<AudioSource>();
+        Assert.True(source.isPlaying);
+        Assert.True(source.loop);
+        Assert.Equal(0.5f, source.pitch);
+        Assert.False(dead.data.head.GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void RandomForstThunder_strikes_three_times_every_4_seconds_around_the_unit()
+    {
+        Unit unit = Spawn(72200);
+        var c = new GameObject("thunder"); c.transform.SetParent(unit.transform);
+        c.AddComponent<RandomForstThunder>().explosion = Prefab("UB_Thunder");
+        Time.timeScale = 10f; // 0.2 s a frame
+        List<GameObject> Strikes() => Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name == "UB_Thunder(Clone)").ToList();
+        Engine.Step(15);
+        Assert.Empty(Strikes());
+        Engine.Step(6);
+        var strikes = Strikes();
+        made.AddRange(strikes);
+        Assert.Equal(3, strikes.Count);
+        Assert.All(strikes, g =>
+        {
+            Assert.InRange(g.transform.position.x - unit.data.mainRig.position.x, -12f, 12f);
+            Assert.InRange(g.transform.position.z, -12f, 12f);
+            Assert.Equal(unit.data.mainRig.position.y, g.transform.position.y, 3);
+        });
+    }
+
+    [Fact]
+    public void TeleportsRiderToVehicles_keeps_the_rider_on_and_kills_it_with_the_vehicle()
+    {
+        Unit vehicle = Spawn(72300), rider = Spawn(72320);
+        var pos = new GameObject("MountPos").AddComponent<MountPos>(); pos.transform.SetParent(vehicle.data.torso, false);
+        Mounted(rider, pos);
+        rider.gameObject.AddComponent<TeleportsRiderToVehicles>().killRider = true;
+        Engine.Step();
+        Assert.All(rider.data.allRigs.AllRigs, r => Assert.True(Vector3.Distance(vehicle.data.mainRig.position, r.position) < 0.01f));
+        Assert.Equal(1f, rider.data.immunityForSeconds);
+        vehicle.data.healthHandler.Die();
+        Engine.Step();
+        Assert.True(rider.data.Dead);
+        Assert.NotNull(rider.GetComponent<KillAfterSeconds>());
+    }
+
+    [Fact]
+    public void HangedBodyBase_hangs_the_body_by_a_rope_and_frees_its_joints_in_death()
+    {
+        Unit unit = Spawn(72400);
+        var foot = unit.data.footLeft.gameObject.AddComponent<FootSupport>();
+        var joint = unit.data.head.gameObject.AddComponent<ConfigurableJoint>();
+        var rope = new Material(Shader.Find("Standard"));
+        var c = new GameObject("hanged"); c.transform.SetParent(unit.transform);
+        var hanged = c.AddComponent<HangedBodyBase>(); hanged.ropeMaterial = rope;
+        Engine.Step();
+        LineRenderer line = unit.data.head.GetComponent<LineRenderer>();
+        Assert.Same(rope, line.sharedMaterial);
+        Assert.Equal(0.1f, line.startWidth);
+        Assert.Equal(unit.data.head.position + Vector3.up * 100f, line.GetPosition(1));
+        Assert.Equal(0f, foot.foot.dynamicFriction);
+        Assert.Same(foot.foot, foot.slippery);
+        Assert.Equal(100f, foot.extraNoSupportTime);
+        Assert.Equal(ConfigurableJointMotion.Locked, joint.angularXMotion);
+        unit.data.healthHandler.Die();
+        Engine.Step();
+        Assert.Equal(ConfigurableJointMotion.Free, joint.angularXMotion);
+        Assert.Equal(ConfigurableJointMotion.Free, joint.angularZMotion);
+    }
+
+    [Fact]
+    public void HangEntanglement_hurts_the_attackers_target_and_ties_a_rope_to_it()
+    {
+        Services();
+        Mat("Mongolian_Brown");
+        Unit attacker = Spawn(72500), target = Spawn(72505, Team.Blue, 1000f);
+        attacker.data.targetData = target.data;
+        var gun = new GameObject("gun"); gun.transform.SetParent(attacker.transform);
+        GameObject ropePrefab = Prefab("UB_Rope");
+        new GameObject("grip", typeof(GoToBodyPart), typeof(Disarm)).transform.SetParent(ropePrefab.transform);
+        var shot = new GameObject("entangle");
+        TeamHolder.AddTeamHolder(shot, attacker, Team.Red).spawnerWeapon = gun;
+        shot.AddComponent<HangEntanglement>().objectToSpawn = ropePrefab;
+        Engine.Step();
+        Assert.InRange(target.data.health, 890f, 940f);
+        Assert.True(shot == null);
+        Transform rope = target.transform.Find("UB_Rope(Clone)");
+        Assert.Equal(5f, rope.GetComponent<RemoveAfterSeconds>().seconds);
+        Assert.Null(rope.GetComponentInChildren<Disarm>());
+        Assert.NotNull(rope.GetComponent<HangUnitRope>());
+    }
+
+    [Fact]
+    public void HangUnitRope_pulls_the_unit_to_its_destination_and_keeps_it_grounded()
+    {
+        Services();
+        Material brown = Mat("Mongolian_Brown");
+        Unit unit = Spawn(7300);
+        unit.data.isGrounded = false;
+        var rope = new GameObject("rope"); rope.transform.SetParent(unit.transform);
+        Vector3 dest = new Vector3(7300, 6, 2);
+        rope.AddComponent<HangUnitRope>().destination = dest;
+        Engine.Step();
+        LineRenderer line = rope.GetComponent<LineRenderer>();
+        Assert.Same(brown, line.sharedMaterial);
+        Assert.Equal(0.1f, line.endWidth, 3);
+        Assert.True(unit.data.isGrounded);
+        Assert.Equal(1f, unit.data.cantFallForSeconds);
+        Assert.True(Vector3.Distance(dest, unit.data.mainRig.position) < 0.05f);
+        Assert.Contains(ServiceLocator.GetService<SoundPlayer>().played, p => p.name == "Misc Effects/RopeStretch");
     }
 }
