@@ -577,4 +577,35 @@ public class UnitTests : System.IDisposable
         Assert.True(Vector3.Distance(dest, unit.data.mainRig.position) < 0.05f);
         Assert.Contains(ServiceLocator.GetService<SoundPlayer>().played, p => p.name == "Misc Effects/RopeStretch");
     }
+
+    [Fact]
+    public void ClusterMechanique_stops_then_splits_into_homing_shots_at_the_nearest_enemy()
+    {
+        Services();
+        Unit unit = Spawn(72600), enemy = Spawn(72610, Team.Blue);
+        var gun = new GameObject("gun"); gun.transform.SetParent(unit.transform);
+        GameObject shotPrefab = Prefab("UB_ClusterShot", typeof(ProjectileHit), typeof(SpellTarget), typeof(MeshRenderer));
+        GameObject spark = Prefab("UB_ClusterSpark"), blast = Prefab("UB_ClusterBlast");
+        var shell = new GameObject("shell"); shell.transform.position = new Vector3(72600, 20, 0);
+        var move = shell.AddComponent<MoveTransform>(); move.gravity = 0f; move.velocity = new Vector3(0.2f, 0, 0);
+        TeamHolder.AddTeamHolder(shell, unit, Team.Red).spawnerWeapon = gun;
+        var cluster = shell.AddComponent<ClusterMechanique>();
+        cluster.spark = spark; cluster.explosion = blast; cluster.projectile = shotPrefab;
+        Engine.Step();
+        Assert.Equal(0.8f, move.velocity.x, 3); // five times the launch, less one frame's braking
+        Assert.True(Engine.StepUntil(() => shell == null, 20));
+        List<GameObject> Named(string n) => Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name == n && Vector3.Distance(g.transform.position, new Vector3(72600, 20, 0)) < 2f).ToList();
+        var shots = Named("UB_ClusterShot(Clone)");
+        made.AddRange(shots); made.AddRange(Named("UB_ClusterSpark(Clone)")); made.AddRange(Named("UB_ClusterBlast(Clone)"));
+        Assert.InRange(shots.Count, 25, 31);
+        Assert.Equal(shots.Count + 1, Named("UB_ClusterBlast(Clone)").Count);
+        Assert.Equal(2, Named("UB_ClusterSpark(Clone)").Count);
+        Assert.All(shots, g =>
+        {
+            Assert.Same(enemy.data.mainRig, g.GetComponent<SpellTarget>().rig);
+            Assert.Equal(1f, g.GetComponent<TrackProjCustomized>().timer);
+            Assert.Equal(100f, g.GetComponent<ProjectileHit>().damage);
+            Assert.Contains(g.GetComponents<TeamHolder>(), t => t.team == Team.Red);
+        });
+    }
 }
