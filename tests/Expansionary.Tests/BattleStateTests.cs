@@ -1,40 +1,31 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
 using AddonExpansionary;
 using Landfall.TABS;
 using Landfall.TABS.GameMode;
 using Landfall.TABS.GameState;
 using Landfall.TABS.Services;
-using SLMA.UPool;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>The battle-state listeners: a unit of each team, the battle entered, frames stepped.
-/// Each test's objects sit at their own far place and are removed when it ends.</summary>
+/// <summary>The battle-state listeners, in the world the plug-in has loaded: a unit of each team,
+/// the battle entered, frames stepped. Each test's objects sit at their own far place and are
+/// removed when it ends.</summary>
+[Xunit.Collection("World")]
 public class BattleStateTests : IDisposable
 {
     static int slot;
     readonly Vector3 at;
     readonly List<GameObject> made = new List<GameObject>();
-    AssetBundle oldBundle;
-    bool bundleSet;
 
-    public BattleStateTests()
-    {
-        GameContent.Boot();
-        Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20);
-        at = new Vector3(20000f + 1000f * slot++, 0f, -20000f);
-    }
+    public BattleStateTests() => at = new Vector3(20000f + 1000f * slot++, 0f, -20000f);
 
     public void Dispose()
     {
         foreach (GameObject go in made) if (go) Object.DestroyImmediate(go);
         Time.timeScale = 1f;
-        if (bundleSet) Expansionary.UManager.bundle = oldBundle;
     }
 
     Unit Spawn(Vector3 offset, Team team, float health = 100f, GameObject rightWeapon = null)
@@ -55,30 +46,10 @@ public class BattleStateTests : IDisposable
         return go;
     }
 
-    static void Sdic(string category, string name, object value)
+    /// <summary>The plug-in's own bundle, in case a test left another.</summary>
+    static void Bundle(string clip)
     {
-        if (!SLMALoader.SDic.TryGetValue(category, out var d)) SLMALoader.SDic[category] = d = new Dictionary<string, object>();
-        if (!d.ContainsKey(name)) d[name] = value;
-    }
-
-    static void Pool(string name) { if (!MyPool.GetObject(name)) MyPool.AddObject(name, new GameObject(name), false, HideFlags.DontSave); }
-
-    void Bundle(params string[] clips)
-    {
-        if (Expansionary.UManager.bundle && clips.All(Expansionary.UManager.bundle.Contains)) return;
-        oldBundle = Expansionary.UManager.bundle; bundleSet = true;
-        string text = string.Join("\n", clips.Select(c => "AudioClip " + c));
-        Expansionary.UManager.bundle = AssetBundle.LoadFromStream(new MemoryStream(Encoding.UTF8.GetBytes(text)));
-    }
-
-    static void Materials()
-    {
-        Sdic("materials", "M_viking_ice_Transparent", new Material(Shader.Find("Standard")) { name = "M_viking_ice_Transparent" });
-        var boxer = new GameObject("Leg_SuperBoxer_W");
-        new GameObject("Trail").AddComponent<TrailRenderer>().transform.SetParent(boxer.transform);
-        Engine.MakeAsset(boxer);
-        Sdic("weapons", "Leg_SuperBoxer_W", boxer);
-        Sdic("explosions", "E_CrescentExplosion", Prefab("E_CrescentExplosion"));
+        if (!Expansionary.UManager.bundle || !Expansionary.UManager.bundle.Contains(clip)) Expansionary.UManager.LoadBundle("expansionarybundle");
     }
 
     static GameObject Melee()
@@ -95,7 +66,6 @@ public class BattleStateTests : IDisposable
     [Fact]
     public void TimePassing_slows_time_and_jumps_onto_the_nearest_enemy_hitting_it()
     {
-        Materials();
         Unit unit = Spawn(Vector3.zero, Team.Blue);
         Unit enemy = Spawn(new Vector3(6f, 0f, 0f), Team.Red);
         Spawn(new Vector3(-12f, 0f, 0f), Team.Red);
@@ -110,7 +80,6 @@ public class BattleStateTests : IDisposable
     [Fact]
     public void AirhoundTechnics_flies_kinematic_with_trails_and_drops_shells_on_the_enemy()
     {
-        Materials();
         Unit unit = Spawn(Vector3.zero, Team.Red);
         Spawn(new Vector3(2f, 0f, 0f), Team.Blue);
         var airhound = unit.gameObject.AddComponent<AirhoundTechnics>();
@@ -133,7 +102,6 @@ public class BattleStateTests : IDisposable
     [Fact]
     public void TimeSlicer_teleports_onto_an_enemy_in_range_in_slow_motion()
     {
-        Materials();
         Unit unit = Spawn(Vector3.zero, Team.Blue);
         Unit first = Spawn(new Vector3(8f, 0f, 0f), Team.Red);
         Spawn(new Vector3(-8f, 0f, 0f), Team.Red);
@@ -148,7 +116,6 @@ public class BattleStateTests : IDisposable
     [Fact]
     public void XDDDD_kills_the_enemy_declares_its_team_the_winner_and_freezes_time()
     {
-        Materials();
         var modes = new GameObject("GameModeService").AddComponent<GameModeService>();
         made.Add(modes.gameObject);
         ServiceLocator.AddService(modes);
@@ -171,7 +138,6 @@ public class BattleStateTests : IDisposable
     public void AbsoluteEclipse_transforms_at_half_health_and_spawns_explosions_at_the_head()
     {
         Bundle("Wretched_Sounds (1)");
-        Pool("Move_CloudyWeather");
         Unit unit = Spawn(Vector3.zero, Team.Red);
         Spawn(new Vector3(30f, 0f, 0f), Team.Blue);
         var look = new GameObject("Look");
@@ -247,7 +213,6 @@ public class BattleStateTests : IDisposable
     [Fact]
     public void F22Functionality_flies_off_and_fires_a_homing_missile_at_the_nearest_enemy()
     {
-        Materials();
         Unit unit = Spawn(Vector3.zero, Team.Blue);
         Unit enemy = Spawn(new Vector3(20f, 0f, 0f), Team.Red);
         var f22 = unit.gameObject.AddComponent<F22Functionality>();
@@ -266,11 +231,6 @@ public class BattleStateTests : IDisposable
     [Fact]
     public void F22Technics_flies_off_and_fires_a_tracking_shell_at_the_nearest_enemy()
     {
-        Materials();
-        Sdic("projectiles", "P_Knockback", Prefab("P_Knockback", typeof(MoveTransform)));
-        GameObject missile = Prefab("P_MagicMissile", typeof(MoveTransformMissile));
-        missile.GetComponent<MoveTransformMissile>().upTarget = missile.transform;
-        Sdic("projectiles", "P_MagicMissile", missile);
         Unit unit = Spawn(Vector3.zero, Team.Red);
         Unit enemy = Spawn(new Vector3(20f, 0f, 0f), Team.Blue);
         var f22 = unit.gameObject.AddComponent<F22Technics>();
@@ -290,9 +250,29 @@ public class BattleStateTests : IDisposable
     }
 
     [Fact]
+    public void SubmarineTechnics_circles_its_start_and_fires_a_cluster_shell_at_the_enemy()
+    {
+        Unit unit = Spawn(Vector3.zero, Team.Red);
+        Unit enemy = Spawn(new Vector3(20f, 0f, 0f), Team.Blue);
+        GameObject shellPrefab = Prefab("Sub_Shell", typeof(MoveTransform), typeof(ClusterMechanique));
+        var sub = unit.gameObject.AddComponent<SubmarineTechnics>();
+        sub.objectToSpawn = shellPrefab;
+        Engine.Step();
+        Battle();
+        List<ClusterMechanique> shells = null;
+        Assert.True(Engine.StepUntil(() => (shells = Spawned<ClusterMechanique>(c => c.unit == unit)).Count > 0, 110));
+        made.AddRange(shells.Select(c => c.gameObject));
+        Assert.Contains(shells[0].GetComponents<TeamHolder>(), t => t.team == Team.Red);
+        Assert.NotNull(shells[0].m_spawnManager);
+        Vector3 hip = unit.data.mainRig.position;
+        Assert.Equal(6f, new Vector2(hip.x - at.x, hip.z - at.z).magnitude, 2);
+        Assert.Equal(at.y - 0.5f, hip.y, 2);
+        Assert.True(unit.data.mainRig.isKinematic);
+    }
+
+    [Fact]
     public void OnBattleInvisibility_hides_and_drifts_toward_the_enemy_until_in_range()
     {
-        Pool("E_Camouflage");
         Unit unit = Spawn(Vector3.zero, Team.Red);
         Unit enemy = Spawn(new Vector3(10f, 0f, 0f), Team.Blue);
         MeshRenderer look = unit.data.torso.gameObject.AddComponent<MeshRenderer>();
@@ -332,8 +312,7 @@ public class BattleStateTests : IDisposable
     [Fact]
     public void PainedScream_screams_from_the_head_growling_and_lifting_the_body()
     {
-        Bundle("Wretched_Sounds (1)", "Wretched_Sounds (2)", "Wretched_Sounds (3)", "Wretched_Sounds (4)");
-        Pool("E_HumanoidGrowl");
+        Bundle("Wretched_Sounds (4)");
         Unit unit = Spawn(Vector3.zero, Team.Red);
         unit.gameObject.AddComponent<PainedScream>();
         Engine.Step();
