@@ -5,13 +5,8 @@ using UnityEngine;
 using Landfall.TABS;
 using AddonExpansionary;
 using SLMA;
-using Unity.Mathematics;
-using System.Security.Policy;
 using System.Security.Cryptography;
 using static Expansionary.UManager.Utility;
-using AN_Revenge;
-using Landfall.TABS.AI.Components;
-using Abilities;
 
 namespace Expansionary
 {

@@ -128,7 +128,7 @@ public partial class KillAfterSeconds : MonoBehaviour
 /// <summary>Keeps its object on a body part of the unit it sits in.</summary>
 public partial class GoToBodyPart : MonoBehaviour
 {
-    public enum TargetPart { MainRig, Head, Torso, Hip, RightHand, LeftHand }
+    public enum TargetPart { MainRig, Head, Torso, Hip, RightHand, LeftHand, Body, LeftShoulder, RightShoulder, LeftElbow, RightElbow, LeftKnee, RightKnee, LeftLowerLeg, Weapon1, Weapon2 }
     public TargetPart targetPart;
     void Update()
     {
