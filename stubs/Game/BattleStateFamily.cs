@@ -91,10 +91,18 @@ public partial class ScreenShake : MonoBehaviour
 public partial class TeamColor : MonoBehaviour
 {
     public Material redMaterial, blueMaterial;
+    /// <summary>The renderer's material slot that takes the team's material.</summary>
+    public int materialID;
     public void SetTeamColor(Team team)
     {
         Material m = team == Team.Red ? redMaterial : blueMaterial;
-        foreach (Renderer r in GetComponents<Renderer>()) r.sharedMaterial = m;
+        foreach (Renderer r in GetComponents<Renderer>())
+        {
+            Material[] mats = r.sharedMaterials;
+            if (mats.Length <= materialID) System.Array.Resize(ref mats, materialID + 1);
+            mats[materialID] = m;
+            r.sharedMaterials = mats;
+        }
     }
 }
 

@@ -127,7 +127,7 @@ public partial class EventCondition
     public bool alwaysResetCounter, startOnCD, onlyCountWhenUnitInRange = true;
 }
 
-/// <summary>A move's trigger: events, each with its conditions and delay.</summary>
+/// <summary>A move's trigger: events, each with its conditions and delay (by default one event of three conditions).</summary>
 public partial class ConditionalEvent : MonoBehaviour
 {
     [Serializable]
@@ -136,7 +136,10 @@ public partial class ConditionalEvent : MonoBehaviour
         public EventCondition[] conditions = new EventCondition[0];
         public float delay;
     }
-    public ConditionalEventInstance[] events = new ConditionalEventInstance[0];
+    public ConditionalEventInstance[] events =
+    {
+        new ConditionalEventInstance { conditions = new[] { new EventCondition(), new EventCondition(), new EventCondition() } }
+    };
     public bool controllableByPlayer = true, ignoreDead, isStunnable;
     public float extraRange = 1f;
 }
