@@ -11,14 +11,16 @@ using UnityEngine.Events;
 /// <summary>A dodge move: its moves (each a force), their speed, strength and range.</summary>
 public partial class DodgeMove : MonoBehaviour
 {
-    [Serializable]
-    public partial class Move
-    {
-        public float force = 1f;
-        public bool setDirectionContiniouiouss;
-    }
-    public Move[] moves = new Move[] { new Move() };
+    public CombatMoveDataInstance[] moves = { new CombatMoveDataInstance() };
     public float animationSpeed = 1f, forceMultiplier = 1f, maxRange = 5f;
+}
+
+/// <summary>One move of a dodge: its force and whether it keeps turning towards its target.</summary>
+[Serializable]
+public partial class CombatMoveDataInstance
+{
+    public float force = 1f;
+    public bool setDirectionContiniouiouss;
 }
 
 /// <summary>Spawns objectToSpawn numberToSpawn times, timeBetweenSpawns apart, with a spread.</summary>
