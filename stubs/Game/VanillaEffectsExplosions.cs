@@ -102,7 +102,7 @@ public partial class Effect_IceArrow : UnitEffectBase
         if (current >= effectAmount && !frozen)
         {
             frozen = true;
-            if (d.allRigs) d.allRigs.setKinematic(true);
+            if (d.allRigs) foreach (Rigidbody r in d.allRigs.AllRigs) r.isKinematic = true;
         }
     }
 }
@@ -139,9 +139,6 @@ public partial class AddScreensShake : MonoBehaviour
     public ShakeDirection shakeDirection;
 }
 
-/// <summary>Fires the object's delayed events after delay seconds (a holder of the delay).</summary>
-public partial class DelayEvent : MonoBehaviour { public float delay = 1f; }
-
 /// <summary>Fires events a number of times.</summary>
 public partial class CountEvent : MonoBehaviour { }
 
@@ -158,7 +155,6 @@ public partial class GoToGround : MonoBehaviour
 /// <summary>The code-driven animation of an effect (a holder of its animations and speed).</summary>
 public partial class CodeAnimation : MonoBehaviour
 {
-    public float animationSpeed = 1f;
     public bool useTimeScale;
     public CodeAnimationInstance[] animations = { new CodeAnimationInstance() };
 }
@@ -201,7 +197,7 @@ public partial class FreezeBody : MonoBehaviour
     void Start()
     {
         DataHandler d = VanillaEffectTarget.Of(this);
-        if (freezePosisiton && d && d.allRigs) d.allRigs.setKinematic(true);
+        if (freezePosisiton && d && d.allRigs) foreach (Rigidbody r in d.allRigs.AllRigs) r.isKinematic = true;
     }
 }
 
@@ -218,7 +214,6 @@ public partial class UnitDontFallForSeconds : MonoBehaviour
 /// <summary>Makes the unit immune to damage for seconds.</summary>
 public partial class UnitDontTakeDamageForSeconds : MonoBehaviour
 {
-    public float seconds = 1f;
     void Start() { DataHandler d = VanillaEffectTarget.Of(this); if (d) d.immunityForSeconds = Mathf.Max(d.immunityForSeconds, seconds); }
 }
 
@@ -234,26 +229,11 @@ public partial class SetAttackSpeed : MonoBehaviour
     }
 }
 
-/// <summary>A dodge: its list of moves.</summary>
-public partial class DodgeMove : MonoBehaviour
-{
-    public CombatMoveDataInstance[] moves = { new CombatMoveDataInstance(), new CombatMoveDataInstance() };
-}
-[Serializable]
 public partial class CombatMoveDataInstance
 {
     public enum ForceDirection { None, Towards, Away, Up, Shield }
     public ForceDirection forceDirection;
 }
-
-/// <summary>Spawns an object.</summary>
-public partial class SpawnObject : MonoBehaviour { public GameObject objectToSpawn; }
-
-/// <summary>Spawns a unit when the effect runs its course.</summary>
-public partial class UnitSpawner : MonoBehaviour { }
-
-/// <summary>Colours the object by its team when it starts.</summary>
-public partial class SetTeamColorOnStart : MonoBehaviour { }
 
 /// <summary>On a projectile: adds its effect to the unit it hits.</summary>
 public partial class ProjectileHitAddEffectWithSize : ProjectileHitEffect
@@ -275,10 +255,7 @@ public partial class Explosion
 {
     public enum ForceDirection { Up, ExplosionPosition, Forward, Random }
     public ForceDirection forceDirection;
-    public bool randomForce, onlyTeamMates, forceOnlyOncePerRig = true;
-    public float stopAttacksFor;
+    public bool randomForce, forceOnlyOncePerRig = true;
 }
 
 public partial class UnitColorInstance { public bool acceptWhenDead; }
-
-public partial class PlaySoundEffect { public string SoundRef = ""; }
