@@ -1711,7 +1711,7 @@ public static partial class UManager
         if(weapon == SLMA.UPool.MyPool.GetObject("Sword_Mordul_Summoner"))
         {
             weapon.transform.localScale = new Vector3(2, 2.6f, 2);
-            range.unitToSpawn = (UnitBlueprint)SLMATool.SLMADic["MageSword"];
+            range.unitToSpawn = (UnitBlueprint)SLMA.SLMATool.SLMADic["MageSword"];
             range.ObjectToSpawn = null;
             range.internalCooldown = 40;
             range.numberOfObjects = 25;
@@ -1827,12 +1827,10 @@ public static partial class UManager
                 renderer.materials = mats.ToArray();
             }
         }
-        // Machine gun block. DoToTheMax is registered as a shoot action alongside the ToTheMax
-        // component.
+        // Machine gun block. The ToTheMax component registers its own shoot action.
         if(weapon == SLMA.UPool.MyPool.GetObject("LaneClearerMachineGun"))
         {
             weapon.AddComponent<ToTheMax>();
-            range.AddShootAction(DoToTheMax);
             range.ObjectToSpawn = SLMA.UPool.MyPool.GetObject("P_BulletFarmer");
             range.shootRecoil *= 0.3f;
             range.torsoRecoil *= 0.12f;
@@ -2138,7 +2136,7 @@ public static partial class UManager
         if(weapon == SLMA.UPool.MyPool.GetObject("Bug_Spawner"))
         {
             weapon.transform.localScale = new Vector3(1, 2, 1);
-            range.unitToSpawn = (UnitBlueprint)SLMATool.SLMADic["Bug"];
+            range.unitToSpawn = (UnitBlueprint)SLMA.SLMATool.SLMADic["Bug"];
             range.ObjectToSpawn = null;
             range.maxRange *= 2;
             range.internalCooldown *= 3.2f;

@@ -1,0 +1,270 @@
+// Stand-in for the game's weapon and projectile parts that the plug-in's pass over the vanilla
+// prefabs (UManager.SetWeapon, UManager.SetProjectile) reads and sets: the weapons' and projectiles'
+// tuning values, the weapon force animation and its steps, the melee spawns and sticks, the sound
+// holders, the projectile bounce, rotation, sticks and trails. Mostly plain holders of their values;
+// the blink dagger blinks its unit to the target, and Transform.FindChildRecursive searches the
+// hierarchy.
+using System;
+using Landfall.TABS;
+using UnityEngine;
+
+public partial class Weapon
+{
+    public enum PossessionAimingMode { FirstPerson, ThirdPerson, Both }
+    public enum WeaponTargetType { Default, Closest, Random }
+    public PossessionAimingMode possessionAimingMode;
+    public WeaponTargetType m_weaponTargetType;
+}
+
+public partial class MeleeWeapon
+{
+    public float requiredPowerToParry = 1f, attackSpeedM = 1f, directionContiniousLerp = 1f;
+    public bool setDirectionContinious, setDirectionContiniousDuringWindup;
+    public Vector3 swingDirection = Vector3.forward;
+    public AttackEffect[] attackEffects = new AttackEffect[0];
+}
+
+public partial class RangeWeapon
+{
+    public enum SpawnRotation { WithPlayer, TowardsTarget, Random }
+    public float charge, force = 1f, delayPerSpawn, spawnDelay, extraCDInMelee, extraSpreadInMelee, projectileSpeedSpread,
+        randomPosition, reloadTime = 1f, shootRecoil = 1f, torsoRecoil = 1f, minRandom, clampRange;
+    public int magSize = 1, maxProjectilesPerFrane = 1;
+    public bool onlyCountInRange, reTargetPerShot = true, startOnCooldown, useRandomDelay, useSpawnDelayForEveryShot, useTargetingWhenPossessed = true;
+    public UnitBlueprint unitToSpawn;
+}
+
+public partial class CollisionWeapon
+{
+    public bool ignoreTeamMates;
+}
+
+public partial class Holdable
+{
+    public bool ignoreDissarm;
+}
+
+public partial class TeamColor
+{
+    public int materialID;
+}
+
+public partial class ProjectileHit
+{
+    public string SoundRef = "";
+    public float blockPoweredNeeded = 1f, hitStop;
+    public int allowedHits = 1;
+    public bool stopAditionalHitsOnArmor = true, allowRepeat, stopOnMapHit, destroyOnRefect = true, alwaysHitTeamMates;
+}
+
+public partial class RemoveAfterSeconds
+{
+    public float extraRandom;
+}
+
+public partial class Rope
+{
+    public float lerpSpeed = 1f, dragMultiplier = 1f;
+}
+
+public partial class RaycastTrail
+{
+    public float radius;
+    public bool ignoreArmor, useSphereCastOnUnits;
+}
+
+public partial class MeleeWeaponAddEffect
+{
+    public bool ignoreTeamMates = true;
+}
+
+public partial class EvilBossSwing
+{
+    public GameObject spawnedObj;
+}
+
+/// <summary>A melee weapon's force animation: the steps it pushes the unit's rigs through as it attacks.</summary>
+public partial class WeaponForceAnimation : MonoBehaviour
+{
+    public SpellAnimation[] animations = { new SpellAnimation() };
+    public float immunityTime, upwardsModifier;
+}
+
+/// <summary>One step of a force animation: which rig is pushed, how hard, after what delay, along which curves.</summary>
+[Serializable]
+public partial class SpellAnimation
+{
+    public enum AnimationRig { Feet, Torso, Head, Hip, Weapon }
+    public AnimationCurve rangeMultiplierCurve = AnimationCurve.Constant(0f, 1f, 1f);
+    public AnimationCurve rigAnimationCurve = AnimationCurve.Constant(0f, 1f, 1f);
+    public AnimationRig animationRig;
+    public bool setDirectionContinious;
+    public RangeWeapon.SpawnRotation animationDirection;
+    public float animationDelay, rigAnimationForce;
+}
+
+public partial class MeleeWeaponSpawn
+{
+    public enum Pos { Top, Middle, Bottom }
+    public Pos pos;
+}
+
+public partial class CollisionSound : MonoBehaviour { public string SoundEffectRef = ""; }
+public partial class ProjectileSound : MonoBehaviour { public string SoundRef = ""; }
+public partial class ProjectileBounce : MonoBehaviour { public float minVel = 1f, maxBounce = 1f, minBounce = 1f; }
+public partial class AddUnitEffectToTarget : MonoBehaviour { public UnitEffectBase EffectPrefab; }
+public partial class ProjectileHitAddEffectWithSize { public bool ignoreArmor; }
+public partial class Whip : MonoBehaviour { public float midGrav, topGrav; }
+public partial class StickPosition : MonoBehaviour { public float radius; public bool lockRotation; }
+public partial class ProjectileRotate : MonoBehaviour { public bool self; }
+public partial class LightCurve : MonoBehaviour { public AnimationCurve curve = AnimationCurve.Constant(0f, 1f, 1f); }
+public partial class ChainLightning : MonoBehaviour { public bool disableIfNoTarget = true, onlyTargetAlive = true, spawnMore; }
+public partial class TrailRendererOverTime : MonoBehaviour { public float time = 1f; }
+public partial class PushStick : MonoBehaviour { public float force = 1f, lowMass = 1f; }
+public partial class PullStick : MonoBehaviour { public float maxDistance = 1f; }
+public partial class MeleeWeaponDissarm : MonoBehaviour { }
+public partial class LoopHandler : MonoBehaviour { }
+public partial class LineEffect : MonoBehaviour { public float damageMultiplier = 1f, t = 1f; }
+public partial class Compensation : MonoBehaviour { public float forwardCompensation = 1f, upwardsRangeCompensation = 1f; }
+public partial class WarMachineSounds : MonoBehaviour { }
+public partial class UnitSpawner : MonoBehaviour { public UnitBlueprint unitBlueprint; }
+public partial class SurfaceBlock : MonoBehaviour { }
+public partial class ShowProjectile : MonoBehaviour { }
+public partial class MovingWeaponPart : MonoBehaviour { public float m_force = 1f; }
+public partial class MeleeWeaponMultiplierPoint : MonoBehaviour { public float multiplier = 1f; }
+public partial class HarpoonLoop : MonoBehaviour { }
+public partial class CollisionDamage : MonoBehaviour { }
+public partial class AddTargetableEffect : MonoBehaviour { public UnitEffectBase EffectPrefab; }
+
+/// <summary>The dagger's attack effect: blinks the weapon's unit to the target.</summary>
+public partial class BlinkDagger : AttackEffect
+{
+    public override void DoEffect(Rigidbody target, Vector3 targetDir)
+    {
+        Weapon weapon = GetComponentInParent<Weapon>() ?? GetComponentInChildren<Weapon>();
+        DataHandler data = weapon ? weapon.connectedData : null;
+        BlinkEffect.Blink(data, target, weapon);
+    }
+}
+
+public static partial class GameTransformExtensions
+{
+    /// <summary>The first descendant of the transform (depth first, children in order) with the name, or null.</summary>
+    public static Transform FindChildRecursive(this Transform t, string name)
+    {
+        foreach (Transform child in t)
+        {
+            if (child.name == name) return child;
+            Transform found = child.FindChildRecursive(name);
+            if (found != null) return found;
+        }
+        return null;
+    }
+}
+
+// ---- Also declared (with these members) in the other pass helpers' stub files while this was
+// written (pass-set34 VanillaEffectsExplosions.cs, pass-set5 VanillaUnits.cs, pass-set89
+// VanillaMovesClothes.cs): on merging, keep one copy of each member. ----
+
+public partial class MeleeWeapon
+{
+    public float curveForce = 1f;
+    public string SoundRef = "";
+}
+
+public partial class Weapon
+{
+    public bool randomCooldown;
+}
+
+public partial class CollisionWeapon
+{
+    public float screenShakeMultiplier = 1f, teamDamage = 1f, selfDamageMultiplier = 1f;
+    public bool hitFasterAfterDealDamage;
+}
+
+public partial class Explosion
+{
+    public float stopAttacksFor;
+}
+
+public partial class PlaySoundEffect
+{
+    public string SoundRef;
+}
+
+public partial class ParticleTeamColor
+{
+    public Material redMat, blueMat;
+    public Color redColor = Color.red, blueColor = Color.blue;
+    public bool useMaterial, useColor;
+}
+
+public partial class CodeAnimation : MonoBehaviour
+{
+    public float animationSpeed = 1f;
+    public bool loopIn;
+}
+
+public partial class WeaponForceAnimation { }
+
+public partial class MeleeWeaponSpawn : MonoBehaviour
+{
+    public GameObject objectToSpawn;
+}
+
+public partial class MeleeWeaponStick : MonoBehaviour
+{
+    public bool hardStick, walkBackwardsWhenStuck;
+    public float time = 1f;
+}
+
+public partial class SetTeamColorOnStart : MonoBehaviour { }
+public partial class SpawnObject : MonoBehaviour { public GameObject objectToSpawn; }
+public partial class Rotate : MonoBehaviour { }
+
+public partial class DodgeMove : MonoBehaviour
+{
+    [Serializable]
+    public partial class Move
+    {
+        public float force = 1f;
+    }
+    public Move[] moves = new Move[] { new Move() };
+}
+
+public partial class ProjectileHitAddEffectWithSize : ProjectileHitEffect
+{
+    public UnitEffectBase EffectPrefab;
+    /// <summary>Adds the effect to the unit hit.</summary>
+    public override bool DoEffect(HitData hit) { if (hit.unit) UnitEffects.AddEffectToTarget(hit.unit.gameObject, EffectPrefab); return false; }
+}
+
+/// <summary>Damage over time: the unit takes damagePerStack (times damageMultiplier) a second per stack for effectTime seconds; a ping adds a stack.</summary>
+public partial class DamageOverTimeEffect : UnitEffectBase
+{
+    public float damagePerStack = 10f, effectTime = 3f;
+    public int stacks;
+    public float sinceApplied;
+    public override void DoEffect() { stacks = 1; sinceApplied = 0f; }
+    public override void Ping() { stacks++; sinceApplied = 0f; }
+    void Update()
+    {
+        if (stacks == 0 || sinceApplied >= effectTime) return;
+        sinceApplied += Time.deltaTime;
+        DataHandler d = transform.root.GetComponentInChildren<DataHandler>();
+        if (d && !d.Dead && d.healthHandler) d.healthHandler.TakeDamage(damagePerStack * damageMultiplier * stacks * Time.deltaTime, Vector3.zero);
+    }
+}
+
+/// <summary>A potion's mark: colours the unit with its colour.</summary>
+public partial class PotionEffect : UnitEffectBase
+{
+    public UnitColorInstance color = new UnitColorInstance();
+    public override void DoEffect() => Ping();
+    public override void Ping()
+    {
+        UnitColorHandler ch = transform.root.GetComponentInChildren<UnitColorHandler>();
+        if (ch) ch.SetColor(color, 1f);
+    }
+}
