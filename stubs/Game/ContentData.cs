@@ -210,7 +210,8 @@ namespace Landfall.TABS
         }
 
         /// <summary>Sets a field (or property) from its text: numbers, bools, enums, strings, "x,y,z" vectors,
-        /// "r,g,b[,a]" colours, "category/name" for another object of the content, "./Child/Path" inside the prefab.</summary>
+        /// "r,g,b[,a]" colours, "category/name" for another object of the content ("category/name,category/name"
+        /// for an array of them), "./Child/Path" inside the prefab.</summary>
         static void SetValue(Component comp, string field, string text, GameObject prefab, Func<string, string, int, UnityEngine.Object> refer, int line)
         {
             const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -224,7 +225,20 @@ namespace Landfall.TABS
             Type type = f != null ? f.FieldType : p.PropertyType;
             object value;
             float[] Floats() => text.Split(',').Select(x => float.Parse(x.Trim(), CultureInfo.InvariantCulture)).ToArray();
-            if (typeof(UnityEngine.Object).IsAssignableFrom(type))
+            if (type.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(type.GetElementType()))
+            {
+                // a list of references, comma-separated: category/name,category/name
+                string[] parts = text.Split(',');
+                Array arr = Array.CreateInstance(type.GetElementType(), parts.Length);
+                for (int i = 0; i < parts.Length; i++)
+                {
+                    int slash = parts[i].IndexOf('/');
+                    if (slash < 0) throw Error(line, "a reference is category/name");
+                    arr.SetValue(refer(parts[i].Substring(0, slash).Trim(), parts[i].Substring(slash + 1).Trim(), line), i);
+                }
+                value = arr;
+            }
+            else if (typeof(UnityEngine.Object).IsAssignableFrom(type))
             {
                 UnityEngine.Object o;
                 if (text.StartsWith("./")) o = prefab.transform.Find(text.Substring(2))?.gameObject ?? throw Error(line, "no child " + text);

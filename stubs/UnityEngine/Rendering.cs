@@ -144,7 +144,8 @@ namespace UnityEngine
             get => sharedMaterials.Length > 0 ? sharedMaterials[0] : null;
             set { if (sharedMaterials.Length == 0) sharedMaterials = new Material[1]; sharedMaterials[0] = value; }
         }
-        public Material material { get => sharedMaterial; set => sharedMaterial = value; }
+        /// <summary>The renderer's material; a renderer that has none gets a new default one, as the engine's always has one.</summary>
+        public Material material { get => sharedMaterial ?? (sharedMaterial = new Material(Shader.Find("Standard"))); set => sharedMaterial = value; }
         public Material[] materials { get => sharedMaterials.ToArray(); set => sharedMaterials = value?.ToArray() ?? new Material[0]; }
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }

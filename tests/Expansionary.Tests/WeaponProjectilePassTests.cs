@@ -1,0 +1,97 @@
+// The plug-in's weapon and projectile pass, run as Loader runs it: UManager.SetWeapon (then the
+// weapons' Validate) over every GameObject with a WeaponItem, UManager.SetProjectile over every
+// GameObject with a ProjectileHit; then reads values that different blocks set on the pooled objects.
+// UManager.6.cs and UManager.7.cs use plug-in components (BubbleSlowBurst, ClusterMechanique,
+// GameObjectMapper, RandomPotions) that are not in the build of this branch yet: until they are, the
+// two files stay in the Compile Remove list and these tests are kept behind SET_WEAPON_PROJECTILE_PASS
+// (delete this #if and its #endif with the two Compile Remove lines).
+#if SET_WEAPON_PROJECTILE_PASS
+using System;
+using DM;
+using Expansionary;
+using Landfall.TABS;
+using SLMA;
+using SLMA.UPool;
+using UnityEngine;
+using Xunit;
+
+public class WeaponProjectilePassTests
+{
+    // Each pass runs once: many blocks multiply values (*=), so a second run would compound them.
+    static readonly Lazy<bool> weaponPass = new Lazy<bool>(() =>
+    {
+        GameFixture.Init();
+        var cd = ContentDatabase.Instance().LandfallContentDatabase;
+        foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>())
+        {
+            if (!go.GetComponent<WeaponItem>()) continue;
+            UManager.SetWeapon(go, go.GetComponent<HoldingHandler.HandType>(), go.GetComponent<Team>(), go.GetComponent<Unit>(),
+                go.GetComponent<MeleeWeapon>(), go.GetComponent<RangeWeapon>(), cd);
+            if (go.GetComponent<MeleeWeapon>()) go.GetComponentInChildren<MeleeWeapon>().Validate();
+            if (go.GetComponent<RangeWeapon>()) go.GetComponentInChildren<RangeWeapon>().Validate();
+        }
+        return true;
+    });
+
+    static readonly Lazy<bool> projectilePass = new Lazy<bool>(() =>
+    {
+        GameFixture.Init();
+        var cd = ContentDatabase.Instance().LandfallContentDatabase;
+        foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>())
+            if (go.GetComponent<ProjectileHit>()) UManager.SetProjectile(go, go.GetComponent<ProjectileHit>(), cd);
+        return true;
+    });
+
+    [Fact]
+    public void SetWeapon_edits_the_pooled_weapons()
+    {
+        GameFixture.Init();
+        Vector3 vanillaScale = ((GameObject)SLMALoader.SDic["weapons"]["FlamingSword"]).transform.localScale;
+        _ = weaponPass.Value;
+
+        GameObject longsword = MyPool.GetObject("HunterLongsword");
+        MeleeWeapon melee = longsword.GetComponent<MeleeWeapon>();
+        Assert.Equal(vanillaScale.x * 1.8f * 1.2f, longsword.transform.localScale.x, 3);
+        Assert.Equal(2.5f, melee.internalCooldown);
+        Assert.Equal(800f, melee.requiredPowerToParry);
+        Assert.Equal("Asia Hits/Katana", melee.SoundRef);
+        Assert.Equal(16f, longsword.GetComponentInChildren<Rigidbody>().mass);
+        Assert.InRange(longsword.GetComponentInChildren<CollisionWeapon>().damage, 1523.4f, 2112.5f);
+        Assert.NotNull(longsword.GetComponent<AddonExpansionary.HunterLongswordTrail>().animationCurve);
+        Assert.True(melee.validations > 0);
+
+        GameObject spawner = MyPool.GetObject("Bug_Spawner");
+        RangeWeapon range = spawner.GetComponent<RangeWeapon>();
+        Assert.Same(SLMATool.SLMADic["Bug"], range.unitToSpawn);
+        Assert.Null(range.ObjectToSpawn);
+        Assert.Equal(new Vector3(1, 2, 1), spawner.transform.localScale);
+
+        // The tree block pools the staff's projectile as "Leafy" and shoots that copy.
+        GameObject leafy = MyPool.GetObject("Leafy");
+        Assert.Same(leafy, MyPool.GetObject("Tree_Grower").GetComponent<RangeWeapon>().ObjectToSpawn);
+        Assert.Equal(5f, leafy.GetComponentInChildren<LineEffect>().damageMultiplier);
+        Assert.Equal(0f, leafy.GetComponentInChildren<LineRenderer>().shadowBias);
+    }
+
+    [Fact]
+    public void SetProjectile_edits_the_pooled_projectiles()
+    {
+        _ = projectilePass.Value;
+
+        GameObject rockets = MyPool.GetObject("P_ClusterRockets");
+        ProjectileHit hit = rockets.GetComponent<ProjectileHit>();
+        Assert.Equal(Vector3.one * 5f, rockets.transform.localScale);
+        Assert.Equal(1f, hit.hitStop);
+        Assert.True(hit.stopOnMapHit);
+        var cluster = rockets.GetComponent<AddonExpansionary.ClusterMechanique>();
+        Assert.Same(SLMALoader.SDic["projectiles"]["P_Rocket"], cluster.projectile);
+        Assert.Equal(1000f, rockets.GetComponentInChildren<PushStick>().force);
+
+        GameObject snake = MyPool.GetObject("P_WildSnake");
+        Assert.Same(SLMATool.SLMADic["Snakewestern"], snake.GetComponentInChildren<UnitSpawner>().unitBlueprint);
+        Assert.Same(SLMALoader.SDic["materials"]["Eye"], snake.transform.GetChild(0).GetChild(1).GetChild(0).GetComponent<MeshRenderer>().sharedMaterial);
+
+        Assert.Same(MyPool.GetObject("E_GroundSoulSword"), MyPool.GetObject("P_GiantSoulSwordcast").GetComponent<ProjectileHit>().objectsToSpawn[0].objectToSpawn);
+    }
+}
+#endif
