@@ -15,6 +15,7 @@ using SLMA.UPool;
 using UnityEngine;
 using Xunit;
 
+[Xunit.Collection("World")]
 public class WeaponProjectilePassTests
 {
     // Each pass runs once: many blocks multiply values (*=), so a second run would compound them.
