@@ -239,6 +239,7 @@ namespace TFBGames
                 struck.Add(c);
                 foreach (ProjectileSurfaceEffect e in c.GetComponentsInParent<ProjectileSurfaceEffect>()) keep |= e.DoEffect(hit, gameObject);
             }
+            SpawnObjects(hit);
             hits++;
             // A projectile that is not kept is done: it hits nothing more, and goes when it is destroyed on hit.
             if (!keep) { done = true; if (destroyOnHit) Destroy(gameObject); }
