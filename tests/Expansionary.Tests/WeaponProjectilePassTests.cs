@@ -1,11 +1,6 @@
 // The plug-in's weapon and projectile pass, run as Loader runs it: UManager.SetWeapon (then the
 // weapons' Validate) over every GameObject with a WeaponItem, UManager.SetProjectile over every
 // GameObject with a ProjectileHit; then reads values that different blocks set on the pooled objects.
-// UManager.6.cs and UManager.7.cs use plug-in components (BubbleSlowBurst, ClusterMechanique,
-// GameObjectMapper, RandomPotions) that are not in the build of this branch yet: until they are, the
-// two files stay in the Compile Remove list and these tests are kept behind SET_WEAPON_PROJECTILE_PASS
-// (delete this #if and its #endif with the two Compile Remove lines).
-#if SET_WEAPON_PROJECTILE_PASS
 using System;
 using DM;
 using Expansionary;
@@ -95,4 +90,3 @@ public class WeaponProjectilePassTests
         Assert.Same(MyPool.GetObject("E_GroundSoulSword"), MyPool.GetObject("P_GiantSoulSwordcast").GetComponent<ProjectileHit>().objectsToSpawn[0].objectToSpawn);
     }
 }
-#endif
