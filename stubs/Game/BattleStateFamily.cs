@@ -91,10 +91,18 @@ public partial class ScreenShake : MonoBehaviour
 public partial class TeamColor : MonoBehaviour
 {
     public Material redMaterial, blueMaterial;
+    /// <summary>The renderer's material slot that takes the team's material.</summary>
+    public int materialID;
     public void SetTeamColor(Team team)
     {
         Material m = team == Team.Red ? redMaterial : blueMaterial;
-        foreach (Renderer r in GetComponents<Renderer>()) r.sharedMaterial = m;
+        foreach (Renderer r in GetComponents<Renderer>())
+        {
+            Material[] mats = r.sharedMaterials;
+            if (mats.Length <= materialID) System.Array.Resize(ref mats, materialID + 1);
+            mats[materialID] = m;
+            r.sharedMaterials = mats;
+        }
     }
 }
 
@@ -128,7 +136,7 @@ public partial class KillAfterSeconds : MonoBehaviour
 /// <summary>Keeps its object on a body part of the unit it sits in.</summary>
 public partial class GoToBodyPart : MonoBehaviour
 {
-    public enum TargetPart { MainRig, Head, Torso, Hip, RightHand, LeftHand }
+    public enum TargetPart { MainRig, Head, Torso, Hip, RightHand, LeftHand, Body, LeftShoulder, RightShoulder, LeftElbow, RightElbow, LeftKnee, RightKnee, LeftLowerLeg, Weapon1, Weapon2 }
     public TargetPart targetPart;
     void Update()
     {
@@ -152,3 +160,6 @@ public partial class SinkOnDeath
 {
     public void Sink() => sinceDeath = 0f;
 }
+
+/// <summary>The game's aim compensation on a projectile; the plug-in copies it from a vanilla projectile.</summary>
+public partial class Compensation : MonoBehaviour { }

@@ -44,11 +44,6 @@ public partial class Holdable
     public bool ignoreDissarm;
 }
 
-public partial class TeamColor
-{
-    public int materialID;
-}
-
 public partial class ProjectileHit
 {
     public string SoundRef = "";
@@ -127,7 +122,6 @@ public partial class LoopHandler : MonoBehaviour { }
 public partial class LineEffect : MonoBehaviour { public float damageMultiplier = 1f, t = 1f; }
 public partial class Compensation : MonoBehaviour { public float forwardCompensation = 1f, upwardsRangeCompensation = 1f; }
 public partial class WarMachineSounds : MonoBehaviour { }
-public partial class UnitSpawner : MonoBehaviour { public UnitBlueprint unitBlueprint; }
 public partial class SurfaceBlock : MonoBehaviour { }
 public partial class ShowProjectile : MonoBehaviour { }
 public partial class MovingWeaponPart : MonoBehaviour { public float m_force = 1f; }
@@ -163,8 +157,8 @@ public static partial class GameTransformExtensions
 }
 
 // ---- Also declared (with these members) in the other pass helpers' stub files while this was
-// written (pass-set34 VanillaEffectsExplosions.cs, pass-set5 VanillaUnits.cs, pass-set89
-// VanillaMovesClothes.cs): on merging, keep one copy of each member. ----
+// written (pass-set34 VanillaEffectsExplosions.cs, pass-set5 VanillaUnits.cs): on merging, keep
+// one copy of each member. ----
 
 public partial class MeleeWeapon
 {
@@ -179,18 +173,7 @@ public partial class Weapon
 
 public partial class CollisionWeapon
 {
-    public float screenShakeMultiplier = 1f, teamDamage = 1f, selfDamageMultiplier = 1f;
-    public bool hitFasterAfterDealDamage;
-}
-
-public partial class Explosion
-{
-    public float stopAttacksFor;
-}
-
-public partial class PlaySoundEffect
-{
-    public string SoundRef;
+    public float teamDamage = 1f, selfDamageMultiplier = 1f;
 }
 
 public partial class ParticleTeamColor
@@ -202,7 +185,6 @@ public partial class ParticleTeamColor
 
 public partial class CodeAnimation : MonoBehaviour
 {
-    public float animationSpeed = 1f;
     public bool loopIn;
 }
 
@@ -220,18 +202,7 @@ public partial class MeleeWeaponStick : MonoBehaviour
 }
 
 public partial class SetTeamColorOnStart : MonoBehaviour { }
-public partial class SpawnObject : MonoBehaviour { public GameObject objectToSpawn; }
 public partial class Rotate : MonoBehaviour { }
-
-public partial class DodgeMove : MonoBehaviour
-{
-    [Serializable]
-    public partial class Move
-    {
-        public float force = 1f;
-    }
-    public Move[] moves = new Move[] { new Move() };
-}
 
 public partial class ProjectileHitAddEffectWithSize : ProjectileHitEffect
 {
