@@ -124,7 +124,6 @@ namespace UnityEngine
         public Mesh mesh { get => sharedMesh; set => sharedMesh = value; }
     }
 
-    public enum LightProbeUsage { Off, BlendProbes, UseProxyVolume, CustomProvided = 4 }
     public enum MotionVectorGenerationMode { Camera, Object, ForceNoMotion }
     public enum LineAlignment { View, TransformZ, Local = 1 }
     public enum LineTextureMode { Stretch, Tile, DistributePerSegment, RepeatPerSegment }
@@ -145,7 +144,8 @@ namespace UnityEngine
             get => sharedMaterials.Length > 0 ? sharedMaterials[0] : null;
             set { if (sharedMaterials.Length == 0) sharedMaterials = new Material[1]; sharedMaterials[0] = value; }
         }
-        public Material material { get => sharedMaterial; set => sharedMaterial = value; }
+        /// <summary>The renderer's material; a renderer that has none gets a new default one, as the engine's always has one.</summary>
+        public Material material { get => sharedMaterial ?? (sharedMaterial = new Material(Shader.Find("Standard"))); set => sharedMaterial = value; }
         public Material[] materials { get => sharedMaterials.ToArray(); set => sharedMaterials = value?.ToArray() ?? new Material[0]; }
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
@@ -362,6 +362,7 @@ namespace UnityEngine
 namespace UnityEngine.Rendering
 {
     public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
+    public enum LightProbeUsage { Off, BlendProbes, UseProxyVolume, CustomProvided = 4 }
     public enum BlendMode { Zero, One, DstColor, SrcColor, OneMinusDstColor, SrcAlpha, OneMinusSrcColor, DstAlpha, OneMinusDstAlpha, SrcAlphaSaturate, OneMinusSrcAlpha }
     public enum CompareFunction { Disabled, Never, Less, Equal, LessEqual, Greater, NotEqual, GreaterEqual, Always }
 }
