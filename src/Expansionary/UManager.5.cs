@@ -3,7 +3,6 @@ using DM;
 using Landfall.TABS;
 using Landfall.TABS.AI;
 using Landfall.TABS.GameMode;
-using Landfall.TABS.GameMode.Interactables;
 using SLMA;
 using System;
 using System.Collections.Generic;

@@ -124,7 +124,6 @@ namespace UnityEngine
         public Mesh mesh { get => sharedMesh; set => sharedMesh = value; }
     }
 
-    public enum LightProbeUsage { Off, BlendProbes, UseProxyVolume, CustomProvided = 4 }
     public enum MotionVectorGenerationMode { Camera, Object, ForceNoMotion }
     public enum LineAlignment { View, TransformZ, Local = 1 }
     public enum LineTextureMode { Stretch, Tile, DistributePerSegment, RepeatPerSegment }
@@ -362,6 +361,7 @@ namespace UnityEngine
 namespace UnityEngine.Rendering
 {
     public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
+    public enum LightProbeUsage { Off, BlendProbes, UseProxyVolume, CustomProvided = 4 }
     public enum BlendMode { Zero, One, DstColor, SrcColor, OneMinusDstColor, SrcAlpha, OneMinusSrcColor, DstAlpha, OneMinusDstAlpha, SrcAlphaSaturate, OneMinusSrcAlpha }
     public enum CompareFunction { Disabled, Never, Less, Equal, LessEqual, Greater, NotEqual, GreaterEqual, Always }
 }
