@@ -94,7 +94,14 @@ public partial class TeamColor : MonoBehaviour
     public void SetTeamColor(Team team)
     {
         Material m = team == Team.Red ? redMaterial : blueMaterial;
-        foreach (Renderer r in GetComponents<Renderer>()) r.sharedMaterial = m;
+        foreach (Renderer r in GetComponents<Renderer>())
+        {
+            // the team's material goes in slot materialID of the renderer
+            Material[] ms = r.sharedMaterials;
+            if (materialID >= ms.Length) Array.Resize(ref ms, materialID + 1);
+            ms[materialID] = m;
+            r.sharedMaterials = ms;
+        }
     }
 }
 

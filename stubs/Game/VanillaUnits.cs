@@ -84,6 +84,12 @@ public partial class DestroyObjects : MonoBehaviour
     public GameObject[] objectsToDestroy = new GameObject[0];
 }
 
+public partial class TeamColor
+{
+    /// <summary>The slot of the renderer's materials that takes the team's material.</summary>
+    public int materialID;
+}
+
 /// <summary>Marks a unit's hip.</summary>
 public partial class Hip : MonoBehaviour { }
 
