@@ -42,6 +42,7 @@ public class UnitHealthTests : System.IDisposable
 
     static void Sdic(string category, string name, object value)
     {
+        GameFixture.Boot(); // the game's own content first, so that a stand-in never takes its place
         if (!SLMALoader.SDic.TryGetValue(category, out var d)) SLMALoader.SDic[category] = d = new Dictionary<string, object>();
         if (!d.ContainsKey(name)) d[name] = value;
     }
