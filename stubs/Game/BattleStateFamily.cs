@@ -91,16 +91,17 @@ public partial class ScreenShake : MonoBehaviour
 public partial class TeamColor : MonoBehaviour
 {
     public Material redMaterial, blueMaterial;
+    /// <summary>The renderer's material slot that takes the team's material.</summary>
+    public int materialID;
     public void SetTeamColor(Team team)
     {
         Material m = team == Team.Red ? redMaterial : blueMaterial;
         foreach (Renderer r in GetComponents<Renderer>())
         {
-            // the team's material goes in slot materialID of the renderer
-            Material[] ms = r.sharedMaterials;
-            if (materialID >= ms.Length) Array.Resize(ref ms, materialID + 1);
-            ms[materialID] = m;
-            r.sharedMaterials = ms;
+            Material[] mats = r.sharedMaterials;
+            if (mats.Length <= materialID) System.Array.Resize(ref mats, materialID + 1);
+            mats[materialID] = m;
+            r.sharedMaterials = mats;
         }
     }
 }
@@ -135,7 +136,7 @@ public partial class KillAfterSeconds : MonoBehaviour
 /// <summary>Keeps its object on a body part of the unit it sits in.</summary>
 public partial class GoToBodyPart : MonoBehaviour
 {
-    public enum TargetPart { MainRig, Head, Torso, Hip, RightHand, LeftHand }
+    public enum TargetPart { MainRig, Head, Torso, Hip, RightHand, LeftHand, Body, LeftShoulder, RightShoulder, LeftElbow, RightElbow, LeftKnee, RightKnee, LeftLowerLeg, Weapon1, Weapon2 }
     public TargetPart targetPart;
     void Update()
     {

@@ -84,12 +84,6 @@ public partial class DestroyObjects : MonoBehaviour
     public GameObject[] objectsToDestroy = new GameObject[0];
 }
 
-public partial class TeamColor
-{
-    /// <summary>The slot of the renderer's materials that takes the team's material.</summary>
-    public int materialID;
-}
-
 /// <summary>Marks a unit's hip.</summary>
 public partial class Hip : MonoBehaviour { }
 
@@ -150,26 +144,7 @@ namespace Landfall.TABS
     }
 }
 
-// ---- also declared by other helpers' branches not yet on main: keep one copy when they meet ----
-
-public partial class EyeSpawner
-{
-    public GameObject eyeObject;
-    public bool randomizeEyes = true;
-}
-
-public partial class GooglyEye
-{
-    public float drag = 1f, spring = 1f, inheritedMovement = 1f;
-    public Vector3 velocity;
-}
-
-public partial class CollisionWeapon
-{
-    public bool hitFasterAfterDealDamage;
-}
-
-public partial class SetTeamColorOnStart : MonoBehaviour { }
+// ---- also declared on the branch of UManager.SetEffects (not yet on main): keep one copy when they meet ----
 
 public partial class Effect_IceArrow : UnitEffectBase
 {
