@@ -66,23 +66,13 @@ public partial class PossesionCamera : MonoBehaviour
 }
 
 /// <summary>The force animation a weapon plays as it swings.</summary>
-public partial class WeaponForceAnimation : MonoBehaviour
-{
-    public float forceMultiplier = 1f;
-    public AnimationCurve forceCurve = AnimationCurve.Constant(0f, 1f, 1f);
-}
+public partial class WeaponForceAnimation : MonoBehaviour { }
 
 /// <summary>Spawns an object where a melee weapon hits.</summary>
-public partial class MeleeWeaponSpawn : MonoBehaviour
-{
-    public GameObject objectToSpawn;
-}
+public partial class MeleeWeaponSpawn : MonoBehaviour { }
 
 /// <summary>Destroys the objects it lists.</summary>
-public partial class DestroyObjects : MonoBehaviour
-{
-    public GameObject[] objectsToDestroy = new GameObject[0];
-}
+public partial class DestroyObjects : MonoBehaviour { }
 
 /// <summary>Marks a unit's hip.</summary>
 public partial class Hip : MonoBehaviour { }
