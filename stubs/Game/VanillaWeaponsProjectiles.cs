@@ -155,25 +155,6 @@ public static partial class GameTransformExtensions
     }
 }
 
-// ---- Also declared (with these members) in the other pass helpers' stub files while this was
-// written (pass-set34 VanillaEffectsExplosions.cs, pass-set5 VanillaUnits.cs): on merging, keep
-// one copy of each member. ----
-
-public partial class MeleeWeapon
-{
-    public float curveForce = 1f;
-    public string SoundRef = "";
-}
-
-public partial class Weapon
-{
-    public bool randomCooldown;
-}
-
-public partial class CollisionWeapon
-{
-    public float teamDamage = 1f, selfDamageMultiplier = 1f;
-}
 
 public partial class CodeAnimation : MonoBehaviour
 {
@@ -187,11 +168,6 @@ public partial class MeleeWeaponSpawn : MonoBehaviour
     public GameObject objectToSpawn;
 }
 
-public partial class MeleeWeaponStick : MonoBehaviour
-{
-    public bool hardStick, walkBackwardsWhenStuck;
-    public float time = 1f;
-}
 
 public partial class SetTeamColorOnStart : MonoBehaviour { }
 public partial class Rotate : MonoBehaviour { }
