@@ -14,15 +14,8 @@ public class BlueprintTests
         GameFixture.Init();
         var db = ContentDatabase.Instance().LandfallContentDatabase;
         var deadeye = (UnitBlueprint)SLMALoader.SDic["blueprints"]["UNIT_WESTERN_DEADEYE"];
-        GameObject vanillaBase = deadeye.UnitBase, vanillaRight = deadeye.RightWeapon, vanillaLeft = deadeye.LeftWeapon;
-        GameObject[] vanillaProps = deadeye.m_props, vanillaMoves = deadeye.objectsToSpawnAsChildren;
-
-        // As Loader does: every blueprint, then its Validate.
-        foreach (UnitBlueprint blueprint in Resources.FindObjectsOfTypeAll<UnitBlueprint>())
-        {
-            Expansionary.UManager.SetBlueprint(blueprint, db);
-            blueprint.Validate();
-        }
+        // the game's own blueprint keeps what the game's content gave it
+        var vanillaBase = (GameObject)SLMALoader.SDic["bases"]["Humanoid"];
 
         var headhunter = (UnitBlueprint)SLMATool.SLMADic["Headhunter"];
         Assert.Same(MyPool.GetObject("Headhunter_Base"), headhunter.UnitBase);
@@ -49,9 +42,9 @@ public class BlueprintTests
         Assert.NotSame(MyPool.GetObject("HunterLongsword"), held.gameObject);
 
         Assert.Same(vanillaBase, deadeye.UnitBase);
-        Assert.Same(vanillaRight, deadeye.RightWeapon);
-        Assert.Same(vanillaLeft, deadeye.LeftWeapon);
-        Assert.Same(vanillaProps, deadeye.m_props);
-        Assert.Same(vanillaMoves, deadeye.objectsToSpawnAsChildren);
+        Assert.Same(SLMALoader.SDic["weapons"]["Winchester"], deadeye.RightWeapon);
+        Assert.Null(deadeye.LeftWeapon);
+        Assert.Empty(deadeye.m_props);
+        Assert.Empty(deadeye.objectsToSpawnAsChildren);
     }
 }

@@ -18,8 +18,6 @@ public class EffectExplosionPassTests
         GameFixture.Init();
         GameObject[] all = Resources.FindObjectsOfTypeAll<GameObject>();
         Assert.True(all.Count(go => go.GetComponent<PlaySoundEffect>()) > 1);
-        foreach (GameObject go in all)
-            if (go.GetComponent<PlaySoundEffect>()) UManager.SetEffects(go);
 
         GameObject mutilation = MyPool.GetObject("Eff_Mutilation");
         Assert.NotNull(mutilation.GetComponent<MutilationEffect>());
@@ -42,9 +40,6 @@ public class EffectExplosionPassTests
     public void SetExplosion_edits_the_pooled_explosions()
     {
         GameFixture.Init();
-        GameObject[] all = Resources.FindObjectsOfTypeAll<GameObject>();
-        foreach (GameObject go in all)
-            if (go.GetComponent<Explosion>()) UManager.SetExplosion(go);
 
         GameObject f22 = MyPool.GetObject("E_F22DeathExplosion");
         Assert.Equal(new Vector3(20f, 20f, 20f), f22.transform.localScale);

@@ -1,6 +1,7 @@
-// Shared set-up: boots the stand-in game once (content, services) and runs the plug-in's
-// UManager.Init once, as the plug-in's start does; tests that read what the load left call Init().
+// Shared set-up: boots the stand-in game once (content, services) and runs the plug-in's start
+// once through the BepInEx stand-in, as example/ does; tests that read what the load left call Init().
 using System;
+using System.Linq;
 using DM;
 using Landfall.TABS;
 using UnityEngine;
@@ -18,15 +19,21 @@ public static class GameFixture
 
     static readonly Lazy<bool> initialized = new Lazy<bool>(() =>
     {
+        // the game first, then the plug-in through the BepInEx stand-in, as example/ does: its start
+        // waits for the services, runs UManager.Init, the prefab passes and the blueprint pass
+        Debug.echo = false;
+        GameContent.Boot();
+        BepInEx.Bootstrap.Chainloader.LoadPlugins(typeof(Expansionary.UManager).Assembly);
+        if (!Engine.StepUntil(() => Debug.Lines.Any(l => l.text == "Successfully loaded Expansionary!"), 600))
+            throw new InvalidOperationException("The plug-in's start did not finish.");
         Boot();
-        Expansionary.UManager.Init(ContentDatabase.Instance().LandfallContentDatabase);
         return true;
     });
 
     /// <summary>The game booted, its services up and SLMALoader.SDic built.</summary>
     public static void Boot() => _ = booted.Value;
 
-    /// <summary>Boot() and the plug-in's UManager.Init run once.</summary>
+    /// <summary>The plug-in's start (Loader.cs) run once through the BepInEx stand-in.</summary>
     public static void Init() => _ = initialized.Value;
 }
 

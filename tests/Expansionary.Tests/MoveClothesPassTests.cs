@@ -1,4 +1,4 @@
-// The prefab pass over the combat moves and the clothes, run as the plug-in's Loader runs it.
+// What the plug-in's start (Loader.cs) left on the pooled moves and clothes: its combat move and clothes passes.
 using System;
 using System.Linq;
 using DM;
@@ -15,22 +15,12 @@ public class MoveClothesPassTests
     static readonly Lazy<bool> moves = new Lazy<bool>(() =>
     {
         GameFixture.Init();
-        var cd = ContentDatabase.Instance().LandfallContentDatabase;
-        foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>())
-            if (go.GetComponent<SpecialAbility>())
-                Expansionary.UManager.SetCombatMove(go, go.GetComponent<DodgeMove>(), go.GetComponent<BlockMove>(), go.GetComponentInChildren<SpawnObject>(),
-                    go.GetComponent<Cost>(), go.GetComponent<Wings>(), go.GetComponent<ReaperWings>(), cd);
         return true;
     });
 
     static readonly Lazy<bool> clothes = new Lazy<bool>(() =>
     {
         GameFixture.Init();
-        var cd = ContentDatabase.Instance().LandfallContentDatabase;
-        foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>())
-            if (go.GetComponent<PropItem>())
-                Expansionary.UManager.SetClothes(go, go.GetComponent<CharacterItem>(), go.GetComponent<Renderer>(), go.GetComponent<MeshRenderer>(),
-                    go.GetComponent<SkinnedMeshRenderer>(), cd);
         return true;
     });
 

@@ -1,5 +1,5 @@
-// Tests of the plug-in's unit pass: UManager.SetUnits over every GameObject that has a Unit, as
-// Loader runs it, and what it leaves on the pooled unit bodies (*_Base).
+// Tests of the plug-in's unit pass: what UManager.SetUnits, run by the plug-in's start (Loader.cs)
+// over every GameObject that has a Unit, leaves on the pooled unit bodies (*_Base).
 using System;
 using System.Linq;
 using DM;
@@ -10,17 +10,13 @@ using SLMA.UPool;
 using UnityEngine;
 using Xunit;
 
+[Xunit.Collection("World")]
 public class UnitPassTests
 {
     // the pass runs once: its blocks scale and multiply what the pooled bodies already have
     static readonly Lazy<bool> pass = new Lazy<bool>(() =>
     {
         GameFixture.Init();
-        var cd = ContentDatabase.Instance().LandfallContentDatabase;
-        GameObject[] goArray = Resources.FindObjectsOfTypeAll<GameObject>();
-        for (int i = 0; i < goArray.Length; i++)
-            if (goArray[i].GetComponent<Unit>())
-                UManager.SetUnits(goArray[i].GetComponent<Unit>(), cd);
         return true;
     });
 

@@ -1,6 +1,6 @@
-// The plug-in's weapon and projectile pass, run as Loader runs it: UManager.SetWeapon (then the
-// weapons' Validate) over every GameObject with a WeaponItem, UManager.SetProjectile over every
-// GameObject with a ProjectileHit; then reads values that different blocks set on the pooled objects.
+// The plug-in's weapon and projectile pass, as its start (Loader.cs) runs it: UManager.SetWeapon (then
+// the weapons' Validate) over every GameObject with a WeaponItem, UManager.SetProjectile over every
+// GameObject with a ProjectileHit; the tests read values that different blocks set on the pooled objects.
 using System;
 using DM;
 using Expansionary;
@@ -17,24 +17,12 @@ public class WeaponProjectilePassTests
     static readonly Lazy<bool> weaponPass = new Lazy<bool>(() =>
     {
         GameFixture.Init();
-        var cd = ContentDatabase.Instance().LandfallContentDatabase;
-        foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>())
-        {
-            if (!go.GetComponent<WeaponItem>()) continue;
-            UManager.SetWeapon(go, go.GetComponent<HoldingHandler.HandType>(), go.GetComponent<Team>(), go.GetComponent<Unit>(),
-                go.GetComponent<MeleeWeapon>(), go.GetComponent<RangeWeapon>(), cd);
-            if (go.GetComponent<MeleeWeapon>()) go.GetComponentInChildren<MeleeWeapon>().Validate();
-            if (go.GetComponent<RangeWeapon>()) go.GetComponentInChildren<RangeWeapon>().Validate();
-        }
         return true;
     });
 
     static readonly Lazy<bool> projectilePass = new Lazy<bool>(() =>
     {
         GameFixture.Init();
-        var cd = ContentDatabase.Instance().LandfallContentDatabase;
-        foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>())
-            if (go.GetComponent<ProjectileHit>()) UManager.SetProjectile(go, go.GetComponent<ProjectileHit>(), cd);
         return true;
     });
 
