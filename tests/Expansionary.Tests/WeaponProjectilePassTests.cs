@@ -1,7 +1,6 @@
 // The plug-in's weapon and projectile pass, as its start (Loader.cs) runs it: UManager.SetWeapon (then
 // the weapons' Validate) over every GameObject with a WeaponItem, UManager.SetProjectile over every
 // GameObject with a ProjectileHit; the tests read values that different blocks set on the pooled objects.
-using System;
 using DM;
 using Expansionary;
 using Landfall.TABS;
@@ -13,25 +12,11 @@ using Xunit;
 [Xunit.Collection("World")]
 public class WeaponProjectilePassTests
 {
-    // Each pass runs once: many blocks multiply values (*=), so a second run would compound them.
-    static readonly Lazy<bool> weaponPass = new Lazy<bool>(() =>
-    {
-        GameFixture.Init();
-        return true;
-    });
-
-    static readonly Lazy<bool> projectilePass = new Lazy<bool>(() =>
-    {
-        GameFixture.Init();
-        return true;
-    });
-
     [Fact]
     public void SetWeapon_edits_the_pooled_weapons()
     {
         GameFixture.Init();
         Vector3 vanillaScale = ((GameObject)SLMALoader.SDic["weapons"]["FlamingSword"]).transform.localScale;
-        _ = weaponPass.Value;
 
         GameObject longsword = MyPool.GetObject("HunterLongsword");
         MeleeWeapon melee = longsword.GetComponent<MeleeWeapon>();
@@ -60,8 +45,7 @@ public class WeaponProjectilePassTests
     [Fact]
     public void SetProjectile_edits_the_pooled_projectiles()
     {
-        _ = projectilePass.Value;
-
+        GameFixture.Init();
         GameObject rockets = MyPool.GetObject("P_ClusterRockets");
         ProjectileHit hit = rockets.GetComponent<ProjectileHit>();
         Assert.Equal(Vector3.one * 5f, rockets.transform.localScale);
