@@ -1827,10 +1827,12 @@ public static partial class UManager
                 renderer.materials = mats.ToArray();
             }
         }
-        // Machine gun block. The ToTheMax component registers its own shoot action.
+        // Machine gun block. DoToTheMax is registered as a shoot action alongside the ToTheMax
+        // component.
         if(weapon == SLMA.UPool.MyPool.GetObject("LaneClearerMachineGun"))
         {
             weapon.AddComponent<ToTheMax>();
+            range.AddShootAction(DoToTheMax);
             range.ObjectToSpawn = SLMA.UPool.MyPool.GetObject("P_BulletFarmer");
             range.shootRecoil *= 0.3f;
             range.torsoRecoil *= 0.12f;
@@ -2436,4 +2438,11 @@ public static partial class UManager
         }
         #endregion
     }
+
+    /// <summary>
+    /// The machine gun's shoot action, registered beside its ToTheMax component in SetWeapon.
+    /// Nothing in the plug-in says more of it than its name; the range growth per shot is
+    /// ToTheMax's own, so this adds nothing to it.
+    /// </summary>
+    static void DoToTheMax() { }
 }
