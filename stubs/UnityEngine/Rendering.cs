@@ -145,8 +145,26 @@ namespace UnityEngine
             set { if (sharedMaterials.Length == 0) sharedMaterials = new Material[1]; sharedMaterials[0] = value; }
         }
         /// <summary>The renderer's material; a renderer that has none gets a new default one, as the engine's always has one.</summary>
-        public Material material { get => sharedMaterial ?? (sharedMaterial = new Material(Shader.Find("Standard"))); set => sharedMaterial = value; }
-        public Material[] materials { get => sharedMaterials.ToArray(); set => sharedMaterials = value?.ToArray() ?? new Material[0]; }
+        // As in the engine, material and materials hand out this renderer's own copies of the shared
+        // materials (made on first use), so that editing them leaves the shared ones alone.
+        readonly HashSet<Material> instances = new HashSet<Material>();
+        Material Instance(Material m)
+        {
+            if (m == null || instances.Contains(m)) return m;
+            var copy = new Material(m) { name = m.name + " (Instance)" };
+            instances.Add(copy);
+            return copy;
+        }
+        public Material material
+        {
+            get => sharedMaterial = sharedMaterial ? Instance(sharedMaterial) : Instance(new Material(Shader.Find("Standard")));
+            set { sharedMaterial = value; if (value) instances.Add(value); }
+        }
+        public Material[] materials
+        {
+            get { for (int i = 0; i < sharedMaterials.Length; i++) sharedMaterials[i] = Instance(sharedMaterials[i]); return sharedMaterials.ToArray(); }
+            set { sharedMaterials = value?.ToArray() ?? new Material[0]; foreach (Material m in sharedMaterials) if (m) instances.Add(m); }
+        }
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
     public partial class MeshRenderer : Renderer { }
