@@ -11,7 +11,7 @@ using UnityEngine.Events;
 /// <summary>A dodge move: its moves (each a force), their speed, strength and range.</summary>
 public partial class DodgeMove : MonoBehaviour
 {
-    public CombatMoveDataInstance[] moves = { new CombatMoveDataInstance() };
+    public CombatMoveDataInstance[] moves = { new CombatMoveDataInstance(), new CombatMoveDataInstance() };
     public float animationSpeed = 1f, forceMultiplier = 1f, maxRange = 5f;
 }
 

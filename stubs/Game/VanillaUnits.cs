@@ -19,14 +19,6 @@ public partial class EyeSpawner : MonoBehaviour
     public EyeSet[] eyeSets = new EyeSet[] { new EyeSet() };
 }
 
-/// <summary>Gives a particle system the material and colour of its unit's team.</summary>
-public partial class ParticleTeamColor : MonoBehaviour
-{
-    public Material redMat, blueMat;
-    public Color redColor = Color.red, blueColor = Color.blue;
-    public bool useMaterial, useColor;
-}
-
 /// <summary>Makes a melee weapon stick in what it hits, for a time, until a force breaks it off.</summary>
 public partial class MeleeWeaponStick : MonoBehaviour
 {
@@ -132,13 +124,4 @@ namespace Landfall.TABS
     {
         public bool randomizeRigidbodySizes = true;
     }
-}
-
-// ---- also declared on the branch of UManager.SetEffects (not yet on main): keep one copy when they meet ----
-
-public partial class Effect_IceArrow : UnitEffectBase
-{
-    public UnitColorInstance color;
-    public override void DoEffect() { }
-    public override void Ping() { }
 }
