@@ -1711,7 +1711,7 @@ public static partial class UManager
         if(weapon == SLMA.UPool.MyPool.GetObject("Sword_Mordul_Summoner"))
         {
             weapon.transform.localScale = new Vector3(2, 2.6f, 2);
-            range.unitToSpawn = (UnitBlueprint)SLMATool.SLMADic["MageSword"];
+            range.unitToSpawn = (UnitBlueprint)SLMA.SLMATool.SLMADic["MageSword"];
             range.ObjectToSpawn = null;
             range.internalCooldown = 40;
             range.numberOfObjects = 25;
@@ -2138,7 +2138,7 @@ public static partial class UManager
         if(weapon == SLMA.UPool.MyPool.GetObject("Bug_Spawner"))
         {
             weapon.transform.localScale = new Vector3(1, 2, 1);
-            range.unitToSpawn = (UnitBlueprint)SLMATool.SLMADic["Bug"];
+            range.unitToSpawn = (UnitBlueprint)SLMA.SLMATool.SLMADic["Bug"];
             range.ObjectToSpawn = null;
             range.maxRange *= 2;
             range.internalCooldown *= 3.2f;
@@ -2438,4 +2438,11 @@ public static partial class UManager
         }
         #endregion
     }
+
+    /// <summary>
+    /// The machine gun's shoot action, registered beside its ToTheMax component in SetWeapon.
+    /// Nothing in the plug-in says more of it than its name; the range growth per shot is
+    /// ToTheMax's own, so this adds nothing to it.
+    /// </summary>
+    static void DoToTheMax() { }
 }

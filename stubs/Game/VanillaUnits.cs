@@ -125,3 +125,4 @@ namespace Landfall.TABS
         public bool randomizeRigidbodySizes = true;
     }
 }
+
