@@ -12,22 +12,10 @@ using Xunit;
 [Xunit.Collection("World")]
 public class MoveClothesPassTests
 {
-    static readonly Lazy<bool> moves = new Lazy<bool>(() =>
-    {
-        GameFixture.Init();
-        return true;
-    });
-
-    static readonly Lazy<bool> clothes = new Lazy<bool>(() =>
-    {
-        GameFixture.Init();
-        return true;
-    });
-
     [Fact]
     public void SetCombatMove_tunes_the_pooled_moves()
     {
-        _ = moves.Value;
+        GameFixture.Init();
         GameObject dodge = MyPool.GetObject("Move_Chaotic_Dodge");
         var painter = ((GameObject)SLMALoader.SDic["moves"]["ProjectileDodge_Painter"]).GetComponent<DodgeMove>();
         Assert.Equal(0.1f, dodge.GetComponent<Cooldown>().cooldown);
@@ -54,7 +42,7 @@ public class MoveClothesPassTests
     [Fact]
     public void SetClothes_tunes_the_pooled_clothes()
     {
-        _ = clothes.Value;
+        GameFixture.Init();
         EyeSpawner eyes = MyPool.GetObject("Heart_Eyes").GetComponentInChildren<EyeSpawner>();
         Assert.Same(MyPool.GetObject("Heart_Eye"), eyes.eyeObject);
         Assert.False(eyes.randomizeEyes);

@@ -13,17 +13,10 @@ using Xunit;
 [Xunit.Collection("World")]
 public class UnitPassTests
 {
-    // the pass runs once: its blocks scale and multiply what the pooled bodies already have
-    static readonly Lazy<bool> pass = new Lazy<bool>(() =>
-    {
-        GameFixture.Init();
-        return true;
-    });
-
     [Fact]
     public void SetUnits_tunes_the_pooled_unit_bodies()
     {
-        _ = pass.Value;
+        GameFixture.Init();
         Engine.Step();
         Unit U(string name) => MyPool.GetObject(name).GetComponent<Unit>();
 
