@@ -41,5 +41,16 @@ public class StartTests
         GameObject map = scene.GetRootGameObjects().Single(g => g.name.Contains("Map"));
         Assert.Equal(120000f, map.GetComponentInChildren<MapSettings>().m_mapRadius);
         Assert.Equal(new Vector3(0, 0, -500), map.transform.Find("Map/Directional Light/SM_Sun/Sphere").localPosition);
+
+        // another map: its water is modified too, its map settings are left alone
+        SceneManager.RegisterScene("Other_Map", () =>
+        {
+            new GameObject("Map_Other").AddComponent<MapSettings>().m_mapRadius = 80f;
+            new GameObject("Lake").AddComponent<Water>();
+        });
+        SceneManager.LoadScene("Other_Map");
+        GameObject[] roots = SceneManager.GetActiveScene().GetRootGameObjects();
+        Assert.NotNull(roots.Single(g => g.name == "Lake").GetComponent<ExpansionaryWaterModifier>());
+        Assert.Equal(80f, roots.Single(g => g.name == "Map_Other").GetComponent<MapSettings>().m_mapRadius);
     }
 }
