@@ -16,7 +16,11 @@ public class StartTests
     {
         GameFixture.Init();
         Assert.Equal("Loading Expansionary!", Debug.Lines.First(l => l.text.Contains("Expansionary!")).text);
-        Assert.Contains(Debug.Lines, l => l.text == "Successfully loaded Expansionary!");
+        var lines = Debug.Lines.Select(l => l.text).ToList();
+        int done = lines.IndexOf("Successfully loaded Expansionary!");
+        // the start's log ends with its success, after every prefab and blueprint pass
+        Assert.True(done > lines.FindLastIndex(t => t.StartsWith("Blueprint currently debugged")));
+        Assert.True(lines.FindLastIndex(t => t.StartsWith("Blueprint currently debugged")) > lines.FindLastIndex(t => t.StartsWith("Currently editing")));
         Assert.DoesNotContain(Debug.Lines, l => l.type == LogType.Error || l.type == LogType.Exception);
         var marina = (UnitBlueprint)SLMATool.SLMADic["Marina Seagal"];
         Assert.Same(MyPool.GetObject("Marina_Base"), marina.UnitBase);
