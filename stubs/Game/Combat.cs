@@ -147,10 +147,10 @@ namespace TFBGames
             h.held = true;
             DataHandler data = GetComponent<DataHandler>() ?? transform.root.GetComponentInChildren<DataHandler>();
             Weapon weapon = h.GetComponent<Weapon>();
-            if (weapon) weapon.connectedData = data;
+            if (data && data.weaponHandler) data.weaponHandler.SetWeapon(weapon, hand);
+            else if (weapon) weapon.connectedData = data;
             TeamHolder.AddTeamHolder(h.gameObject, data ? data.unit : null, data ? data.team : Team.Red).spawnerWeapon = h.gameObject;
-            if (hand == HandType.Right) { rightObject = h; if (data && data.weaponHandler) data.weaponHandler.rightWeapon = weapon; }
-            else { leftObject = h; if (data && data.weaponHandler) data.weaponHandler.leftWeapon = weapon; }
+            if (hand == HandType.Right) rightObject = h; else leftObject = h;
         }
 
         public void LetGoOfAll()
