@@ -83,7 +83,7 @@ public class BattleStateTests : IDisposable
         Unit unit = Spawn(Vector3.zero, Team.Red);
         Spawn(new Vector3(2f, 0f, 0f), Team.Blue);
         var airhound = unit.gameObject.AddComponent<AirhoundTechnics>();
-        airhound.objectToSpawn = Prefab("Shell", typeof(ProjectileHit), typeof(MeshRenderer));
+        airhound.objectToSpawn = (GameObject)SLMALoader.SDic["projectiles"]["P_Bomb"];
         Engine.Step();
         Assert.Equal(at.y + 6f, unit.data.mainRig.position.y, 3);
         Vector3 start = unit.data.mainRig.position;
@@ -234,7 +234,7 @@ public class BattleStateTests : IDisposable
         Unit unit = Spawn(Vector3.zero, Team.Red);
         Unit enemy = Spawn(new Vector3(20f, 0f, 0f), Team.Blue);
         var f22 = unit.gameObject.AddComponent<F22Technics>();
-        f22.objectToSpawn = Prefab("Shell", typeof(SpellTarget), typeof(MoveTransform), typeof(ProjectileHit), typeof(RemoveAfterSeconds), typeof(MeshFilter), typeof(MeshRenderer));
+        f22.objectToSpawn = (GameObject)SLMALoader.SDic["projectiles"]["P_Rocket"];
         Engine.Step();
         Battle();
         Engine.Step(65);

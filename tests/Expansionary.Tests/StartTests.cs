@@ -25,6 +25,8 @@ public class StartTests
         var marina = (UnitBlueprint)SLMATool.SLMADic["Marina Seagal"];
         Assert.Same(MyPool.GetObject("Marina_Base"), marina.UnitBase);
         Assert.Same(MyPool.GetObject("SunkenMarinaAnchor"), marina.RightWeapon);
+        // the anchor pass destroys only its SpawnObject child: the weapon itself stays
+        Assert.True(marina.RightWeapon);
         Assert.True(marina.validations > 0);
         Assert.Equal(1, ServiceLocator.GetService<Landfall.TABS.Workshop.CustomContentLoaderModIO>().refreshes);
     }

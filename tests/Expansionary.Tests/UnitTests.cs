@@ -545,15 +545,13 @@ public class UnitTests : System.IDisposable
         Unit attacker = Spawn(72500), target = Spawn(72505, Team.Blue, 1000f);
         attacker.data.targetData = target.data;
         var gun = new GameObject("gun"); gun.transform.SetParent(attacker.transform);
-        GameObject ropePrefab = Prefab("UB_Rope");
-        new GameObject("grip", typeof(GoToBodyPart), typeof(Disarm)).transform.SetParent(ropePrefab.transform);
         var shot = new GameObject("entangle");
         TeamHolder.AddTeamHolder(shot, attacker, Team.Red).spawnerWeapon = gun;
-        shot.AddComponent<HangEntanglement>().objectToSpawn = ropePrefab;
+        shot.AddComponent<HangEntanglement>().objectToSpawn = (GameObject)SLMALoader.SDic["effects"]["15_E_Lasso"];
         Engine.Step();
         Assert.InRange(target.data.health, 890f, 940f);
         Assert.True(shot == null);
-        Transform rope = target.transform.Find("UB_Rope(Clone)");
+        Transform rope = target.transform.Find("15_E_Lasso(Clone)");
         Assert.Equal(5f, rope.GetComponent<RemoveAfterSeconds>().seconds);
         Assert.Null(rope.GetComponentInChildren<Disarm>());
         Assert.NotNull(rope.GetComponent<HangUnitRope>());
