@@ -40,7 +40,9 @@ namespace TFBGames
         readonly List<Action> attackActions = new List<Action>();
         public void AddAttackAction(Action a) => attackActions.Add(a);
         public void Validate() => validations++;
-        public virtual bool CanAttack() => Time.time - lastAttackTime >= internalCooldown * cooldownMultiplier;
+        /// <summary>The cooldown is over and the unit's weapon handler is not holding its attacks back.</summary>
+        public virtual bool CanAttack() => Time.time - lastAttackTime >= internalCooldown * cooldownMultiplier
+            && !(connectedData && connectedData.weaponHandler && Time.time < connectedData.weaponHandler.stopAttacksUntil);
 
         /// <summary>Attacks the target: runs the weapon's attack effects and its attack actions.</summary>
         public virtual void Attack(Rigidbody target, int attackID = 0)
@@ -274,6 +276,8 @@ namespace TFBGames
             if (move) move.velocity = velocity;
             ProjectileHit hit = go.GetComponentInChildren<ProjectileHit>();
             if (hit) hit.ownUnit = unit;
+            SpellTarget spellTarget = go.GetComponentInChildren<SpellTarget>();
+            if (spellTarget) spellTarget.rig = targetRig;
             projectile = new TFBGames.Projectile { gameObject = go, hit = hit, move = move };
             return go;
         }

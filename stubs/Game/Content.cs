@@ -110,7 +110,8 @@ namespace Landfall.TABS
             ServiceLocator.AddService(go.AddComponent<ProjectilesSpawnManager>());
             ServiceLocator.AddService(go.AddComponent<GlobalSettingsHandler>());
             ServiceLocator.AddService(go.AddComponent<Landfall.TABS.GameState.GameStateManager>());
-            ServiceLocator.AddService<Landfall.TABS.Services.ITimeService>(new TimeService());
+            ServiceLocator.AddService<Landfall.TABS.Services.ITimeService>(new TimeService { runner = this });
+            ServiceLocator.AddService(go.AddComponent<Landfall.TABS.GameMode.GameModeService>());
         }
     }
 
@@ -124,7 +125,24 @@ namespace Landfall.TABS
         public bool locked;
         public void SetState(Landfall.TABS.Services.TimeState state) { State = state; Time.timeScale = state == Landfall.TABS.Services.TimeState.Paused ? 0f : 1f; }
         public void SetTimeScale(float scale) => Time.timeScale = scale;
-        public void SetState(float timeScale, float duration, bool locked) { Time.timeScale = timeScale; this.locked = locked; }
+        /// <summary>Runs the countdowns of timed states.</summary>
+        public MonoBehaviour runner;
+        int states;
+
+        /// <summary>Sets the time scale; a state with a duration ends after that many real seconds, unless another came since.</summary>
+        public void SetState(float timeScale, float duration, bool locked)
+        {
+            Time.timeScale = timeScale;
+            this.locked = locked;
+            int state = ++states;
+            if (duration > 0f && runner) runner.StartCoroutine(EndState(state, duration));
+        }
+
+        System.Collections.IEnumerator EndState(int state, float duration)
+        {
+            yield return new WaitForSecondsRealtime(duration);
+            if (state == states) { Time.timeScale = 1f; locked = false; }
+        }
         public void UnPause() { if (Time.timeScale == 0f) Time.timeScale = 1f; }
         public void Unlock() => locked = false;
         public void ResetAudioMixer() { }

@@ -116,9 +116,7 @@ public class BattleStateTests : IDisposable
     [Fact]
     public void XDDDD_kills_the_enemy_declares_its_team_the_winner_and_freezes_time()
     {
-        var modes = new GameObject("GameModeService").AddComponent<GameModeService>();
-        made.Add(modes.gameObject);
-        ServiceLocator.AddService(modes);
+        var modes = ServiceLocator.GetService<GameModeService>();
         Unit unit = Spawn(Vector3.zero, Team.Blue);
         Unit enemy = Spawn(new Vector3(5f, 0f, 0f), Team.Red);
         unit.gameObject.AddComponent<XDDDD>();

@@ -60,12 +60,12 @@ public class ProjectileTests : System.IDisposable
     }
 
     /// <summary>Fires from the shooter's gun, as RangeWeapon does, from one unit in front of its hip at the point.</summary>
-    GameObject Fire(GameObject prefab, Unit shooter, Vector3 at, Vector3? from = null, float speed = 20f)
+    GameObject Fire(GameObject prefab, Unit shooter, Vector3 at, Vector3? from = null, float speed = 20f, Rigidbody targetRig = null)
     {
         Vector3 start = from ?? shooter.data.mainRig.position + Vector3.right;
         Vector3 dir = (at - start).normalized;
         GameObject gun = shooter.data.weaponHandler.rightWeapon.gameObject;
-        return Made(ServiceLocator.GetService<ProjectilesSpawnManager>().SpawnProjectile(prefab, start, Quaternion.LookRotation(dir), shooter, 0, dir * speed, at, null, dir, out _, false, gun));
+        return Made(ServiceLocator.GetService<ProjectilesSpawnManager>().SpawnProjectile(prefab, start, Quaternion.LookRotation(dir), shooter, 0, dir * speed, at, targetRig, dir, out _, false, gun));
     }
 
     /// <summary>The magic missile whose curves the trackers copy.</summary>
@@ -220,8 +220,7 @@ public class ProjectileTests : System.IDisposable
         hand.AddComponent<ClickAndDragProjectile>().explosion = Asset(new GameObject("E_Pickaxe"));
         var caster = Spawn(Lane(8), Team.Red, weapon: Gun());
         var target = Spawn(Lane(8) + new Vector3(10, 0, 0), Team.Blue);
-        hand.GetComponent<SpellTarget>().rig = target.data.mainRig;
-        var shot = Fire(hand, caster, target.data.mainRig.position, target.data.mainRig.position - 2.5f * Vector3.right);
+        var shot = Fire(hand, caster, target.data.mainRig.position, target.data.mainRig.position - 2.5f * Vector3.right, targetRig: target.data.mainRig);
         Engine.Step(2);
         Assert.InRange(Hp(target), 890f, 940f);
         Assert.Equal(caster.data.mainRig, shot.GetComponent<SpellTarget>().rig);
@@ -242,8 +241,7 @@ public class ProjectileTests : System.IDisposable
         p.AddComponent<T>();
         var shooter = Spawn(Lane(lane), Team.Red, weapon: Gun());
         var target = Spawn(Lane(lane) + new Vector3(10, 0, 0), Team.Blue);
-        var shot = Fire(p, shooter, target.data.mainRig.position + new Vector3(0, 0, 10), speed: 2f);
-        shot.GetComponent<SpellTarget>().rig = target.data.mainRig;
+        var shot = Fire(p, shooter, target.data.mainRig.position + new Vector3(0, 0, 10), speed: 2f, targetRig: target.data.mainRig);
         return (shot, target);
     }
 

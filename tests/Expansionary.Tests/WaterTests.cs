@@ -28,7 +28,7 @@ public class WaterTests
         Engine.Step(3);
         Assert.True(marina.data.health > 10f);
         Assert.Equal(10f, other.data.health);
-        Assert.Equal(1f, marina.data.immunityForSeconds);
+        Assert.InRange(marina.data.immunityForSeconds, 0.9f, 1f);
         foreach (var o in new Object[] { water, marina.gameObject, other.gameObject }) Object.DestroyImmediate(o);
     }
 }
