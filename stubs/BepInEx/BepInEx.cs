@@ -22,7 +22,6 @@ namespace BepInEx
 
     public abstract class BaseUnityPlugin : MonoBehaviour
     {
-        public BepInPlugin Info => GetType().GetCustomAttribute<BepInPlugin>();
     }
 }
 

@@ -148,10 +148,9 @@ public partial class GoToBodyPart : MonoBehaviour
     }
 }
 
-/// <summary>On a hitting object: the unit it hits lets go of what it holds.</summary>
+/// <summary>On a hitting object: in the game, the unit it hits lets go of what it holds; here a plain marker.</summary>
 public partial class Disarm : MonoBehaviour
 {
-    public void DoDisarm(Unit unit) { if (unit && unit.holdingHandler) unit.holdingHandler.LetGoOfAll(); }
 }
 
 // RemoveAfterSeconds, SinkOnDeath and FootSupport are in UnitEffectsFamily.cs; the battle-state

@@ -22,12 +22,9 @@ namespace Landfall.TABS
         public int m_modID, m_ID;
         public DatabaseID(int modID, int id) { m_modID = modID; m_ID = id; }
         public static DatabaseID NewID() => new DatabaseID(-1, next++);
-        public bool IsValid => m_ID != 0;
         public bool Equals(DatabaseID o) => o.m_modID == m_modID && o.m_ID == m_ID;
         public override bool Equals(object o) => o is DatabaseID d && Equals(d);
         public override int GetHashCode() => m_modID * 397 ^ m_ID;
-        public static bool operator ==(DatabaseID a, DatabaseID b) => a.Equals(b);
-        public static bool operator !=(DatabaseID a, DatabaseID b) => !a.Equals(b);
         public override string ToString() => $"{m_modID}:{m_ID}";
     }
 
@@ -40,7 +37,7 @@ namespace Landfall.TABS
         public GameObject[] m_props = new GameObject[0];
         public UnitBlueprint Mount;
         public float health = 100f, sizeMultiplier = 1f, massMultiplier = 1f, damageMultiplier = 1f, animationMultiplier = 1f,
-            stepMultiplier = 1f, balanceMultiplier = 1f, balanceForceMultiplier = 1f, movementSpeedMuiltiplier = 1f, attackSpeedMultiplier = 1f;
+            stepMultiplier = 1f, balanceMultiplier = 1f, balanceForceMultiplier = 1f;
         public bool holdinigWithTwoHands, excludeFromWinCondition;
         public int validations;
 

@@ -38,7 +38,6 @@ namespace TFBGames
         public int validations;
         public float lastAttackTime = float.NegativeInfinity;
         readonly List<Action> attackActions = new List<Action>();
-        public void AddAttackAction(Action a) => attackActions.Add(a);
         public void Validate() => validations++;
         /// <summary>The cooldown is over and the unit's weapon handler is not holding its attacks back.</summary>
         public virtual bool CanAttack() => Time.time - lastAttackTime >= internalCooldown * cooldownMultiplier
@@ -100,7 +99,6 @@ namespace TFBGames
     public partial class CollisionWeapon : MonoBehaviour
     {
         public float damage = 10f, impactMultiplier = 1f;
-        public bool onlyOncePerData;
     }
 
     public partial class ShootPosition : MonoBehaviour { }
@@ -120,8 +118,8 @@ namespace TFBGames
 
     public partial class HoldingHandler : MonoBehaviour
     {
-        public enum HandType { Right, Left, right = Right, left = Left }
-        public enum HandActivity { None, Hold, WeaponReady, HoldingWeaponRight, HoldingWeaponLeft }
+        public enum HandType { Right, Left, right = Right }
+        public enum HandActivity { None, Hold, WeaponReady, HoldingWeaponRight }
         public Transform rightHand, leftHand;
         public Holdable rightObject, leftObject;
         public HandActivity rightHandActivity = HandActivity.WeaponReady, leftHandActivity = HandActivity.WeaponReady;
@@ -330,7 +328,6 @@ namespace TFBGames
     public partial class MeleeWeaponAddEffect : MonoBehaviour
     {
         public UnitEffectBase EffectPrefab;
-        public void Apply(GameObject target) => UnitEffects.AddEffectToTarget(target, EffectPrefab);
     }
 
     public partial class ExplosionAddEffect : MonoBehaviour
@@ -371,7 +368,6 @@ namespace TFBGames
     public partial class UnitColorInstance
     {
         public Color color = Color.white;
-        public Material material;
     }
 
     public partial class UnitColorHandler : MonoBehaviour

@@ -35,7 +35,7 @@ public partial class SaveLoaderService : ISaveLoaderService
 
 namespace Landfall.TABS.Workshop
 {
-    public enum WorkshopContentType { Blueprint, Faction, Campaign }
+    public enum WorkshopContentType { Blueprint }
     public partial class CustomContentLoaderModIO
     {
         public int refreshes;
@@ -54,10 +54,6 @@ namespace DM
         public readonly Dictionary<DatabaseID, UnityEngine.Object> Assets = new Dictionary<DatabaseID, UnityEngine.Object>();
         public void AddFaction(Faction f) { if (!Factions.Contains(f)) Factions.Add(f); }
         public void AddUnit(UnitBlueprint u) { if (!UnitBlueprints.Contains(u)) UnitBlueprints.Add(u); }
-        public IEnumerable<Faction> GetFactions() => Factions;
-        public IEnumerable<UnitBlueprint> GetUnitBlueprints() => UnitBlueprints;
-        public Faction GetFaction(DatabaseID id) => Factions.FirstOrDefault(f => f.Entity.GUID == id);
-        public UnitBlueprint GetUnitBlueprint(DatabaseID id) => UnitBlueprints.FirstOrDefault(u => u.Entity.GUID == id);
     }
 
     public partial class ContentDatabase
@@ -118,13 +114,10 @@ namespace Landfall.TABS
     /// <summary>The game's time service: it drives the engine's time scale.</summary>
     public partial class TimeService : Landfall.TABS.Services.ITimeService
     {
-        public Landfall.TABS.Services.TimeState State { get; private set; }
         public float TimeScale => Time.timeScale;
         public bool allowZeroTimeScaleForMultiplayer;
         public void AllowZeroTimeScaleForMultiplayer() => allowZeroTimeScaleForMultiplayer = true;
         public bool locked;
-        public void SetState(Landfall.TABS.Services.TimeState state) { State = state; Time.timeScale = state == Landfall.TABS.Services.TimeState.Paused ? 0f : 1f; }
-        public void SetTimeScale(float scale) => Time.timeScale = scale;
         /// <summary>Runs the countdowns of timed states.</summary>
         public MonoBehaviour runner;
         int states;

@@ -8,7 +8,7 @@ namespace Landfall.TABS
 {
     public partial class UnitRig
     {
-        public enum GearType { Default, Head, Torso, Legs, Arms, Feet, Hands, Back, Weapon, Prop }
+        public enum GearType { Default, Head }
     }
 
     public partial class CharacterItem : MonoBehaviour
@@ -22,7 +22,7 @@ namespace Landfall.TABS
 /// <summary>The outline effect: nothing is drawn, it keeps its settings.</summary>
 public partial class Outline : MonoBehaviour
 {
-    public enum Mode { OutlineAll, OutlineVisible, OutlineHidden, OutlineAndSilhouette, SilhouetteOnly }
+    public enum Mode { OutlineAll, OutlineVisible }
     public Mode OutlineMode;
     public Color OutlineColor = Color.white;
     public float OutlineWidth = 2f;

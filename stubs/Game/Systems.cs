@@ -21,7 +21,6 @@ namespace Unity.Entities
             if (!managers.TryGetValue(typeof(T), out object m)) managers[typeof(T)] = m = new T();
             return (T)m;
         }
-        public T GetExistingManager<T>() where T : class => managers.TryGetValue(typeof(T), out object m) ? (T)m : null;
     }
 }
 
@@ -43,7 +42,6 @@ namespace Landfall.TABS.AI.Systems
     {
         public List<Unit> GetTeamUnits(Team team) => TeamSystemRegistry.Live().Where(u => u.Team == team).ToList();
         public List<Unit> GetAllUnits() => TeamSystemRegistry.Live().ToList();
-        public List<Unit> GetEnemyUnits(Team team) => TeamSystemRegistry.Live().Where(u => u.Team != team).ToList();
     }
 }
 
@@ -59,7 +57,6 @@ public partial class ServiceLocator : MonoBehaviour
         return services.Values.OfType<T>().FirstOrDefault();
     }
     public static void AddService<T>(T service) where T : class => services[typeof(T)] = service;
-    public static void RemoveService<T>() where T : class => services.Remove(typeof(T));
 }
 
 public partial class SoundEffectVariations
@@ -75,12 +72,9 @@ public partial class SoundPlayer : MonoBehaviour
         => played.Add((name, volume, position));
 }
 
-/// <summary>Plays particle effects; nothing is drawn, each request is kept.</summary>
+/// <summary>The game's particle effect player; nothing is drawn.</summary>
 public partial class ParticlePlayer : MonoBehaviour
 {
-    public readonly List<(string name, Vector3 position)> played = new List<(string, Vector3)>();
-    public void PlayEffect(int id, Vector3 position, Vector3 direction) => played.Add((id.ToString(), position));
-    public void PlayEffect(string name, Vector3 position, Vector3 direction) => played.Add((name, position));
 }
 
 namespace Landfall.TABS
@@ -89,7 +83,6 @@ namespace Landfall.TABS
     {
         public string m_settingsKey;
         public int currentValue;
-        public float currentSliderValue;
         public event Action<int> OnValueChanged;
         public void SetValue(int v) { currentValue = v; OnValueChanged?.Invoke(v); }
     }
@@ -107,12 +100,9 @@ namespace Landfall.TABS
 
 namespace Landfall.TABS.Services
 {
-    public enum TimeState { Normal, Paused, SlowMotion }
     public interface ITimeService
     {
         float TimeScale { get; }
-        void SetState(TimeState state);
-        void SetTimeScale(float scale);
         void SetState(float timeScale, float duration, bool locked);
         void UnPause();
         void Unlock();
@@ -123,7 +113,7 @@ namespace Landfall.TABS.Services
 
 namespace Landfall.TABS.GameState
 {
-    public enum GameStateEnum { MainMenu, Placement, BattleLoading, Battle, Replay }
+    public enum GameStateEnum { MainMenu, Placement, BattleLoading, Battle }
 
     /// <summary>The game's state: placement and battle, with the listeners it calls on each change.</summary>
     public partial class GameStateManager : MonoBehaviour

@@ -48,8 +48,6 @@ namespace Landfall.TABS
         public bool isGrounded = true;
         public DataHandler targetData;
         public Rigidbody targetMainRig;
-        public Vector3 upTarget;
-        public float forceOverTime, dragOverTime, upForceOverTimes, upForceOverRange;
 
         /// <summary>A moment's immunity wears off as time passes.</summary>
         void Update() { if (immunityForSeconds > 0f) immunityForSeconds = Mathf.Max(0f, immunityForSeconds - Time.deltaTime); }

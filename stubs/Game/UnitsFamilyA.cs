@@ -45,7 +45,7 @@ namespace Stitcher
 {
     public partial class TransformCatalog
     {
-        public enum RigType { humanoid, humanoidLarge, humanoidOld, horse, vehicle, other }
+        public enum RigType { humanoid, humanoidLarge, humanoidOld }
     }
 }
 

@@ -253,7 +253,7 @@ public partial class ParticleTeamColor : MonoBehaviour
 
 public partial class Explosion
 {
-    public enum ForceDirection { Up, ExplosionPosition, Forward, Random }
+    public enum ForceDirection { Up, ExplosionPosition }
     public ForceDirection forceDirection;
     public bool randomForce, forceOnlyOncePerRig = true;
 }

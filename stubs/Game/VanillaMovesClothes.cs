@@ -117,7 +117,7 @@ public partial class CodeAnimation : MonoBehaviour
 [Serializable]
 public partial class EventCondition
 {
-    public enum ConditionType { Distance, Health, TotalHealthPercentLost, UnitCount, Time }
+    public enum ConditionType { Distance, Health, TotalHealthPercentLost, UnitCount }
     public enum RangeType { AttackRange, RealRange }
     public enum ValueType { Percent, Total }
     public enum WhichRange { Target, Owner }

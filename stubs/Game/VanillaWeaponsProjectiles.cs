@@ -10,8 +10,8 @@ using UnityEngine;
 
 public partial class Weapon
 {
-    public enum PossessionAimingMode { FirstPerson, ThirdPerson, Both }
-    public enum WeaponTargetType { Default, Closest, Random }
+    public enum PossessionAimingMode { FirstPerson }
+    public enum WeaponTargetType { Default }
     public PossessionAimingMode possessionAimingMode;
     public WeaponTargetType m_weaponTargetType;
 }
@@ -26,7 +26,7 @@ public partial class MeleeWeapon
 
 public partial class RangeWeapon
 {
-    public enum SpawnRotation { WithPlayer, TowardsTarget, Random }
+    public enum SpawnRotation { WithPlayer }
     public float charge, force = 1f, delayPerSpawn, spawnDelay, extraCDInMelee, extraSpreadInMelee, projectileSpeedSpread,
         randomPosition, reloadTime = 1f, shootRecoil = 1f, torsoRecoil = 1f, minRandom, clampRange;
     public int magSize = 1, maxProjectilesPerFrane = 1;
@@ -89,7 +89,7 @@ public partial class WeaponForceAnimation : MonoBehaviour
 [Serializable]
 public partial class SpellAnimation
 {
-    public enum AnimationRig { Feet, Torso, Head, Hip, Weapon }
+    public enum AnimationRig { Feet, Torso }
     public AnimationCurve rangeMultiplierCurve = AnimationCurve.Constant(0f, 1f, 1f);
     public AnimationCurve rigAnimationCurve = AnimationCurve.Constant(0f, 1f, 1f);
     public AnimationRig animationRig;
@@ -107,7 +107,7 @@ public partial class MeleeWeaponSpawn
 public partial class CollisionSound : MonoBehaviour { public string SoundEffectRef = ""; }
 public partial class ProjectileSound : MonoBehaviour { public string SoundRef = ""; }
 public partial class ProjectileBounce : MonoBehaviour { public float minVel = 1f, maxBounce = 1f, minBounce = 1f; }
-public partial class AddUnitEffectToTarget : MonoBehaviour { public UnitEffectBase EffectPrefab; }
+public partial class AddUnitEffectToTarget : MonoBehaviour { }
 public partial class Whip : MonoBehaviour { public float midGrav, topGrav; }
 public partial class StickPosition : MonoBehaviour { public float radius; public bool lockRotation; }
 public partial class ProjectileRotate : MonoBehaviour { public bool self; }

@@ -221,12 +221,6 @@ namespace UnityEngine
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting => !predicate();
     }
-    public sealed partial class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
-    }
 
     public sealed partial class Coroutine : YieldInstruction
     {
@@ -278,9 +272,6 @@ namespace UnityEngine
             owner.coroutines.Remove(this);
             if (Parent != null) { Parent.Waiting = null; Parent.Advance(); }
         }
-
-        // a nested child ticks by itself, not through its parent
-        internal bool IsChild => Parent != null;
     }
 
     public static partial class Time
@@ -288,13 +279,9 @@ namespace UnityEngine
         public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1f;
         public static float deltaTime => fixedDeltaTime * timeScale;
-        public static float unscaledDeltaTime => fixedDeltaTime;
-        public static float smoothDeltaTime => deltaTime;
         public static float time { get; internal set; }
         public static float fixedTime { get; internal set; }
-        public static float timeSinceLevelLoad => time;
         public static float unscaledTime { get; internal set; }
-        public static float realtimeSinceStartup => unscaledTime;
         public static int frameCount { get; internal set; }
     }
 
@@ -312,15 +299,7 @@ namespace UnityEngine
             if (echo) Console.WriteLine((t == LogType.Log ? "" : "[" + t + "] ") + s);
         }
         public static void Log(object message) => Add(LogType.Log, message);
-        public static void Log(object message, Object context) => Add(LogType.Log, message);
-        public static void LogFormat(string format, params object[] args) => Add(LogType.Log, string.Format(format, args));
-        public static void LogWarning(object message) => Add(LogType.Warning, message);
-        public static void LogWarning(object message, Object context) => Add(LogType.Warning, message);
         public static void LogError(object message) => Add(LogType.Error, message);
-        public static void LogError(object message, Object context) => Add(LogType.Error, message);
-        public static void LogErrorFormat(string format, params object[] args) => Add(LogType.Error, string.Format(format, args));
         public static void LogException(Exception exception) => Add(LogType.Exception, exception.ToString());
-        public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0f) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0f) { }
     }
 }

@@ -8,24 +8,17 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
-    [Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
-    public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic, ContinuousSpeculative }
-    public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
+    [Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8 }
+    public enum QueryTriggerInteraction { UseGlobal, Ignore }
 
     public partial class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
-        public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f, sleepThreshold = 0.005f;
-        public bool useGravity = true, isKinematic, detectCollisions = true, freezeRotation;
+        public float mass = 1f, drag, angularDrag = 0.05f;
+        public bool useGravity = true, isKinematic, freezeRotation;
         public RigidbodyConstraints constraints;
-        public RigidbodyInterpolation interpolation;
-        public CollisionDetectionMode collisionDetectionMode;
-        public Vector3 centerOfMass, inertiaTensor = Vector3.one;
-        public int solverIterations = 6;
         public Vector3 position { get => transform.position; set => transform.position = value; }
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-        public Vector3 worldCenterOfMass => transform.TransformPoint(centerOfMass);
         public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
         public void AddForce(Vector3 force, ForceMode mode)
         {
@@ -39,14 +32,7 @@ namespace UnityEngine
                 case ForceMode.VelocityChange: velocity += force; break;
             }
         }
-        public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
-        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) => AddForce(transform.TransformDirection(force), mode);
         public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode = ForceMode.Force) => AddForce(force, mode);
-        public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
-        {
-            if (isKinematic) return;
-            angularVelocity += mode == ForceMode.Force ? torque / mass * Time.fixedDeltaTime : mode == ForceMode.Impulse ? torque / mass : torque;
-        }
         public void AddExplosionForce(float force, Vector3 pos, float radius, float upwards = 0f, ForceMode mode = ForceMode.Force)
         {
             Vector3 d = position - pos;
@@ -55,13 +41,6 @@ namespace UnityEngine
             float f = radius > 0f ? force * (1f - dist / radius) : force;
             AddForce((d.normalized + Vector3.up * upwards).normalized * f, mode);
         }
-        public void MovePosition(Vector3 p) => position = p;
-        public void MoveRotation(Quaternion r) => rotation = r;
-        public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-        public void WakeUp() { }
-        public bool IsSleeping() => velocity.sqrMagnitude < sleepThreshold && angularVelocity.sqrMagnitude < sleepThreshold;
-        public void ResetCenterOfMass() => centerOfMass = Vector3.zero;
-        public Vector3 GetPointVelocity(Vector3 p) => velocity;
     }
 
     public partial class PhysicMaterial : Object { public float bounciness, dynamicFriction, staticFriction; }
@@ -70,8 +49,7 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public bool isTrigger;
-        public PhysicMaterial material, sharedMaterial;
-        public float contactOffset = 0.01f;
+        public PhysicMaterial material;
         public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
         internal virtual Vector3 LocalSize => Vector3.one;
         internal virtual Vector3 LocalCenter => Vector3.zero;
@@ -84,8 +62,6 @@ namespace UnityEngine
             }
         }
         public Vector3 ClosestPoint(Vector3 p) => bounds.ClosestPoint(p);
-        public Vector3 ClosestPointOnBounds(Vector3 p) => bounds.ClosestPoint(p);
-        public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) => Physics.RayBox(this, ray, maxDistance, out hit);
     }
     public partial class BoxCollider : Collider
     {
@@ -109,8 +85,6 @@ namespace UnityEngine
     {
         public bool convex; public Mesh sharedMesh;
     }
-    public partial class TerrainCollider : Collider { }
-    public partial class WheelCollider : Collider { public float radius = 0.5f, motorTorque, brakeTorque, steerAngle; }
 
     public partial struct RaycastHit
     {
@@ -118,7 +92,6 @@ namespace UnityEngine
         public float distance;
         public Collider collider { get; internal set; }
         public Transform transform => collider ? collider.transform : null;
-        public Rigidbody rigidbody => collider ? collider.attachedRigidbody : null;
     }
 
     public partial struct ContactPoint
@@ -131,13 +104,7 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public Vector3 relativeVelocity { get; internal set; }
-        public Vector3 impulse { get; internal set; }
         public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
-        public int contactCount => contacts.Length;
-        public ContactPoint GetContact(int i) => contacts[i];
-        public GameObject gameObject => collider ? collider.gameObject : null;
-        public Transform transform => collider ? collider.transform : null;
-        public Rigidbody rigidbody => collider ? collider.attachedRigidbody : null;
     }
 
     public static partial class Physics
@@ -154,19 +121,6 @@ namespace UnityEngine
 
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal) =>
             Live(layerMask, q).Where(c => (c.ClosestPoint(position) - position).sqrMagnitude <= radius * radius).ToArray();
-        public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results, int layerMask = AllLayers)
-        {
-            var all = OverlapSphere(position, radius, layerMask);
-            int n = Math.Min(all.Length, results.Length);
-            Array.Copy(all, results, n);
-            return n;
-        }
-        public static bool CheckSphere(Vector3 position, float radius, int layerMask = DefaultRaycastLayers) => OverlapSphere(position, radius, layerMask).Length > 0;
-        public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents, Quaternion orientation = default, int layerMask = AllLayers)
-        {
-            var box = new Bounds(center, halfExtents * 2f);
-            return Live(layerMask).Where(c => { Bounds b = c.bounds; return b.min.x <= box.max.x && b.max.x >= box.min.x && b.min.y <= box.max.y && b.max.y >= box.min.y && b.min.z <= box.max.z && b.max.z >= box.min.z; }).ToArray();
-        }
 
         internal static bool RayBox(Collider c, Ray ray, float max, out RaycastHit hit)
         {
@@ -197,19 +151,13 @@ namespace UnityEngine
                 if (RayBox(c, ray, maxDistance, out RaycastHit h)) hits.Add(h);
             return hits.OrderBy(h => h.distance).ToArray();
         }
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => RaycastAll(ray.origin, ray.direction, maxDistance, layerMask);
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers, QueryTriggerInteraction q = QueryTriggerInteraction.UseGlobal)
         {
             var hits = RaycastAll(origin, direction, maxDistance, layerMask, q);
             hitInfo = hits.FirstOrDefault();
             return hits.Length > 0;
         }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(origin, direction, out _, maxDistance, layerMask);
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
-        public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(origin, direction, out hitInfo, maxDistance, layerMask);
-        public static RaycastHit[] SphereCastAll(Vector3 origin, float radius, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => RaycastAll(origin, direction, maxDistance, layerMask);
-        public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
-        public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { if (ignore) ignoredLayers.Add((a, b)); else ignoredLayers.Remove((a, b)); }
         public static bool GetIgnoreLayerCollision(int a, int b) => ignoredLayers.Contains((a, b)) || ignoredLayers.Contains((b, a));
 
         static bool Overlap(Bounds a, Bounds b) =>

@@ -4,7 +4,7 @@ namespace UnityEngine
     public partial class Joint : Component
     {
         public Rigidbody connectedBody;
-        public Vector3 anchor, connectedAnchor;
+        public Vector3 anchor;
         public float breakForce = float.PositiveInfinity;
     }
     public partial class ConfigurableJoint : Joint { }

@@ -16,7 +16,6 @@ namespace UnityEngine
             if (!shaders.TryGetValue(name, out Shader s)) shaders[name] = s = new Shader { name = name };
             return s;
         }
-        public static int PropertyToID(string name) => name.GetHashCode();
     }
 
     public partial class Material : Object
@@ -24,10 +23,7 @@ namespace UnityEngine
         public Shader shader;
         public Color color = Color.white;
         public Texture mainTexture;
-        public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
         public int renderQueue = 2000;
-        public bool enableInstancing;
-        public MaterialGlobalIlluminationFlags globalIlluminationFlags;
         internal readonly Dictionary<string, object> props = new Dictionary<string, object>();
         internal readonly HashSet<string> keywords = new HashSet<string>();
         readonly Dictionary<string, string> tags = new Dictionary<string, string>();
@@ -39,45 +35,25 @@ namespace UnityEngine
             foreach (var kv in source.props) props[kv.Key] = kv.Value;
             keywords.UnionWith(source.keywords);
         }
-        public string[] shaderKeywords { get => keywords.ToArray(); set { keywords.Clear(); keywords.UnionWith(value); } }
         public void SetColor(string n, Color c) { props[n] = c; if (n == "_Color") color = c; }
-        public Color GetColor(string n) => n == "_Color" ? color : props.TryGetValue(n, out var v) ? (Color)v : default;
         public void SetFloat(string n, float v) => props[n] = v;
-        public float GetFloat(string n) => props.TryGetValue(n, out var v) ? Convert.ToSingle(v) : 0f;
         public void SetInt(string n, int v) => props[n] = v;
-        public int GetInt(string n) => props.TryGetValue(n, out var v) ? Convert.ToInt32(v) : 0;
-        public void SetTexture(string n, Texture t) { props[n] = t; if (n == "_MainTex") mainTexture = t; }
-        public Texture GetTexture(string n) => props.TryGetValue(n, out var v) ? v as Texture : null;
-        public void SetVector(string n, Vector4 v) => props[n] = v;
-        public Vector4 GetVector(string n) => props.TryGetValue(n, out var v) ? (Vector4)v : default;
-        public bool HasProperty(string n) => props.ContainsKey(n) || n == "_Color";
         public void EnableKeyword(string k) => keywords.Add(k);
         public void DisableKeyword(string k) => keywords.Remove(k);
-        public bool IsKeywordEnabled(string k) => keywords.Contains(k);
         public void SetOverrideTag(string tag, string val) => tags[tag] = val;
-        public string GetTag(string tag, bool searchFallbacks) => tags.TryGetValue(tag, out var v) ? v : "";
-        public void CopyPropertiesFromMaterial(Material m) { color = m.color; foreach (var kv in m.props) props[kv.Key] = kv.Value; }
     }
-    [Flags] public enum MaterialGlobalIlluminationFlags { None = 0, RealtimeEmissive = 1, BakedEmissive = 2, EmissiveIsBlack = 4, AnyEmissive = 3 }
 
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp, Mirror, MirrorOnce }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum FilterMode { Point }
 
     public partial class Texture : Object
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
         public FilterMode filterMode;
-        public TextureWrapMode wrapMode;
     }
     public partial class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
-        public void Apply() { }
-        public Color GetPixel(int x, int y) => Color.clear;
-        public void SetPixel(int x, int y, Color c) { }
         /// <summary>Reads the size from a PNG header; the pixels are not kept.</summary>
         public bool LoadImage(byte[] data)
         {
@@ -87,11 +63,6 @@ namespace UnityEngine
             return true;
         }
     }
-    public static partial class ImageConversion
-    {
-        public static bool LoadImage(this Texture2D tex, byte[] data, bool markNonReadable) => tex.LoadImage(data);
-    }
-    public partial class RenderTexture : Texture { }
 
     public partial class Sprite : Object
     {
@@ -99,23 +70,12 @@ namespace UnityEngine
         public Rect rect { get; private set; }
         public Vector2 pivot { get; private set; }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture ? texture.name : "" };
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => Create(texture, rect, pivot);
     }
 
     public partial class Mesh : Object
     {
-        public Vector3[] vertices = new Vector3[0];
-        public Vector3[] normals = new Vector3[0];
-        public Vector2[] uv = new Vector2[0];
-        public int[] triangles = new int[0];
-        public Color[] colors = new Color[0];
-        public Bounds bounds;
         private bool isReadableField = true;
         public bool isReadable => isReadableField;
-        public int vertexCount => vertices.Length;
-        public void RecalculateNormals() { }
-        public void RecalculateBounds() { }
-        public void Clear() { vertices = new Vector3[0]; triangles = new int[0]; }
     }
 
     public partial class MeshFilter : Component
@@ -124,9 +84,8 @@ namespace UnityEngine
         public Mesh mesh { get => sharedMesh; set => sharedMesh = value; }
     }
 
-    public enum MotionVectorGenerationMode { Camera, Object, ForceNoMotion }
-    public enum LineAlignment { View, TransformZ, Local = 1 }
-    public enum LineTextureMode { Stretch, Tile, DistributePerSegment, RepeatPerSegment }
+    public enum MotionVectorGenerationMode { Camera, Object }
+    public enum LineAlignment { View }
 
     public partial class Renderer : Component
     {
@@ -136,9 +95,7 @@ namespace UnityEngine
         public bool receiveShadows = true, allowOcclusionWhenDynamic = true;
         public LightProbeUsage lightProbeUsage;
         public MotionVectorGenerationMode motionVectorGenerationMode;
-        public int rendererPriority, sortingOrder, sortingLayerID;
-        public string sortingLayerName = "Default";
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
+        public int rendererPriority;
         public Material sharedMaterial
         {
             get => sharedMaterials.Length > 0 ? sharedMaterials[0] : null;
@@ -165,18 +122,11 @@ namespace UnityEngine
             get { for (int i = 0; i < sharedMaterials.Length; i++) sharedMaterials[i] = Instance(sharedMaterials[i]); return sharedMaterials.ToArray(); }
             set { sharedMaterials = value?.ToArray() ?? new Material[0]; foreach (Material m in sharedMaterials) if (m) instances.Add(m); }
         }
-        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
     public partial class MeshRenderer : Renderer { }
     public partial class SkinnedMeshRenderer : Renderer
     {
         public Mesh sharedMesh;
-        public Transform[] bones = new Transform[0];
-        public Transform rootBone;
-        public bool updateWhenOffscreen;
-        public float GetBlendShapeWeight(int i) => 0f;
-        public void SetBlendShapeWeight(int i, float w) { }
-        public void BakeMesh(Mesh m) { m.vertices = sharedMesh ? sharedMesh.vertices : new Vector3[0]; }
     }
     public partial class TrailRenderer : Renderer
     {
@@ -186,112 +136,52 @@ namespace UnityEngine
         public Color startColor = Color.white, endColor = Color.white;
         public bool emitting = true, autodestruct;
         public LineAlignment alignment;
-        public LineTextureMode textureMode;
-        public int numCornerVertices, numCapVertices;
         public int positionCount { get; private set; }
         public void Clear() => positionCount = 0;
     }
     public partial class LineRenderer : Renderer
     {
         public float startWidth = 1f, endWidth = 1f, widthMultiplier = 1f;
-        public AnimationCurve widthCurve = new AnimationCurve(new Keyframe(0, 1));
         public Color startColor = Color.white, endColor = Color.white;
-        public Gradient colorGradient = new Gradient();
-        public bool useWorldSpace = true, loop;
-        public LineAlignment alignment;
-        public LineTextureMode textureMode;
         Vector3[] positions = new Vector3[2];
-        public int positionCount { get => positions.Length; set => Array.Resize(ref positions, value); }
         public void SetPosition(int i, Vector3 p) => positions[i] = p;
         public Vector3 GetPosition(int i) => positions[i];
         public void SetPositions(Vector3[] p) { positions = p.ToArray(); }
-        public int GetPositions(Vector3[] p) { Array.Copy(positions, p, Math.Min(p.Length, positions.Length)); return positions.Length; }
     }
 
-    public enum LightType { Spot, Directional, Point, Area }
-    public enum LightShadows { None, Hard, Soft }
+    public enum LightType { Spot, Directional, Point }
     public partial class Light : Behaviour
     {
         public Color color = Color.white;
-        public float intensity = 1f, range = 10f, spotAngle = 30f, shadowStrength = 1f, bounceIntensity = 1f;
+        public float intensity = 1f, range = 10f, bounceIntensity = 1f;
         public LightType type = LightType.Point;
-        public LightShadows shadows;
-    }
-    public partial class Camera : Behaviour
-    {
-        public static Camera main => FindObjectOfType<Camera>();
-        public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f;
-        public Color backgroundColor;
-        public int cullingMask = -1;
-        public Vector3 WorldToScreenPoint(Vector3 p) => p;
-        public Ray ScreenPointToRay(Vector3 p) => new Ray(transform.position, transform.forward);
     }
 
     // ---- audio ----
     public partial class AudioClip : Object
     {
         public float length;
-        public int samples, channels = 1, frequency = 44100;
     }
     public partial class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f, pitch = 1f, spatialBlend, minDistance = 1f, maxDistance = 500f, time, panStereo, dopplerLevel = 1f, spread;
-        public bool loop, playOnAwake = true, mute, bypassEffects;
+        public float volume = 1f, pitch = 1f, maxDistance = 500f, time;
+        public bool loop, bypassEffects;
         public int priority = 128;
-        public AudioRolloffMode rolloffMode;
-        public Audio.AudioMixerGroup outputAudioMixerGroup;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; time = 0f; }
-        public void Play(ulong delay) => Play();
-        public void PlayDelayed(float delay) => Play();
         public void PlayOneShot(AudioClip c) { isPlaying = true; }
         public void PlayOneShot(AudioClip c, float volumeScale) => PlayOneShot(c);
-        public void Stop() => isPlaying = false;
-        public void Pause() => isPlaying = false;
-        public void UnPause() => isPlaying = true;
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1f) { }
     }
-    public enum AudioRolloffMode { Logarithmic, Linear, Custom }
 
     // ---- animation ----
     public partial class RuntimeAnimatorController : Object
     {
-        public AnimationClip[] animationClips = new AnimationClip[0];
     }
-    public partial class AnimatorOverrideController : RuntimeAnimatorController
-    {
-        public RuntimeAnimatorController runtimeAnimatorController;
-    }
-    public partial class AnimationClip : Object { public float length = 1f; public bool legacy; public WrapMode wrapMode; }
-    public partial class Avatar : Object { }
+    public partial class AnimationClip : Object { }
     public partial class Animator : Behaviour
     {
         public RuntimeAnimatorController runtimeAnimatorController;
-        public Avatar avatar;
         public float speed = 1f;
-        public bool applyRootMotion;
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public void SetBool(string n, bool v) => parameters[n] = v;
-        public bool GetBool(string n) => parameters.TryGetValue(n, out var v) && (bool)v;
-        public void SetFloat(string n, float v) => parameters[n] = v;
-        public float GetFloat(string n) => parameters.TryGetValue(n, out var v) ? (float)v : 0f;
-        public void SetInteger(string n, int v) => parameters[n] = v;
-        public int GetInteger(string n) => parameters.TryGetValue(n, out var v) ? (int)v : 0;
-        public void SetTrigger(string n) => parameters[n] = true;
-        public void ResetTrigger(string n) => parameters.Remove(n);
-        public void Play(string state) => parameters["__state"] = state;
-        public void Play(string state, int layer) => Play(state);
-        public void Play(string state, int layer, float normalizedTime) => Play(state);
-        public void Rebind() { }
-    }
-    public partial class Animation : Behaviour
-    {
-        public AnimationClip clip;
-        public bool playAutomatically = true;
-        public bool Play() => clip;
-        public bool Play(string n) => true;
-        public void Stop() { }
     }
 
     // ---- assets ----
@@ -304,7 +194,6 @@ namespace UnityEngine
     public partial class TextAsset : Object
     {
         public string text = "";
-        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
         public TextAsset() { }
         public TextAsset(string text) { this.text = text; }
     }
@@ -337,10 +226,7 @@ namespace UnityEngine
             return b;
         }
         public static AssetBundle LoadFromMemory(byte[] data) => LoadFromStream(new MemoryStream(data));
-        public string[] GetAllAssetNames() => kinds.Keys.ToArray();
         public bool Contains(string n) => kinds.ContainsKey(n);
-        public T LoadAsset<T>(string n) where T : Object => LoadAsset(n) as T;
-        public Object LoadAsset(string n, Type type) => LoadAsset(n);
         public Object LoadAsset(string n)
         {
             if (assets.TryGetValue(n, out Object o)) return o;
@@ -349,7 +235,6 @@ namespace UnityEngine
             assets[n] = o;
             return o;
         }
-        public void Unload(bool unloadAllLoadedObjects) { }
 
         static Object Blank(string kind, string n)
         {
@@ -379,14 +264,12 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-    public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
-    public enum LightProbeUsage { Off, BlendProbes, UseProxyVolume, CustomProvided = 4 }
+    public enum ShadowCastingMode { Off, On }
+    public enum LightProbeUsage { Off, BlendProbes }
     public enum BlendMode { Zero, One, DstColor, SrcColor, OneMinusDstColor, SrcAlpha, OneMinusSrcColor, DstAlpha, OneMinusDstAlpha, SrcAlphaSaturate, OneMinusSrcAlpha }
-    public enum CompareFunction { Disabled, Never, Less, Equal, LessEqual, Greater, NotEqual, GreaterEqual, Always }
 }
 
 namespace UnityEngine.Audio
 {
-    public partial class AudioMixerGroup : Object { }
     public partial class AudioMixer : Object { }
 }

@@ -7,7 +7,7 @@ using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public partial struct Scene
     {
@@ -15,15 +15,12 @@ namespace UnityEngine.SceneManagement
         readonly int m_handle;
         internal Scene(string name, int handle) { m_name = name; m_handle = handle; }
         public string name => m_name;
-        public int buildIndex => m_handle;
         public bool IsValid() => m_name != null;
-        public bool isLoaded => IsValid();
         public GameObject[] GetRootGameObjects()
         {
             string n = m_name;
             return Object.live.OfType<GameObject>().Where(g => !g.destroyed && g.transform.parent == null && g.scene.name == n && n != null).ToArray();
         }
-        public int rootCount => GetRootGameObjects().Length;
         public static bool operator ==(Scene a, Scene b) => a.m_name == b.m_name;
         public static bool operator !=(Scene a, Scene b) => a.m_name != b.m_name;
         public override bool Equals(object o) => o is Scene s && s == this;
@@ -37,14 +34,11 @@ namespace UnityEngine.SceneManagement
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
         public static event UnityAction<Scene> sceneUnloaded;
-        public static int sceneCount => 1;
 
         /// <summary>Registers what a scene builds when it loads (a stand-in hook; no scene files exist).</summary>
         public static void RegisterScene(string name, Action build) => builders[name] = build;
 
         public static Scene GetActiveScene() => Engine.activeScene;
-        public static Scene GetSceneByName(string name) => Engine.activeScene.name == name ? Engine.activeScene : default;
-        public static void LoadScene(int index) => LoadScene(builders.Keys.ElementAtOrDefault(index) ?? index.ToString());
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
@@ -70,20 +64,6 @@ namespace UnityEngine
     {
         public static T[] FindObjectsOfTypeAll<T>() where T : Object => FindObjectsOfTypeAll(typeof(T)).Cast<T>().ToArray();
         public static Object[] FindObjectsOfTypeAll(Type type) => Object.live.Where(o => !o.destroyed && type.IsInstanceOfType(o)).ToArray();
-        public static T Load<T>(string path) where T : Object => FindObjectsOfTypeAll<T>().FirstOrDefault(o => o.name == path || path.EndsWith("/" + o.name));
-        public static Object Load(string path) => Load<Object>(path);
-        public static void UnloadUnusedAssets() { }
-    }
-
-    public static partial class Application
-    {
-        public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static string dataPath => System.IO.Directory.GetCurrentDirectory();
-        public static string persistentDataPath => System.IO.Path.GetTempPath();
-        public static int targetFrameRate { get; set; } = 60;
-        public static event Action quitting;
-        public static void Quit() => quitting?.Invoke();
     }
 }
 
@@ -92,25 +72,12 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
     [Serializable]
     public partial class UnityEvent
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke() { foreach (var l in listeners.ToList()) l(); }
-        public int GetPersistentEventCount() => 0;
-    }
-    [Serializable]
-    public partial class UnityEvent<T0>
-    {
-        readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
-        public void Invoke(T0 a) { foreach (var l in listeners.ToList()) l(a); }
     }
 }

@@ -4,7 +4,7 @@
 namespace UnityEngine
 {
     public enum ConfigurableJointMotion { Locked, Limited, Free }
-    public enum PhysicMaterialCombine { Average, Multiply, Minimum, Maximum }
+    public enum PhysicMaterialCombine { Average, Multiply, Minimum }
 
     public partial class PhysicMaterial
     {
