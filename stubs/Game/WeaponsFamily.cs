@@ -1,7 +1,7 @@
 // Stand-in for the game's parts that the weapon components use: the code-driven animation
 // (Landfall.TABC.CodeAnimation), the boss sword's ground mask, the range weapon's sound by its
-// other name, and FetchComponent. (Hands, grips, hand joints and RemoveAfterSeconds are in
-// UnitEffectsFamily.cs; ProjectileStick and RaycastTrail in ProjectilesFamily.cs.)
+// other name, and FetchComponent. (Hands, grips, hand joints, ProjectileStick and RaycastTrail are
+// in ProjectilesFamily.cs; RemoveAfterSeconds in UnitEffectsFamily.cs.)
 using UnityEngine;
 
 namespace Landfall.TABC
