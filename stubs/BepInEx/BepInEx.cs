@@ -29,8 +29,6 @@ namespace BepInEx.Bootstrap
 {
     public static class Chainloader
     {
-        public static readonly List<BaseUnityPlugin> Plugins = new List<BaseUnityPlugin>();
-
         /// <summary>Adds every [BepInPlugin] class of the assembly to its own GameObject, as the loader does.</summary>
         public static List<BaseUnityPlugin> LoadPlugins(Assembly assembly)
         {
@@ -43,7 +41,6 @@ namespace BepInEx.Bootstrap
                 Debug.Log($"[BepInEx] Loading [{info.Name} {info.Version}]");
                 loaded.Add((BaseUnityPlugin)manager.AddComponent(t));
             }
-            Plugins.AddRange(loaded);
             return loaded;
         }
     }

@@ -21,11 +21,9 @@ namespace Landfall.TABS.GameMode
         public WinConditionPropagator WinConditionPropagator = new WinConditionPropagator();
         public Team? Winner;
         public string WinnerMessage;
-        public int winnerAnnouncements;
         public event Action<Team, string> WinnerDecided;
         public void OnWinnerDecided(Team team, string message)
         {
-            winnerAnnouncements++;
             WinnerDecided?.Invoke(team, message);
         }
         public void DecideWinner(Team team, string message)

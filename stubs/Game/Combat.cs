@@ -37,19 +37,17 @@ namespace TFBGames
         public bool isSwinging;
         public int validations;
         public float lastAttackTime = float.NegativeInfinity;
-        readonly List<Action> attackActions = new List<Action>();
         public void Validate() => validations++;
         /// <summary>The cooldown is over and the unit's weapon handler is not holding its attacks back.</summary>
         public virtual bool CanAttack() => Time.time - lastAttackTime >= internalCooldown * cooldownMultiplier
             && !(connectedData && connectedData.weaponHandler && Time.time < connectedData.weaponHandler.stopAttacksUntil);
 
-        /// <summary>Attacks the target: runs the weapon's attack effects and its attack actions.</summary>
+        /// <summary>Attacks the target: runs the weapon's attack effects.</summary>
         public virtual void Attack(Rigidbody target, int attackID = 0)
         {
             lastAttackTime = Time.time;
             Vector3 dir = target ? (target.position - transform.position).normalized : transform.forward;
             foreach (AttackEffect e in GetComponentsInChildren<AttackEffect>()) e.DoEffect(target, dir);
-            foreach (Action a in attackActions.ToList()) a();
         }
     }
 

@@ -88,11 +88,9 @@ namespace Landfall.TABS
 
     public partial class Unit
     {
-        public event Action<Unit> Died;
         internal void OnDied()
         {
             TeamSystemRegistry.Remove(this);
-            Died?.Invoke(this);
         }
         void OnDestroy() => TeamSystemRegistry.Remove(this);
     }

@@ -1,5 +1,5 @@
 // Stand-in for the engine's player loop: Awake/OnEnable on activation, and a frame step that
-// runs Start, FixedUpdate, physics, Update, coroutines, Invoke, LateUpdate and end-of-frame Destroy.
+// runs Start, FixedUpdate, physics, Update, coroutines, LateUpdate and end-of-frame Destroy.
 // `Engine.Step()` is what the host program and the tests call; the real engine has no such member.
 using System;
 using System.Collections;
@@ -146,7 +146,6 @@ namespace UnityEngine
             {
                 if (!mb || !mb.isActiveAndEnabled) continue;
                 Call(mb, "Update");
-                RunInvokes(mb);
             }
             foreach (var mb in Behaviours()) if (mb) Resume(mb, c => !(c.Waiting is WaitForFixedUpdate) && !(c.Waiting is WaitForEndOfFrame));
             foreach (var mb in Behaviours()) if (mb && mb.isActiveAndEnabled) Call(mb, "LateUpdate");
@@ -174,18 +173,6 @@ namespace UnityEngine
         }
 
         public static void Step(int frames) { for (int i = 0; i < frames; i++) Step(); }
-
-        static void RunInvokes(MonoBehaviour mb)
-        {
-            for (int i = 0; i < mb.invokes.Count; i++)
-            {
-                var inv = mb.invokes[i];
-                if (inv.at > Time.time) continue;
-                if (inv.repeat > 0f) mb.invokes[i] = (inv.method, inv.at + inv.repeat, inv.repeat);
-                else { mb.invokes.RemoveAt(i); i--; }
-                Call(mb, inv.method);
-            }
-        }
 
         static void Resume(MonoBehaviour mb, Func<Coroutine, bool> which)
         {
