@@ -3,6 +3,7 @@ using System.Linq;
 using Landfall.TABS;
 using UnityEngine;
 using SLMA;
+using UPool = SLMA.UPool;
 using TFBGames;
 
 namespace AddonExpansionary
@@ -43,7 +44,7 @@ namespace AddonExpansionary
                     unitBlueprint.health = this.unit.unitBlueprint.health / 1.5f;
                     unitBlueprint.massMultiplier = 20f;
                     unitBlueprint.damageMultiplier = 0.3f;
-                    unitBlueprint.RightWeapon = SLMA.UPool.MyPool.GetObject("Backfacing_Katana");
+                    unitBlueprint.RightWeapon = UPool.MyPool.GetObject("Backfacing_Katana");
                     unitBlueprint.holdinigWithTwoHands = true;
                     Material material = new Material(Shader.Find("Standard"))
                     {

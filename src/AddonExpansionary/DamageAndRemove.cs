@@ -2,6 +2,7 @@ using Landfall.TABS.AI.Systems;
 using Landfall.TABS;
 using UnityEngine;
 using SLMA;
+using UPool = SLMA.UPool;
 using Unity.Entities;
 
 namespace AddonExpansionary
@@ -33,7 +34,7 @@ namespace AddonExpansionary
                         {
                             units[z].data.healthHandler.TakeDamage(damageAmount, Vector3.zero);
                             units[z].data.mainRig.AddForce(Vector3.up * 100f);
-                            GameObject.Instantiate(SLMA.UPool.MyPool.GetObject("Exp_SoulDeathPray"), units[z].data.mainRig.position, Quaternion.identity);
+                            GameObject.Instantiate(UPool.MyPool.GetObject("Exp_SoulDeathPray"), units[z].data.mainRig.position, Quaternion.identity);
                         }
                         else
                         {
@@ -43,7 +44,7 @@ namespace AddonExpansionary
                             {
                                 units[z].data.healthHandler.TakeDamage(damageAmount/2, Vector3.zero);
                                 units[z].data.mainRig.AddForce(Vector3.up * 100f);
-                                GameObject.Instantiate(SLMA.UPool.MyPool.GetObject("Exp_SoulDeathPray"), units[z].data.mainRig.position, Quaternion.identity);
+                                GameObject.Instantiate(UPool.MyPool.GetObject("Exp_SoulDeathPray"), units[z].data.mainRig.position, Quaternion.identity);
                             }
                         }
                     }

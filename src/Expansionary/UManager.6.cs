@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using AddonExpansionary;
 using DM;
 using Landfall.TABS;
+using SLMA;
 using UnityEngine;
 
 namespace Expansionary;
@@ -1711,7 +1712,7 @@ public static partial class UManager
         if(weapon == SLMA.UPool.MyPool.GetObject("Sword_Mordul_Summoner"))
         {
             weapon.transform.localScale = new Vector3(2, 2.6f, 2);
-            range.unitToSpawn = (UnitBlueprint)SLMA.SLMATool.SLMADic["MageSword"];
+            range.unitToSpawn = (UnitBlueprint)SLMATool.SLMADic["MageSword"];
             range.ObjectToSpawn = null;
             range.internalCooldown = 40;
             range.numberOfObjects = 25;
@@ -2138,7 +2139,7 @@ public static partial class UManager
         if(weapon == SLMA.UPool.MyPool.GetObject("Bug_Spawner"))
         {
             weapon.transform.localScale = new Vector3(1, 2, 1);
-            range.unitToSpawn = (UnitBlueprint)SLMA.SLMATool.SLMADic["Bug"];
+            range.unitToSpawn = (UnitBlueprint)SLMATool.SLMADic["Bug"];
             range.ObjectToSpawn = null;
             range.maxRange *= 2;
             range.internalCooldown *= 3.2f;

@@ -2,6 +2,7 @@ using AddonExpansionary;
 using DM;
 using Landfall.TABS;
 using SLMA;
+using UPool = SLMA.UPool;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +18,7 @@ namespace Expansionary
             // Each branch matches the prepared object by reference against one pooled prefab from
             // UPool, so at most the one branch whose prefab this is applies. The branches are
             // separate ifs rather than else-ifs, and each looks its prefab up again by name.
-            if (proj == SLMA.UPool.MyPool.GetObject("P_ClusterRockets"))
+            if (proj == UPool.MyPool.GetObject("P_ClusterRockets"))
             {
                 // Plain assignments like this one give the same result however often the method
                 // runs on the same object. The later "*=" scalings do not: they multiply again on
@@ -68,7 +69,7 @@ namespace Expansionary
                     teamColor.blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_GeomancerGrab"))
+            if (proj == UPool.MyPool.GetObject("P_GeomancerGrab"))
             {
                 // Object.Destroy is deferred to the end of the frame. Components removed here can
                 // still be found by GetComponent calls later in this same frame.
@@ -133,7 +134,7 @@ namespace Expansionary
                 }
 
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_InkBubble"))
+            if (proj == UPool.MyPool.GetObject("P_InkBubble"))
             {
                 UnityEngine.Object.Destroy(proj.GetComponentInChildren<SetTeamColorOnStart>());
                 proj.transform.localScale = Vector3.one * 0.5f;
@@ -144,7 +145,7 @@ namespace Expansionary
                 Material[] bubbleMaterials = new Material[] { new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]) { color = new Color(0, 0, 0, 0.95f) } };
                 BubbleSlowBurst bca = null;
                 if (!proj.TryGetComponent<BubbleSlowBurst>(out bca))
-                    proj.AddComponent<BubbleSlowBurst>().explosion = SLMA.UPool.MyPool.GetObject("E_BubbleBurst");
+                    proj.AddComponent<BubbleSlowBurst>().explosion = UPool.MyPool.GetObject("E_BubbleBurst");
                 foreach (MeshFilter mesh in proj.GetComponentsInChildren<MeshFilter>())
                     mesh.mesh = UManager.Utility.PrimitiveHelper.GetPrimitiveMesh(PrimitiveType.Sphere);
                 foreach (MeshRenderer mesh1 in proj.GetComponentsInChildren<MeshRenderer>())
@@ -161,7 +162,7 @@ namespace Expansionary
                     explosion.radius = 1f;
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_Entanglement"))
+            if (proj == UPool.MyPool.GetObject("P_Entanglement"))
             {
                 // Multiplying by 0 collapses the scale to zero, which hides the projectile. Any
                 // later "*=" on this scale also stays at zero.
@@ -170,7 +171,7 @@ namespace Expansionary
                 if (!proj.TryGetComponent<HangEntanglement>(out whyareyouhere))
                     proj.AddComponent<HangEntanglement>().objectToSpawn = (GameObject)SLMALoader.SDic["effects"]["15_E_Lasso"];
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_SeveredPunches"))
+            if (proj == UPool.MyPool.GetObject("P_SeveredPunches"))
             {
                 // localScale is multiplied, so each extra call on the same object compounds it.
                 // Two calls give 1.2 × 1.2 = 1.44.
@@ -234,7 +235,7 @@ namespace Expansionary
                     meshyy.gameObject.GetComponent<CustomTeamColoring>().blueMat = blue1;
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_HermitStick"))
+            if (proj == UPool.MyPool.GetObject("P_HermitStick"))
             {
                 projhit.damage = 140;
                 foreach (MeshFilter meshy in proj.GetComponentsInChildren<MeshFilter>())
@@ -253,7 +254,7 @@ namespace Expansionary
                     p.startColor = new Color(0.6f, 0.6f, 0.6f, 0.5f);
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_BionicSprays"))
+            if (proj == UPool.MyPool.GetObject("P_BionicSprays"))
             {
                 // A green channel of 2 goes above 1, which makes the colour brighter than plain
                 // green under emissive or HDR rendering.
@@ -262,7 +263,7 @@ namespace Expansionary
                 projhit.SoundRef = "Effects/Poof";
                 // The hit effect is taken from the pooled "Eff_BionicalChemics" object as its
                 // BioChemicalEffectBase component.
-                proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_BionicalChemics").GetComponentInChildren<AddonExpansionary.BioChemicalEffectBase>();
+                proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().EffectPrefab = UPool.MyPool.GetObject("Eff_BionicalChemics").GetComponentInChildren<AddonExpansionary.BioChemicalEffectBase>();
                 // Only the first MeshFilter is replaced and scaled; any others keep their mesh.
                 proj.GetComponentInChildren<MeshFilter>().mesh = UManager.Utility.PrimitiveHelper.GetPrimitiveMesh(PrimitiveType.Sphere);
                 proj.GetComponentInChildren<MeshFilter>().gameObject.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
@@ -282,7 +283,7 @@ namespace Expansionary
                 }
                     
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_SoulThrow"))
+            if (proj == UPool.MyPool.GetObject("P_SoulThrow"))
             {
                 DamageBasedUnitsProjectile damageBased = null;
                 if (!proj.TryGetComponent<DamageBasedUnitsProjectile>(out damageBased))
@@ -293,8 +294,8 @@ namespace Expansionary
                 projhit.stopAditionalHitsOnArmor = false;
                 // Both the object effect and the sized hit effect point at the same PotionEffect
                 // from "Eff_SoulFire".
-                proj.GetComponentInChildren<AddObjectEffect>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_SoulFire").GetComponentInChildren<PotionEffect>();
-                proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_SoulFire").GetComponentInChildren<PotionEffect>();
+                proj.GetComponentInChildren<AddObjectEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_SoulFire").GetComponentInChildren<PotionEffect>();
+                proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().EffectPrefab = UPool.MyPool.GetObject("Eff_SoulFire").GetComponentInChildren<PotionEffect>();
                 Material bruh = new Material((Material)SLMALoader.SDic["materials"]["1 M_Tabs_Blue"]) { color = new Color(0.1f, 2f, 3f, 0.78f) };
                 // Changing the shader after copying keeps the copied colour. The lines below then
                 // put the Standard shader into its transparent mode.
@@ -320,7 +321,7 @@ namespace Expansionary
                 foreach (ParticleSystemRenderer par in proj.GetComponentsInChildren<ParticleSystemRenderer>())
                     par.material = bruh;
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_Prayesth"))
+            if (proj == UPool.MyPool.GetObject("P_Prayesth"))
             {
                 // Zero scale hides this projectile. Only its DamageAndRemove behaviour has an
                 // effect.
@@ -329,14 +330,14 @@ namespace Expansionary
                 if (!proj.TryGetComponent<DamageAndRemove>(out damageAndRemove))
                     proj.AddComponent<DamageAndRemove>().damageAmount = 10f;
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_BloodDrop"))
+            if (proj == UPool.MyPool.GetObject("P_BloodDrop"))
             {
                 projhit.damage = 10f;
                 projhit.ignoreTeamMates = true;
                 projhit.SoundRef = "Effects/PotionEffect";
                 projhit.stopAditionalHitsOnArmor = false;
-                proj.GetComponentInChildren<AddObjectEffect>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_BloodSuck").GetComponentInChildren<UnitEffectBase>();
-                proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_BloodSuck").GetComponentInChildren<UnitEffectBase>();
+                proj.GetComponentInChildren<AddObjectEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_BloodSuck").GetComponentInChildren<UnitEffectBase>();
+                proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().EffectPrefab = UPool.MyPool.GetObject("Eff_BloodSuck").GetComponentInChildren<UnitEffectBase>();
                 // This uses the same transparent Standard setup as the soul throw: mode 3,
                 // SrcAlpha and OneMinusSrcAlpha blending, and queue 3000.
                 Material bruh = new Material((Material)SLMALoader.SDic["materials"]["1 M_Tabs_Red"]) { color = new Color(0.3f, 0.11f, 0.11f, 0.98f) };
@@ -365,13 +366,13 @@ namespace Expansionary
                     proj.GetComponentInChildren<TrackProjCustomized>().prediction *= 0.6f;
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_KineticRay"))
+            if (proj == UPool.MyPool.GetObject("P_KineticRay"))
             {
                 ProjectileHitAddEffect hehe = null;
                 // The random-force effect is added only when the prefab has no
                 // ProjectileHitAddEffect yet. An existing one keeps its own EffectPrefab.
                 if (!proj.TryGetComponent<ProjectileHitAddEffect>(out hehe))
-                    proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_RandomForces").GetComponentInChildren<AddonExpansionary.MageForceEffectBase>();
+                    proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_RandomForces").GetComponentInChildren<AddonExpansionary.MageForceEffectBase>();
                 projhit.ignoreTeamMates = true;
                 projhit.SoundRef = "Effects/FanBlow";
                 projhit.stopAditionalHitsOnArmor = false;
@@ -431,7 +432,7 @@ namespace Expansionary
                 foreach (ProjectileSound sound in proj.GetComponentsInChildren<ProjectileSound>())
                     sound.SoundRef = "Effects/FanBlow";
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_TeleportDagger"))
+            if (proj == UPool.MyPool.GetObject("P_TeleportDagger"))
             {
                 // Only the root's ProjectileRotate is removed. GetComponent does not search
                 // children.
@@ -456,7 +457,7 @@ namespace Expansionary
                         m.color = new Color(0.3f, 0.3f, 0.3f);
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_Homemade_Knife"))
+            if (proj == UPool.MyPool.GetObject("P_Homemade_Knife"))
             {
                 // This uses the same pass-through melee setup as the teleport dagger, with 150
                 // damage instead of 80.
@@ -476,7 +477,7 @@ namespace Expansionary
                         m.color = new Color(0.81f, 0.81f, 0.81f);
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_SingleSoldierBullet"))
+            if (proj == UPool.MyPool.GetObject("P_SingleSoldierBullet"))
             {
                 TrackProjCustomized bulletTracker = null;
                 // The guard keeps the 16× homing force from stacking on repeated calls.
@@ -521,7 +522,7 @@ namespace Expansionary
                 // This scales the object holding the first MeshFilter, not the MeshFilter itself.
                 proj.GetComponentInChildren<MeshFilter>().transform.localScale = new Vector3(0.4f, 0.6f, 0.4f);
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_Ionized_Plasma"))
+            if (proj == UPool.MyPool.GetObject("P_Ionized_Plasma"))
             {
                 // The "rock" child must exist, or Find returns null and SetActive throws.
                 proj.transform.FindChild("rock").gameObject.SetActive(false);
@@ -575,7 +576,7 @@ namespace Expansionary
                 foreach (ProjectileSound sound in proj.GetComponentsInChildren<ProjectileSound>())
                     sound.SoundRef = "Effects/WitchCopy";
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_SniperBullet"))
+            if (proj == UPool.MyPool.GetObject("P_SniperBullet"))
             {
                 proj.transform.localScale *= 3.1f;
                 // DeadLineAbility is added with no guard, so each call adds another one.
@@ -595,7 +596,7 @@ namespace Expansionary
                 // from their prefab values.
                 projhit.damage = 1500f;
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_WildSnake"))
+            if (proj == UPool.MyPool.GetObject("P_WildSnake"))
             {
                 proj.gameObject.transform.localScale *= 1.2f;
                 // The unit spawned on impact is looked up in SLMATool.SLMADic and cast to
@@ -621,7 +622,7 @@ namespace Expansionary
                 proj.transform.GetChild(0).gameObject.transform.GetChild(2).transform.GetChild(0).gameObject.GetComponentInChildren<MeshRenderer>().material = (Material)SLMALoader.SDic["materials"]["Eye"];
                 proj.transform.GetChild(0).gameObject.transform.GetChild(2).transform.GetChild(1).gameObject.GetComponentInChildren<MeshRenderer>().material = (Material)SLMALoader.SDic["materials"]["EyeBlack"];
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_GaiaSpirit"))
+            if (proj == UPool.MyPool.GetObject("P_GaiaSpirit"))
             {
                 // This disables the arrow mesh found under the "Mid" child.
                 proj.transform.FindChild("Mid").transform.FindChild("Cp_artemisarrow_001").gameObject.SetActive(false);
@@ -648,16 +649,16 @@ namespace Expansionary
                     explosion.force = explosion.force * 0.7f;
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_GlacialCore"))
+            if (proj == UPool.MyPool.GetObject("P_GlacialCore"))
             {
                 proj.transform.localScale *= 3.5f;
                 proj.AddComponent<TrackProjCustomized>().force *= 6f;
                 // The freeze effect ignores armour and comes from the pooled "Eff_GlacingFreeze"
                 // object.
                 proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().ignoreArmor = true;
-                proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_GlacingFreeze").GetComponentInChildren<UnitEffectBase>();
+                proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().EffectPrefab = UPool.MyPool.GetObject("Eff_GlacingFreeze").GetComponentInChildren<UnitEffectBase>();
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_BulletFarmer"))
+            if (proj == UPool.MyPool.GetObject("P_BulletFarmer"))
             {
                 proj.transform.localScale *= 3.4f;
                 projhit.ignoreTeamMates = true;
@@ -695,7 +696,7 @@ namespace Expansionary
                     if (par.renderMode == ParticleSystemRenderMode.Billboard)
                         par.material.color = new Color(0.4f, 0.2f, 0.2f, 1.2f);
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_SongOfVictory"))
+            if (proj == UPool.MyPool.GetObject("P_SongOfVictory"))
             {
                 projhit.force *= 0.8f;
                 projhit.damage = 100;
@@ -735,12 +736,12 @@ namespace Expansionary
                 proj.GetComponentInChildren<ProjectileSound>().SoundRef = "Effects/Explosion";
                 ProjectileHitAddEffect whyareyouallhere = null;
                 if (!proj.TryGetComponent<ProjectileHitAddEffect>(out whyareyouallhere))
-                    proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_BeeBooBeep").GetComponentInChildren<DamageOverTimeEffect>();
+                    proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_BeeBooBeep").GetComponentInChildren<DamageOverTimeEffect>();
                 AddObjectEffect whyareyouallhere2 = null;
                 // The note effect also goes on the object holding the first Explosion, guarded
                 // separately from the root's hit effect.
                 if (!proj.GetComponentInChildren<Explosion>().gameObject.TryGetComponent<AddObjectEffect>(out whyareyouallhere2))
-                    proj.GetComponentInChildren<Explosion>().gameObject.AddComponent<AddObjectEffect>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_BeeBooBeep").GetComponentInChildren<DamageOverTimeEffect>();
+                    proj.GetComponentInChildren<Explosion>().gameObject.AddComponent<AddObjectEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_BeeBooBeep").GetComponentInChildren<DamageOverTimeEffect>();
                 Material label = new Material((Material)SLMALoader.SDic["materials"]["Note"]);
                 // The alpha of 2 is above 1.
                 label.color = new Color(0.7f, 0f, 0.7f, 2f);
@@ -767,7 +768,7 @@ namespace Expansionary
                     par.renderMode = ParticleSystemRenderMode.Stretch;
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_GiantSoulSwordcast"))
+            if (proj == UPool.MyPool.GetObject("P_GiantSoulSwordcast"))
             {
                 ProjectileHitAddEffect hitEffect = null;
                 // The candle-fire push effect is added only if there is no ProjectileHitAddEffect
@@ -790,7 +791,7 @@ namespace Expansionary
                 projhit.shakeAmount = 120f;
                 projhit.SoundRef = "Effects/VoidMonarchBigExplosion";
                 // This replaces the spawn list with the single pooled "E_GroundSoulSword" object.
-                projhit.objectsToSpawn = new ObjectToSpawn[] { new ObjectToSpawn() { objectToSpawn = SLMA.UPool.MyPool.GetObject("E_GroundSoulSword") } };
+                projhit.objectsToSpawn = new ObjectToSpawn[] { new ObjectToSpawn() { objectToSpawn = UPool.MyPool.GetObject("E_GroundSoulSword") } };
                 // The negative y in the scale mirrors the mesh vertically.
                 Vector3 scale = new Vector3(0.075f, -0.075f, 0.075f);
                 Vector3 pos = new Vector3(0f, 0.8f, 0f);
@@ -828,7 +829,7 @@ namespace Expansionary
                     oooof.widthMultiplier *= 2.1f;
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_ElvenBouncyFruit"))
+            if (proj == UPool.MyPool.GetObject("P_ElvenBouncyFruit"))
             {
                 proj.transform.localScale *= 0.76f;
                 projhit.damage *= 1.4f;
@@ -859,7 +860,7 @@ namespace Expansionary
                     oop.minVel *= 2.5f;
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_AcidDroplet"))
+            if (proj == UPool.MyPool.GetObject("P_AcidDroplet"))
             {
                 foreach (Renderer ren in proj.GetComponentsInChildren<Renderer>())
                 {
@@ -870,11 +871,11 @@ namespace Expansionary
                 // existing spawn list.
                 projhit.force *= 0.1f;
                 projhit.damage = 250f;
-                projhit.objectsToSpawn = new ObjectToSpawn[] { new ObjectToSpawn() { objectToSpawn = SLMA.UPool.MyPool.GetObject("E_AcidSplash") } };
+                projhit.objectsToSpawn = new ObjectToSpawn[] { new ObjectToSpawn() { objectToSpawn = UPool.MyPool.GetObject("E_AcidSplash") } };
                 // This needs an existing ProjectileHitAddEffect on the prefab.
-                proj.GetComponentInChildren<ProjectileHitAddEffect>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_TurnToSlime").GetComponentInChildren<UnitEffectBase>();
+                proj.GetComponentInChildren<ProjectileHitAddEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_TurnToSlime").GetComponentInChildren<UnitEffectBase>();
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_RumblingBomb"))
+            if (proj == UPool.MyPool.GetObject("P_RumblingBomb"))
             {
                 proj.transform.localScale *= 5f;
                 foreach (RemoveAfterSeconds oo in proj.GetComponentsInChildren<RemoveAfterSeconds>())
@@ -897,9 +898,9 @@ namespace Expansionary
                     project.allowRepeat = true;
                 }
                 // Both the cannon explosion and the pooled spark spawn on each hit.
-                projhit.objectsToSpawn = new ObjectToSpawn[] { new ObjectToSpawn() { objectToSpawn = (GameObject)SLMALoader.SDic["explosions"]["E_ExplosionBombCannon"] }, new ObjectToSpawn() { objectToSpawn = SLMA.UPool.MyPool.GetObject("E_BombSpark") } };
+                projhit.objectsToSpawn = new ObjectToSpawn[] { new ObjectToSpawn() { objectToSpawn = (GameObject)SLMALoader.SDic["explosions"]["E_ExplosionBombCannon"] }, new ObjectToSpawn() { objectToSpawn = UPool.MyPool.GetObject("E_BombSpark") } };
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_VitalPoison_Arrow"))
+            if (proj == UPool.MyPool.GetObject("P_VitalPoison_Arrow"))
             {
                 proj.transform.localScale *= 1.1f;
                 foreach (Renderer ren in proj.GetComponentsInChildren<Renderer>())
@@ -914,14 +915,14 @@ namespace Expansionary
                 if (!proj.TryGetComponent<ProjectileHitAddEffect>(out gghhh))
                     proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = ((GameObject)SLMALoader.SDic["effects"]["E_Blowdart"]).GetComponentInChildren<UnitEffectBase>();
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_Hellfox_Bullet"))
+            if (proj == UPool.MyPool.GetObject("P_Hellfox_Bullet"))
             {
                 // The Light and the hit effect are added without guards.
                 proj.AddComponent<Light>();
                 proj.GetComponentInChildren<Light>().range = 2.2f;
                 proj.GetComponentInChildren<Light>().color = new Color(2.5f, 1.3f, 1f);
                 proj.GetComponentInChildren<Light>().intensity = 10f;
-                proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_FireChaos").GetComponentInChildren<UnitEffectBase>();
+                proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_FireChaos").GetComponentInChildren<UnitEffectBase>();
                 proj.transform.localScale *= 1.3f;
                 projhit.destroyOnHit = true;
                 projhit.force *= 1.2f;
@@ -936,7 +937,7 @@ namespace Expansionary
                         m.color = new Color(3f, 1.5f, 0f);
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_BrewedElementalPotion"))
+            if (proj == UPool.MyPool.GetObject("P_BrewedElementalPotion"))
             {
                 proj.transform.localScale *= 2;
                 projhit.force *= 1.1f;
@@ -945,7 +946,7 @@ namespace Expansionary
                 // RandomPotions is added with no guard.
                 proj.AddComponent<RandomPotions>();
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_GrappleHook"))
+            if (proj == UPool.MyPool.GetObject("P_GrappleHook"))
             {
                 // The harpoon's audio, pull and loop components are removed before GrappleStick is
                 // added. The removals take effect at the end of the frame.
@@ -968,7 +969,7 @@ namespace Expansionary
                     ohwtf.gameObject.GetComponentInChildren<LocalRotationVector3>().yscale = -90f;
                 }
             }
-            if (proj == SLMA.UPool.MyPool.GetObject("P_FishingHook"))
+            if (proj == UPool.MyPool.GetObject("P_FishingHook"))
             {
                 // Infinite maxDistance means the hook's pull has no distance limit.
                 proj.GetComponentInChildren<PullStick>().maxDistance = float.PositiveInfinity;

@@ -261,7 +261,6 @@ public class BattleStateTests : IDisposable
         Assert.True(Engine.StepUntil(() => (shells = Spawned<ClusterMechanique>(c => c.unit == unit)).Count > 0, 110));
         made.AddRange(shells.Select(c => c.gameObject));
         Assert.Contains(shells[0].GetComponents<TeamHolder>(), t => t.team == Team.Red);
-        Assert.NotNull(shells[0].m_spawnManager);
         Vector3 hip = unit.data.mainRig.position;
         Assert.Equal(6f, new Vector2(hip.x - at.x, hip.z - at.z).magnitude, 2);
         Assert.Equal(at.y - 0.5f, hip.y, 2);

@@ -1,4 +1,3 @@
-using DM;
 using Landfall.TABS;
 using SLMA;
 using SLMA.UPool;
@@ -12,7 +11,6 @@ public class BlueprintTests
     public void SetBlueprint_gives_the_plugins_units_their_pooled_bodies_and_gear_and_leaves_the_games_own()
     {
         GameFixture.Init();
-        var db = ContentDatabase.Instance().LandfallContentDatabase;
         var deadeye = (UnitBlueprint)SLMALoader.SDic["blueprints"]["UNIT_WESTERN_DEADEYE"];
         // the game's own blueprint keeps what the game's content gave it
         var vanillaBase = (GameObject)SLMALoader.SDic["bases"]["Humanoid"];

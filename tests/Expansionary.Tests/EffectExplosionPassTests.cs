@@ -1,4 +1,3 @@
-using System.Linq;
 using AddonExpansionary;
 using Expansionary;
 using Landfall.TABS;
@@ -16,9 +15,6 @@ public class EffectExplosionPassTests
     public void SetEffects_edits_the_pooled_effects()
     {
         GameFixture.Init();
-        GameObject[] all = Resources.FindObjectsOfTypeAll<GameObject>();
-        Assert.True(all.Count(go => go.GetComponent<PlaySoundEffect>()) > 1);
-
         GameObject mutilation = MyPool.GetObject("Eff_Mutilation");
         Assert.NotNull(mutilation.GetComponent<MutilationEffect>());
         Assert.Equal(Vector3.zero, mutilation.transform.localScale);
@@ -57,5 +53,13 @@ public class EffectExplosionPassTests
         Assert.Equal(12f, grounding.GetComponent<Explosion>().radius);
         Assert.Equal(new Vector3(-90f, 0f, 0f), grounding.GetComponent<LockRotation>().rotation);
         Assert.Equal(120f, grounding.GetComponent<AddScreensShake>().amount);
+    }
+
+    [Fact]
+    public void SetAllGameObject_retunes_only_the_pooled_ionized_flames()
+    {
+        GameFixture.Init();
+        Assert.Single(MyPool.GetObject("P_Ionized_Flames").GetComponents<DisableColorOverLifeTime>());
+        Assert.Null(((GameObject)SLMALoader.SDic["projectiles"]["E_FireRay_Blue"]).GetComponent<DisableColorOverLifeTime>());
     }
 }

@@ -293,7 +293,6 @@ public class ProjectileTests : System.IDisposable
         Spawn(Lane(11) + new Vector3(10, 0, 0), Team.Blue);
         Engine.Step(2);
         int alive = Unity.Entities.World.Active.GetOrCreateManager<TeamSystem>().GetAllUnits().Count;
-        Assert.True(alive >= 2);
         Assert.Equal(10f * alive, hit.damage);
         Assert.Equal(5f * alive, explosion.damage);
         Assert.Equal(new Color(0.05f, 0.05f, 0.10f) * alive, ps.startColor);

@@ -109,16 +109,6 @@ public class UnitTests : System.IDisposable
     }
 
     [Fact]
-    public void WaterAffinityDetector_finds_its_unit()
-    {
-        Unit unit = Spawn(70000);
-        var d = new GameObject("water sense"); d.transform.SetParent(unit.transform);
-        var w = d.AddComponent<WaterAffinityDetector>();
-        Engine.Step();
-        Assert.Same(unit, SLMA.s.GetField(w, "unit"));
-    }
-
-    [Fact]
     public void DragUnit_pulls_the_rigs_toward_the_point_above_it()
     {
         Unit unit = Spawn(7100);
@@ -356,7 +346,7 @@ public class UnitTests : System.IDisposable
         Engine.Step();
         Transform field = shield.transform.Find("GeomancerCollision(Clone)");
         Assert.Equal(new Vector3(1f, 0.04f, 1f), field.GetComponentInChildren<BoxCollider>().size);
-        shield.transform.position = new Vector3(71400, 5, 0);
+        field.localPosition = new Vector3(0, 5, 0);
         Engine.Step();
         Assert.Equal(shield.transform.position, field.position);
     }

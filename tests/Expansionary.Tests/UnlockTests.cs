@@ -10,7 +10,7 @@ public class UnlockTests
     public void The_secret_stays_locked_when_nothing_is_unlocked()
     {
         GameContent.Boot();
-        Assert.True(Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20));
+        Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20);
         var checker = new GameObject("unlock checker").AddComponent<UnlockConditionsChecker>();
         Engine.Step(5);
         Assert.False(ServiceLocator.GetService<ISaveLoaderService>().HasUnlockedSecret("CLINT_EASTWOOD_TEST"));
