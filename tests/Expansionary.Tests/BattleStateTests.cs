@@ -9,6 +9,7 @@ using Landfall.TABS.Services;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
+using static GameFixture;
 
 /// <summary>The battle-state listeners, in the world the plug-in has loaded: a unit of each team,
 /// the battle entered, frames stepped. Each test's objects sit at their own far place and are
@@ -36,14 +37,6 @@ public class BattleStateTests : IDisposable
         GameObject go = bp.Spawn(at + offset, Quaternion.identity, team)[0];
         made.Add(go);
         return go.GetComponent<Unit>();
-    }
-
-    static GameObject Prefab(string name, params Type[] components)
-    {
-        var go = new GameObject(name);
-        foreach (Type t in components) go.AddComponent(t);
-        Engine.MakeAsset(go);
-        return go;
     }
 
     /// <summary>The plug-in's own bundle, in case a test left another.</summary>

@@ -1,6 +1,7 @@
 // Shared set-up: boots the stand-in game once (content, services) and runs the plug-in's start
 // once through the BepInEx stand-in, as example/ does; tests that read what the load left call Init().
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using DM;
 using Landfall.TABS;
@@ -35,6 +36,25 @@ public static class GameFixture
 
     /// <summary>The plug-in's start (Loader.cs) run once through the BepInEx stand-in.</summary>
     public static void Init() => _ = initialized.Value;
+
+    /// <summary>A prefab (an asset, not live) with the components of the given types.</summary>
+    public static GameObject Prefab(string name, params Type[] components)
+    {
+        var go = new GameObject(name, components);
+        Engine.MakeAsset(go);
+        return go;
+    }
+
+    /// <summary>What SLMALoader.SDic holds under the name; the object given goes there where it holds nothing.</summary>
+    public static T Register<T>(string category, string name, T obj)
+    {
+        Boot(); // SDic is built first, so what a test adds stays
+        if (!SLMALoader.SDic.TryGetValue(category, out var d)) SLMALoader.SDic[category] = d = new Dictionary<string, object>();
+        if (!d.ContainsKey(name)) d[name] = obj;
+        return (T)d[name];
+    }
+
+    public static Material Mat(string name) => Register("materials", name, new Material(Shader.Find("Standard")) { name = name });
 }
 
 /// <summary>Every test runs in the world the plug-in has loaded into, whatever order the tests run in.</summary>

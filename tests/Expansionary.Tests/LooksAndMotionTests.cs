@@ -4,6 +4,7 @@ using AddonExpansionary;
 using Landfall.TABS;
 using UnityEngine;
 using Xunit;
+using static GameFixture;
 
 [Xunit.Collection("World")]
 public class LooksAndMotionTests
@@ -142,12 +143,6 @@ public class LooksAndMotionTests
         Assert.True(ps[0].rotationOverLifetime.enabled && ps[0].rotationOverLifetime.separateAxes);
         Assert.Equal(9f, ps[0].rotationOverLifetime.z.constant);
         Assert.False(ps[1].rotationOverLifetime.enabled);
-    }
-
-    static void Boot()
-    {
-        GameContent.Boot();
-        Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20);
     }
 
     static GameObject Spawn(Team team, float x) => ScriptableObject.CreateInstance<UnitBlueprint>().Spawn(new Vector3(x, 0, 0), Quaternion.identity, team)[0];

@@ -6,6 +6,7 @@ using Landfall.TABS;
 using Landfall.TABS.AI.Systems;
 using UnityEngine;
 using Xunit;
+using static GameFixture;
 
 [Xunit.Collection("World")]
 public class ProjectileTests : System.IDisposable
@@ -18,21 +19,6 @@ public class ProjectileTests : System.IDisposable
 
     // Each test has its own lane far from the others; shots fly along +x.
     static Vector3 Lane(int i) => new Vector3(60000f, 0f, 2000f * i);
-
-    static void Boot()
-    {
-        GameContent.Boot();
-        Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20);
-    }
-
-    static T Register<T>(string category, string name, T obj) where T : Object
-    {
-        if (!SLMALoader.SDic.TryGetValue(category, out var d)) SLMALoader.SDic[category] = d = new Dictionary<string, object>();
-        if (!d.ContainsKey(name)) d[name] = obj;
-        return (T)d[name];
-    }
-
-    static Material Mat(string name) => Register("materials", name, new Material(Shader.Find("Standard")) { name = name });
 
     static GameObject Asset(GameObject go) { Engine.MakeAsset(go); return go; }
 

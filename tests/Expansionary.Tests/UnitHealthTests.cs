@@ -5,6 +5,7 @@ using Landfall.TABS;
 using UnityEngine;
 using UnityEngine.Events;
 using Xunit;
+using static GameFixture;
 
 /// <summary>Units, health, death and spawns: each test builds its scene at its own x offset between 20000
 /// and 23000, and what is left there is removed after the test.</summary>
@@ -24,15 +25,6 @@ public class UnitHealthTests : System.IDisposable
         bp.health = health;
         bp.RightWeapon = rightWeapon;
         return bp.Spawn(new Vector3(x, y, 0), Quaternion.identity, team)[0].GetComponent<Unit>();
-    }
-
-    /// <summary>A prefab (an asset, not live) with the components of the given types.</summary>
-    static GameObject Prefab(string name, params System.Type[] components)
-    {
-        var go = new GameObject(name);
-        foreach (var t in components) go.AddComponent(t);
-        Engine.MakeAsset(go);
-        return go;
     }
 
     static void Services()

@@ -4,6 +4,7 @@ using AddonExpansionary;
 using Landfall.TABS;
 using UnityEngine;
 using Xunit;
+using static GameFixture;
 
 [Xunit.Collection("World")]
 public class UnitTests : System.IDisposable
@@ -43,20 +44,12 @@ public class UnitTests : System.IDisposable
         made.Add(go);
         return go.GetComponent<Unit>();
     }
-    static void Services() => GameFixture.Boot();
     static T Content<T>(string category, string name, System.Func<T> make) where T : Object
     {
-        Services(); // SDic is built first, so what a test adds stays
+        Boot(); // SDic is built first, so what a test adds stays
         if (!SLMALoader.SDic.TryGetValue(category, out var d)) SLMALoader.SDic[category] = d = new Dictionary<string, object>();
         if (!d.TryGetValue(name, out object o) || !(o is T)) d[name] = o = make();
         return (T)o;
-    }
-    static Material Mat(string name) => Content("materials", name, () => new Material(Shader.Find("Standard")) { name = name });
-    static GameObject Prefab(string name, params System.Type[] components)
-    {
-        var go = new GameObject(name, components);
-        Engine.MakeAsset(go);
-        return go;
     }
     static GameObject Pooled(string name) => SLMA.UPool.MyPool.GetObject(name) ?? SLMA.UPool.MyPool.AddObject(name, new GameObject(name), false, HideFlags.DontSave);
     static void Mounted(Unit rider, MountPos pos) => SLMA.s.SetField(rider.gameObject.AddComponent<Mount>(), "myMountPos", pos);
@@ -125,7 +118,7 @@ public class UnitTests : System.IDisposable
     [Fact]
     public void ChompyChomp_swings_between_the_limits_and_bites()
     {
-        Services();
+        Boot();
         Time.timeScale = 1f;
         var jaw = new GameObject("jaw"); jaw.transform.position = new Vector3(70200, 0, 0);
         var spin = new GameObject("spin"); spin.transform.SetParent(jaw.transform, false);
@@ -206,7 +199,7 @@ public class UnitTests : System.IDisposable
     [Fact]
     public void BubbleSlowBurst_stops_bursts_and_sometimes_leaves_a_black_clone()
     {
-        Services();
+        Boot();
         Time.timeScale = 1f;
         Unit unit = Spawn(70600, Team.Blue, 300f);
         var gun = new GameObject("gun"); gun.transform.SetParent(unit.transform);
@@ -292,7 +285,7 @@ public class UnitTests : System.IDisposable
     [Fact]
     public void Barrel_Hide_hides_near_its_target_then_comes_out()
     {
-        Services();
+        Boot();
         Time.timeScale = 10f; // 0.2 s a frame
         Unit unit = Spawn(71200);
         var shell = new GameObject("shell"); shell.transform.SetParent(unit.data.torso, false);
@@ -417,7 +410,7 @@ public class UnitTests : System.IDisposable
     [Fact]
     public void MapFunctionality_used_map_halves_the_nearest_enemy_and_is_spent()
     {
-        Services();
+        Boot();
         Pooled("E_MapUsed");
         GameObject map = Prefab("UB_Map", typeof(RangeWeapon), typeof(MapFunctionality));
         Unit enemy = Spawn(71905, Team.Blue), far = Spawn(71950, Team.Blue);
@@ -530,7 +523,7 @@ public class UnitTests : System.IDisposable
     [Fact]
     public void HangEntanglement_hurts_the_attackers_target_and_ties_a_rope_to_it()
     {
-        Services();
+        Boot();
         Mat("Mongolian_Brown");
         Unit attacker = Spawn(72500), target = Spawn(72505, Team.Blue, 1000f);
         attacker.data.targetData = target.data;
@@ -550,7 +543,7 @@ public class UnitTests : System.IDisposable
     [Fact]
     public void HangUnitRope_pulls_the_unit_to_its_destination_and_keeps_it_grounded()
     {
-        Services();
+        Boot();
         Material brown = Mat("Mongolian_Brown");
         Unit unit = Spawn(7300);
         unit.data.isGrounded = false;
@@ -570,7 +563,7 @@ public class UnitTests : System.IDisposable
     [Fact]
     public void ClusterMechanique_stops_then_splits_into_homing_shots_at_the_nearest_enemy()
     {
-        Services();
+        Boot();
         Unit unit = Spawn(72600), enemy = Spawn(72610, Team.Blue);
         var gun = new GameObject("gun"); gun.transform.SetParent(unit.transform);
         GameObject shotPrefab = Prefab("UB_ClusterShot", typeof(ProjectileHit), typeof(SpellTarget), typeof(MeshRenderer));

@@ -9,8 +9,7 @@ public class UnlockTests
     [Fact]
     public void The_secret_stays_locked_when_nothing_is_unlocked()
     {
-        GameContent.Boot();
-        Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20);
+        GameFixture.Boot();
         var checker = new GameObject("unlock checker").AddComponent<UnlockConditionsChecker>();
         Engine.Step(5);
         Assert.False(ServiceLocator.GetService<ISaveLoaderService>().HasUnlockedSecret("CLINT_EASTWOOD_TEST"));

@@ -5,6 +5,7 @@ using Landfall.TABS;
 using Landfall.TABS.AI.Systems;
 using UnityEngine;
 using Xunit;
+using static GameFixture;
 
 [Xunit.Collection("World")]
 public class WeaponTests : System.IDisposable
@@ -58,24 +59,12 @@ public class WeaponTests : System.IDisposable
 
     static GameObject Held(Unit u) => u.holdingHandler.rightObject.gameObject;
 
-    static void Sdic(string cat, string name, object o)
-    {
-        if (!SLMALoader.SDic.TryGetValue(cat, out var d)) SLMALoader.SDic[cat] = d = new Dictionary<string, object>();
-        if (!d.ContainsKey(name)) d[name] = o;
-    }
-
     /// <summary>The pooled object, with the components that the plug-in's Set* passes give it added where missing.</summary>
     static GameObject Pool(string name, params System.Type[] components)
     {
         GameObject o = SLMA.UPool.MyPool.GetObject(name) ?? SLMA.UPool.MyPool.AddObject(name, Asset(name), false, HideFlags.DontSave);
         foreach (var t in components) if (!o.GetComponentInChildren(t, true)) o.AddComponent(t);
         return o;
-    }
-
-    static Material Mat(string name)
-    {
-        Sdic("materials", name, new Material(Shader.Find("Standard")) { name = name });
-        return (Material)SLMALoader.SDic["materials"][name];
     }
 
     /// <summary>The Super Boxer's trail, which several components copy.</summary>
@@ -86,8 +75,7 @@ public class WeaponTests : System.IDisposable
 
     static SoundPlayer Sounds()
     {
-        GameContent.Boot();
-        Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20);
+        Boot();
         return ServiceLocator.GetService<SoundPlayer>();
     }
 
