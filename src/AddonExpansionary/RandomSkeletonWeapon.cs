@@ -17,7 +17,7 @@ namespace AddonExpansionary
                 // Two-handed loadouts clear the left weapon so only the right one is held.
                 unit.unitBlueprint.holdinigWithTwoHands = true;
                 unit.unitBlueprint.LeftWeapon = null;
-                unit.unitBlueprint.RightWeapon = SLMA.UPool.MyPool.GetObject("TorchStick");
+                unit.unitBlueprint.RightWeapon = SLMA.UPool.MyPool.GetObject("Torches");
             }
             if (randomValue == 1)
             {

@@ -152,22 +152,26 @@ public class UnitTests : System.IDisposable
     public void RandomSkeletonWeapon_gives_the_blueprint_one_of_the_loadouts()
     {
         GameObject W(string n) => Content("weapons", n, () => Prefab(n));
-        var torch = Pooled("TorchStick");
+        var torch = SLMA.UPool.MyPool.GetObject("Torches"); // the torch the plug-in's load pooled
         var loadouts = new Dictionary<GameObject, (GameObject left, bool twoHands)>
         {
             [torch] = (null, true), [W("Pitchfork")] = (null, true), [W("Stick")] = (W("Lasso"), false),
             [W("Tool_02")] = (W("Tool_01"), false), [W("Necromancer_knife")] = (W("Necromancer_knife"), false),
         };
-        for (int i = 0; i < 6; i++)
+        var seen = new HashSet<GameObject>();
+        for (int i = 0; i < 40; i++) // every loadout comes up in 40 picks
         {
             Unit unit = Spawn(70400 + i * 10);
             unit.unitBlueprint.LeftWeapon = Prefab("old left");
             unit.gameObject.AddComponent<RandomSkeletonWeapon>();
             Engine.Step();
+            Assert.NotNull(unit.unitBlueprint.RightWeapon);
             Assert.True(loadouts.TryGetValue(unit.unitBlueprint.RightWeapon, out var l));
             Assert.Same(l.left, unit.unitBlueprint.LeftWeapon);
             Assert.Equal(l.twoHands, unit.unitBlueprint.holdinigWithTwoHands);
+            seen.Add(unit.unitBlueprint.RightWeapon);
         }
+        Assert.Contains(torch, seen);
     }
 
     [Fact]
