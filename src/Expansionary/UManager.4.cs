@@ -9,16 +9,12 @@ namespace Expansionary
     public static partial class UManager
     {
         /// <summary>
-        /// Adjusts the pooled effect prefabs by name. The parameter is never read: each block
-        /// overwrites it with the result of UPool.MyPool.GetObject, so the value passed in has no
-        /// effect. Every block is guarded by a Unity truthiness check, so a name missing from the
-        /// pool skips that block and the rest still run.
+        /// Adjusts a pooled effect prefab by name. Each block compares the object passed in with
+        /// one named pool entry, so only that entry's blocks run, once for each call on it.
         /// </summary>
         public static void SetExplosion(GameObject explosion)
         {
-            // The cast to bool uses Unity's object operator, which is false both for null and for
-            // a destroyed object. This assignment-and-test pattern repeats in every block below.
-            if ((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_BubbleBurst")) == true)
+            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_BubbleBurst")) == true)
             {
                 // GetComponentInChildren returns null when no such component exists, so this line
                 // assumes the prefab carries a PlaySoundEffect; otherwise it throws and every
@@ -45,7 +41,7 @@ namespace Expansionary
                 // so the burst lines up with the sound.
                 foreach (DelayEvent de in explosion.GetComponentsInChildren<DelayEvent>()) de.delay = 0f;
             }
-            if ((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_GreatHammer")) == true)
+            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_GreatHammer")) == true)
             {
                 // Object.Destroy is deferred to the end of the frame, so the AddObjectEffect is
                 // still present for the rest of this method.
@@ -74,14 +70,11 @@ namespace Expansionary
                         // renders in HDR; the alpha of 0.5 halves its opacity.
                         pss[i].startColor = new Color(2f, 2f, 2f, 0.5f);
                         pss[i].gameObject.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
-                        // AddComponent is not guarded here, so calling SetExplosion again on the
-                        // same pooled object adds another ChangeRotationVector to each Torus
-                        // child.
                         pss[i].gameObject.AddComponent<AddonExpansionary.ChangeRotationVector>();
                     }
                     else pss[i].gameObject.SetActive(false);
             }
-            if ((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_F22DeathExplosion")) == true)
+            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_F22DeathExplosion")) == true)
             {
                 // A uniform scale of 20 grows every child, particles and colliders included. The
                 // Explosion radius is set separately below, so the two are tuned independently.
@@ -96,7 +89,7 @@ namespace Expansionary
                     Explosions[i].radius = 20f;
                 }
             }
-            if ((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_BigGroundPunch")) == true)
+            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_BigGroundPunch")) == true)
             {
                 // TryGetComponent looks only at the root object, so this check stops a second
                 // GoToGround from being added on a repeat call without searching the children.
@@ -198,7 +191,7 @@ namespace Expansionary
             // This block mirrors E_BigGroundPunch but keeps the whole spell sequence, with spacing
             // 30 and distance 30 and damage scaled by 1.4 each step, and switches off the Big
             // hand.
-            if ((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_GroundPunchs")) == true)
+            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_GroundPunchs")) == true)
             {
                 GoToGround goToGround;
                 if (!explosion.TryGetComponent<GoToGround>(out goToGround)) explosion.AddComponent<GoToGround>().mapMask = ((GameObject)SLMALoader.SDic["weapons"]["Darkkingsword"]).GetComponentInChildren<EvilBossSwing>().mask;
@@ -264,7 +257,7 @@ namespace Expansionary
             }
             // The growl pushes everyone in an 80-unit radius, both teams included, for 0.3 damage,
             // and stops attacks for one second.
-            if ((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_HumanoidGrowl")) == true)
+            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_HumanoidGrowl")) == true)
             {
                 // Removing PlaySoundEffect leaves this effect silent.
                 Object.Destroy(explosion.GetComponentInChildren<PlaySoundEffect>());
@@ -312,7 +305,7 @@ namespace Expansionary
                     if (pssr[i].gameObject.name.Contains("Shockwave")) pssr[i].gameObject.SetActive(false);
                 }
             }
-            if ((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_EffectImmunityIndication")) == true)
+            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_EffectImmunityIndication")) == true)
             {
                 DisableParticleTrail dpt;
                 // Only the root is checked, so repeat calls do not add a second
@@ -343,7 +336,7 @@ namespace Expansionary
                     if (pssr[i].gameObject.name.Contains("Shockwave")) pssr[i].gameObject.SetActive(false);
                 }
             }
-            if ((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_SelfDamageIndication")) == true)
+            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_SelfDamageIndication")) == true)
             {
                 Object.Destroy(explosion.GetComponentInChildren<Explosion>());
                 Object.Destroy(explosion.GetComponentInChildren<AddScreensShake>());
@@ -393,7 +386,7 @@ namespace Expansionary
                     if (pssr[i].gameObject.name.Contains("Shockwave")) pssr[i].gameObject.SetActive(false);
                 }
             }
-            if ((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_Camouflage")) == true)
+            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_Camouflage")) == true)
             {
                 Object.Destroy(explosion.GetComponentInChildren<Explosion>());
                 Object.Destroy(explosion.GetComponentInChildren<AddObjectEffect>());
@@ -419,7 +412,7 @@ namespace Expansionary
                     if (pssr[i].gameObject.name.Contains("Smoke (1)")) pssr[i].gameObject.SetActive(false);
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_WhirlpoolSummon")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_WhirlpoolSummon")) == true)
             {
                 explosion.GetComponentInChildren<RemoveAfterSeconds>().shrink = true;
                 PlaySoundLoop psl;
@@ -445,8 +438,7 @@ namespace Expansionary
                 // away and are not limited by a count.
                 foreach (CountEvent ce in explosion.GetComponentsInChildren<CountEvent>()) Object.Destroy(ce);
                 foreach (DelayEvent de in explosion.GetComponentsInChildren<DelayEvent>()) de.delay = 0f;
-                // A multiplicative change compounds: each call to SetExplosion makes the rotation
-                // a further 1.6 times faster, for example 1.0, then 1.6, then 2.56.
+                // Multiplied, so the rotation is 1.6 times faster than the prefab's.
                 foreach (Rotate r in explosion.GetComponentsInChildren<Rotate>()) r.randomMultiplier *= 1.6f;
                 foreach (Explosion exp in explosion.GetComponentsInChildren<Explosion>())
                 {
@@ -481,7 +473,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = METransparent;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_WaveDash")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_WaveDash")) == true)
             {
                 LoopExplosion le;
                 if (!explosion.TryGetComponent<LoopExplosion>(out le)) explosion.AddComponent<LoopExplosion>();
@@ -514,10 +506,8 @@ namespace Expansionary
                 explosion.GetComponentInChildren<RemoveAfterSeconds>().seconds = 1.1f;
                 explosion.GetComponentInChildren<RemoveAfterSeconds>().shrink = true;
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_MapUsed")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_MapUsed")) == true)
             {
-                // This AddComponent is not guarded, so every call adds another
-                // ParticleShapeTypeChanger to the root.
                 explosion.AddComponent<ParticleShapeTypeChanger>().shapeType = ParticleSystemShapeType.Sphere;
                 foreach (Explosion exp in explosion.GetComponentsInChildren<Explosion>())
                 {
@@ -538,7 +528,7 @@ namespace Expansionary
                 // Multiplied, so repeat calls keep shrinking the shake, for example 10, 3, 0.9.
                 explosion.GetComponentInChildren<AddScreensShake>().amount *= 0.3f;
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_Ragnarok_Thunder")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_Ragnarok_Thunder")) == true)
             {
                 LocalRotationVector3 lrv3;
                 // xscale 90 is set only when the component is first added to the root.
@@ -572,7 +562,7 @@ namespace Expansionary
                 // for a particle system on the root object, whose parent is null.
                 for(int i = 0; i < pss.Length; i++) if(pss[i].gameObject.transform.parent.gameObject.name.Contains("T1")) pss[i].gameObject.SetActive(false);
             }
-            if ((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_SporeTransform")) == true)
+            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_SporeTransform")) == true)
             {
                 // Assumes a direct child named "BigSparks (3)"; otherwise it throws.
                 explosion.transform.FindChild("BigSparks (3)").gameObject.SetActive(false);
@@ -591,7 +581,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = (Material)SLMALoader.SDic["materials"]["ColorParticle 2"];
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_SporesBlast")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_SporesBlast")) == true)
             {
                 ExplosionAddEffect exae;
                 // The effect prefab is looked up in the same pool; "Eff_SporingEffect" must exist
@@ -623,7 +613,7 @@ namespace Expansionary
                     pssr[i].material = graynjummy;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_GuardianMagicShield")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_GuardianMagicShield")) == true)
             {
                 // The root is shrunk to a quarter and the mesh child below is tripled, so the
                 // shield ends up three quarters of its own size against the prefab.
@@ -679,7 +669,7 @@ namespace Expansionary
                     explosion.GetComponentInChildren<MeshFilter>().gameObject.AddComponent<MeshCollider>().sharedMesh = ((GameObject)SLMALoader.SDic["weapons"]["Maceshield"]).GetComponentInChildren<MeshFilter>().mesh;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_SoulforgingPoof")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_SoulforgingPoof")) == true)
             {
                 explosion.transform.localScale = new Vector3(5f, 5f, 5f);
                 // The effect stays for 50 seconds, and a 15-second particle lifetime fits well
@@ -699,7 +689,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = (Material)SLMALoader.SDic["materials"]["EmberBrighter_Blue"];
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_ForestHealing")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_ForestHealing")) == true)
             {
                 // The healing explosion is reduced to a 0.8-unit radius and hits allies only; the
                 // healing comes from the "Eff_DivineHeal" effect set below.
@@ -711,7 +701,7 @@ namespace Expansionary
                 // sound.
                 foreach (ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>()) ps.gameObject.SetActive(false);
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_RogueSmoke")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_RogueSmoke")) == true)
             {
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/Gas";
                 Material transparentMat = new Material(Shader.Find("Standard"));
@@ -745,7 +735,7 @@ namespace Expansionary
                 }
                 foreach(ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>()) ps.startSize = 2.2f;
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_Fire_Teleport")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_Fire_Teleport")) == true)
             {
                 foreach (Explosion exp in explosion.GetComponentsInChildren<Explosion>())
                 {
@@ -793,7 +783,7 @@ namespace Expansionary
                 explosion.transform.FindChild("E_Shockwave").gameObject.transform.FindChild("Mealstrom").gameObject.transform.FindChild("Continous").gameObject.transform.FindChild("Fire_New").gameObject.SetActive(false);
                 explosion.transform.FindChild("E_Shockwave").gameObject.transform.FindChild("Mealstrom").gameObject.transform.FindChild("Continous").gameObject.transform.FindChild("Fire_New (1)").gameObject.SetActive(false);
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_Intimidation")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_Intimidation")) == true)
             {
                 GoToGround goToGround;
                 if (!explosion.TryGetComponent<GoToGround>(out goToGround)) explosion.AddComponent<GoToGround>().mapMask = ((GameObject)SLMALoader.SDic["weapons"]["Darkkingsword"]).GetComponentInChildren<EvilBossSwing>().mask;
@@ -824,7 +814,7 @@ namespace Expansionary
                 // material.
                 foreach (ParticleSystemRenderer pssr in explosion.GetComponentsInChildren<ParticleSystemRenderer>()) pssr.material = new Material((Material)SLMALoader.SDic["materials"]["Glow_Blue"]);
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_SkyStrike")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_SkyStrike")) == true)
             {
                 RandomRotationLR rlr;
                 if(!explosion.TryGetComponent<RandomRotationLR>(out rlr))
@@ -845,8 +835,7 @@ namespace Expansionary
                 explosion.GetComponentInChildren<Explosion>().stopAttacksFor = 2f;
                 explosion.GetComponentInChildren<Explosion>().ignoreTeamMates = true;
                 explosion.GetComponentInChildren<Explosion>().forceDirection = Explosion.ForceDirection.ExplosionPosition;
-                // Multiplied, so the width grows 1.6 times on every call, for example 1, 1.6,
-                // 2.56.
+                // Multiplied, so the width is 1.6 times the prefab's.
                 explosion.GetComponentInChildren<LineEffects>().currentWidth *= 1.6f;
                 explosion.GetComponentInChildren<LineRenderer>().endWidth = 8f;
                 explosion.GetComponentInChildren<LineRenderer>().startWidth = 8f;
@@ -862,7 +851,7 @@ namespace Expansionary
                     explosion.GetComponentInChildren<ThunderChangeHeight>().highestY = 60000f;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_TrailedEnergy")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_TrailedEnergy")) == true)
             {
                 explosion.GetComponentInChildren<Light>().range = 6f;
                 explosion.GetComponentInChildren<Light>().intensity = 3f;
@@ -892,7 +881,7 @@ namespace Expansionary
                 explosion.transform.FindChild("Storm").gameObject.transform.FindChild("Expl").gameObject.transform.FindChild("Smoke").gameObject.SetActive(false);
                 explosion.transform.FindChild("Storm").gameObject.transform.FindChild("Expl").gameObject.transform.FindChild("Shockwave").gameObject.SetActive(false);
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_CondensedEnergy")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_CondensedEnergy")) == true)
             {
                 Material shockW = new Material((Material)SLMALoader.SDic["materials"]["LitCuttoffEmiss"]);
                 shockW.color = new Color(1f, 0f, 0f, 0.8f);
@@ -945,7 +934,7 @@ namespace Expansionary
                 explosion.transform.FindChild("Storm").gameObject.transform.FindChild("Expl").gameObject.transform.FindChild("Smoke").gameObject.GetComponentInChildren<ParticleSystem>().startSpeed = 4f;
                 explosion.transform.FindChild("Storm").gameObject.transform.FindChild("Expl").gameObject.transform.FindChild("Pebbles").gameObject.transform.localScale = new Vector3(40f, 40f, 40f);
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_AcidSplash")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_AcidSplash")) == true)
             {
                 AddObjectEffect aoe;
                 // Only the root is checked; an AddObjectEffect on a child would not stop this from
@@ -972,7 +961,7 @@ namespace Expansionary
                     pssr[i].material = greeniidoeidj;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_SoulDeathPray")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_SoulDeathPray")) == true)
             {
                 Object.Destroy(explosion.GetComponentInChildren<AddScreensShake>());
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/Fear";
@@ -999,7 +988,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = Utility.LoadBundleMaterial("DSIMaterial");
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_GroundSoulSword")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_GroundSoulSword")) == true)
             {
                 LockRotation lr;
                 // LockRotation with the effect itself as objectToLock holds the root's rotation in
@@ -1052,13 +1041,12 @@ namespace Expansionary
                     cas[i].animations = cai;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_Unnamed_Peasants_Cage")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_Unnamed_Peasants_Cage")) == true)
             {
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/PriestHeal";
                 explosion.GetComponentInChildren<AddScreensShake>().amount *= 0.5f;
                 explosion.GetComponentInChildren<RemoveAfterSeconds>().shrink = true;
-                // Multiplied, so each call stretches the lifetime again, for example 2, 8, 32
-                // seconds.
+                // Multiplied, so the lifetime is 4 times the prefab's, for example 2 to 8 seconds.
                 explosion.GetComponentInChildren<RemoveAfterSeconds>().seconds *= 4f;
                 foreach (MeshRenderer mr in explosion.GetComponentsInChildren<MeshRenderer>()) mr.material = (Material)SLMALoader.SDic["materials"]["CompleteBlack"];
                 // The cage borrows the lowest-detail body mesh: Humanoid base, then Rigidbodies,
@@ -1083,9 +1071,9 @@ namespace Expansionary
                 foreach (Explosion exp in explosion.GetComponentsInChildren<Explosion>()) Object.Destroy(exp);
                 foreach (AddObjectEffect aoe in explosion.GetComponentsInChildren<AddObjectEffect>()) Object.Destroy(aoe);
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_GiantGlacierPunch")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_GiantGlacierPunch")) == true)
             {
-                // The shake is multiplied, so it grows 3.5 times on every call.
+                // The shake is multiplied, so it is 3.5 times the prefab's.
                 explosion.GetComponentInChildren<AddScreensShake>().amount *= 3.5f;
                 explosion.GetComponentInChildren<AddScreensShake>().shakeDirection = AddScreensShake.ShakeDirection.Horizontal;
                 explosion.GetComponentInChildren<Explosion>().damage = 575f;
@@ -1099,12 +1087,11 @@ namespace Expansionary
                 for(int i = 0; i < parts.Length; i++)
                 {
                     parts[i].startLifetime = 4.5f;
-                    // Multiplying by 1.003 compounds slightly with each call.
                     parts[i].gameObject.transform.localScale *= 1.003f;
                 }
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[0].material = thing;
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_VulcanoEruption")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_VulcanoEruption")) == true)
             {
                 // Unguarded, so repeat calls add more LocalRotationVector3 components.
                 explosion.AddComponent<AddonExpansionary.LocalRotationVector3>().xscale = -90f;
@@ -1118,7 +1105,7 @@ namespace Expansionary
                 }
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/Explosion";
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_AxeTrio")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_AxeTrio")) == true)
             {
                 // Same child-index layout and mirrored world positions as E_GroundSoulSword; the
                 // order of children under child 0 must not change.
@@ -1154,7 +1141,7 @@ namespace Expansionary
                 foreach (ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>()) ps.gravityModifier = -0.4f;
                 foreach (CodeAnimation ca in explosion.GetComponentsInChildren<CodeAnimation>()) ca.useTimeScale = true;
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_IceAge")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_IceAge")) == true)
             {
                 foreach (AddObjectEffect aoe in explosion.GetComponentsInChildren<AddObjectEffect>()) aoe.EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_GlacingFreeze").GetComponentInChildren<UnitEffectBase>();
                 // A radius of 1000 reaches the whole map, so Eff_GlacingFreeze lands on every unit
@@ -1207,7 +1194,7 @@ namespace Expansionary
                     }
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_Preaching")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_Preaching")) == true)
             {
                 // Every object in the hierarchy, the root included, gets a ChangeRotationVector
                 // with no guard, so repeat calls stack them.
@@ -1225,7 +1212,7 @@ namespace Expansionary
                     // pull from force minus 1.
                     exp.damage = -70f;
                     exp.force = -1f;
-                    // Multiplied, so the radius grows 10 percent on every call.
+                    // Multiplied, so the radius is 10 percent larger than the prefab's.
                     exp.radius *= 1.1f;
                 }
                 foreach (DelayEvent de in explosion.GetComponentsInChildren<DelayEvent>()) de.delay = 0f;
@@ -1249,7 +1236,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = glowgow;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_SlashSlash")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_SlashSlash")) == true)
             {
                 Object.Destroy(explosion.GetComponentInChildren<CodeAnimation>());
                 foreach(Explosion exp in explosion.GetComponentsInChildren<Explosion>())
@@ -1285,7 +1272,7 @@ namespace Expansionary
                     if(i != 0) pss[i].gameObject.SetActive(false);
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_BloodExplode")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_BloodExplode")) == true)
             {
                 explosion.gameObject.transform.localScale *= 0.65f;
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/WizardShoot";
@@ -1307,7 +1294,7 @@ namespace Expansionary
                 {
                     ps.startColor = Color.red;
                     ps.gravityModifier = 10f;
-                    // Multiplied, so start speed falls to 0.6 times on each call.
+                    // Multiplied, so start speed is 0.6 times the prefab's.
                     ps.startSpeed *= 0.6f;
                 }
                 ParticleSystemRenderer[] pssr = explosion.GetComponentsInChildren<ParticleSystemRenderer>();
@@ -1318,7 +1305,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = mat;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_TransformLove")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_TransformLove")) == true)
             {
                 Object.Destroy(explosion.GetComponentInChildren<AddScreensShake>());
                 foreach(ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>())
@@ -1331,11 +1318,11 @@ namespace Expansionary
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/CupidKiss";
                 explosion.transform.localScale *= 0.7f;
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_DruidLastHurrah")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_DruidLastHurrah")) == true)
             {
                 explosion.gameObject.transform.localScale *= 1.1f;
-                // Damage and radius are multiplied, so each call raises them 1.5 times again, for
-                // example 10, 15, 22.5.
+                // Damage and radius are multiplied, so they are 1.5 times the prefab's, for
+                // example 10 to 15.
                 explosion.GetComponentInChildren<Explosion>().damage *= 1.5f;
                 explosion.GetComponentInChildren<Explosion>().radius *= 1.5f;
                 explosion.GetComponentInChildren<Explosion>().ignoreTeamMates = false;
@@ -1362,15 +1349,15 @@ namespace Expansionary
                     pssrs[i].material = (Material)SLMALoader.SDic["materials"]["ExpotionSwirl"];
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_BombSpark")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_BombSpark")) == true)
             {
                 explosion.GetComponentInChildren<ParticleSystem>().transform.localScale *= 4f;
-                // Multiplied, so damage drops to a tenth again on every call.
+                // Multiplied, so damage drops to a tenth of the prefab's.
                 explosion.GetComponentInChildren<Explosion>().damage *= 0.1f;
                 explosion.GetComponentInChildren<Explosion>().ignoreTeamMates = false;
                 foreach (ParticleSystemRenderer pssr in explosion.GetComponentsInChildren<ParticleSystemRenderer>()) pssr.material = (Material)SLMALoader.SDic["materials"]["ExplosionEmber"];
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_AnomalyHeal")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_AnomalyHeal")) == true)
             {
                 explosion.GetComponentInChildren<Explosion>().force = -400f;
                 // Despite the name, this deals 200 damage to enemies and pulls them inward.
@@ -1396,7 +1383,7 @@ namespace Expansionary
                 }
                 foreach (ParticleSystemRenderer pssr in explosion.GetComponentsInChildren<ParticleSystemRenderer>()) pssr.material = trentin;
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_FieryWayang")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_FieryWayang")) == true)
             {
                 explosion.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
                 explosion.GetComponentInChildren<Explosion>().damage *= 0.8f;
@@ -1409,7 +1396,7 @@ namespace Expansionary
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[0].enabled = false;
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[1].materials[0].color = new Color(4f, 1f, 0f);
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("E_DivineSun")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_DivineSun")) == true)
             {
                 // Assumes child 0 holds "Small", "Big", and a first child of its own; FindChild
                 // throws on a missing name.
@@ -1457,7 +1444,7 @@ namespace Expansionary
                 }
             }
             comment = "==================================================== Air Potion =====================================================";
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_WindyWall")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_WindyWall")) == true)
             {
                 LoopExplosion le;
                 if(!explosion.TryGetComponent<LoopExplosion>(out le)) explosion.AddComponent<LoopExplosion>();
@@ -1480,9 +1467,7 @@ namespace Expansionary
                 explosion.transform.FindChild("Tornado").gameObject.transform.FindChild("Particles (1)").gameObject.transform.FindChild("BigSparks").gameObject.transform.FindChild("Leaves").gameObject.GetComponentInChildren<ParticleSystemRenderer>().material = (Material)SLMALoader.SDic["materials"]["Ember_Witch"];
             }
             comment = "==================================================== Fire Potion =====================================================";
-            // This compares, not assigns. explosion still holds the last prefab looked up,
-            // Exp_WindyWall, so the test passes only if that object is one of these two; normally
-            // the block does nothing.
+            // Shared by the two fire explosions: it runs when the object passed in is either one.
             if(explosion == SLMA.UPool.MyPool.GetObject("Exp_FireSparkerStarter") || explosion == SLMA.UPool.MyPool.GetObject("Exp_FireArena"))
             {
                 foreach(Explosion exp in explosion.GetComponentsInChildren<Explosion>())
@@ -1493,7 +1478,7 @@ namespace Expansionary
                     exp.ignoreTeamMates = true;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_FireArena")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_FireArena")) == true)
             {
                 explosion.transform.localScale *= 0.65f;
                 Renderer[] ss = explosion.GetComponentsInChildren<Renderer>();
@@ -1505,7 +1490,7 @@ namespace Expansionary
                 explosion.transform.FindChild("E_Shockwave").gameObject.transform.FindChild("Mealstrom").gameObject.transform.FindChild("Continous").gameObject.transform.FindChild("Fire_New").gameObject.SetActive(false);
                 explosion.transform.FindChild("E_Shockwave").gameObject.transform.FindChild("Mealstrom").gameObject.transform.FindChild("Continous").gameObject.transform.FindChild("Fire_New (1)").gameObject.SetActive(false);
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_FireSparkerStarter")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_FireSparkerStarter")) == true)
             {
                 foreach(ParticleSystem ps in explosion.transform.FindChild("Shockwave").gameObject.GetComponentsInChildren<ParticleSystem>())
                 {
@@ -1516,8 +1501,7 @@ namespace Expansionary
                 foreach (ParticleSystemRenderer pssr in explosion.transform.FindChild("Embers").gameObject.GetComponentsInChildren<ParticleSystemRenderer>()) pssr.trailMaterial = (Material)SLMALoader.SDic["materials"]["EmberBrighter_Red"];
             }
             comment = "==================================================== Ice Potion =====================================================";
-            // Also a comparison against whatever explosion currently holds, so it rarely matches;
-            // the ice explosions set their own values below.
+            // Shared by the two ice explosions; each also sets its own values below.
             if(explosion == SLMA.UPool.MyPool.GetObject("Exp_Freeze") || explosion == SLMA.UPool.MyPool.GetObject("Exp_EvenMoreFreeze"))
             {
                 foreach(Explosion exp in explosion.GetComponentsInChildren<Explosion>())
@@ -1527,7 +1511,7 @@ namespace Expansionary
                     exp.ignoreTeamMates = true;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_Freeze")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_Freeze")) == true)
             {
                 // E_IceUllrEffect is looked up for its Effect_IceArrow, so the freeze applies the
                 // same effect as that arrow.
@@ -1535,7 +1519,7 @@ namespace Expansionary
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[0].enabled = false;
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[1].materials[0].color = new Color(1.1f, 1.7f, 2.7f);
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_EvenMoreFreeze")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_EvenMoreFreeze")) == true)
             {
                 explosion.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
                 explosion.GetComponentInChildren<AddObjectEffect>().EffectPrefab = ((GameObject)SLMALoader.SDic["effects"]["E_ColdSnap"]).GetComponentInChildren<DamageOverTimeEffect>();
@@ -1554,8 +1538,7 @@ namespace Expansionary
                 explosion.GetComponentInChildren<ParticleSystem>().emissionRate = 100f;
             }
             comment = "==================================================== Tree Potion =====================================================";
-            // A comparison like the two above; explosion holds Exp_EvenMoreFreeze here, so this
-            // normally does not apply.
+            // Shared by the two tree explosions, like the two above.
             if(explosion == SLMA.UPool.MyPool.GetObject("Exp_TreeLeavy") || explosion == SLMA.UPool.MyPool.GetObject("Exp_TreeConfuse"))
             {
                 foreach (Explosion exp in explosion.GetComponentsInChildren<Explosion>())
@@ -1566,7 +1549,7 @@ namespace Expansionary
                     exp.ignoreTeamMates = true;
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_TreeLeavy")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_TreeLeavy")) == true)
             {
                 // Unguarded, so repeat calls add more ParticleShapeTypeChanger components.
                 explosion.AddComponent<ParticleShapeTypeChanger>().shapeType = ParticleSystemShapeType.Sphere;
@@ -1578,7 +1561,7 @@ namespace Expansionary
                     ps.gameObject.transform.localScale = new Vector3(5f, 5f, 5f);
                 }
             }
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_TreeConfuse")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_TreeConfuse")) == true)
             {
                 explosion.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                 explosion.GetComponentInChildren<AddObjectEffect>().EffectPrefab = ((GameObject)SLMALoader.SDic["effects"]["E_Blowdart"]).GetComponentInChildren<DamageOverTimeEffect>();
@@ -1587,7 +1570,7 @@ namespace Expansionary
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[1].materials[0].color = new Color(1f, 2.7f, 1f);
             }
             comment = "==================================================== Ground Potion =====================================================";
-            if((bool)(explosion = SLMA.UPool.MyPool.GetObject("Exp_Grounding")) == true)
+            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_Grounding")) == true)
             {
                 LockRotation lr;
                 if (!explosion.TryGetComponent<LockRotation>(out lr))

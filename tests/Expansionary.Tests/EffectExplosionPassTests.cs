@@ -53,6 +53,11 @@ public class EffectExplosionPassTests
         Assert.Equal(12f, grounding.GetComponent<Explosion>().radius);
         Assert.Equal(new Vector3(-90f, 0f, 0f), grounding.GetComponent<LockRotation>().rotation);
         Assert.Equal(120f, grounding.GetComponent<AddScreensShake>().amount);
+        // each block runs once, on its own explosion: the hurrah is 1.5 times the vanilla one
+        Explosion vanilla = ((GameObject)SLMALoader.SDic["explosions"]["E_TimeNinjaDeath"]).GetComponent<Explosion>();
+        Explosion hurrah = MyPool.GetObject("E_DruidLastHurrah").GetComponent<Explosion>();
+        Assert.Equal(vanilla.damage * 1.5f, hurrah.damage, 3);
+        Assert.Equal(vanilla.radius * 1.5f, hurrah.radius, 3);
     }
 
     [Fact]
