@@ -578,9 +578,10 @@ public static partial class UManager
             // team shows blat there.
             foreach (var mr in weapon.GetComponentsInChildren<MeshRenderer>()) {
                 mr.materials = mats;
-                mr.gameObject.AddComponent<TeamColor>().materialID = 2;
-                mr.gameObject.GetComponent<TeamColor>().redMaterial = tlat;
-                mr.gameObject.GetComponent<TeamColor>().blueMaterial = blat;
+                var teamColor = mr.gameObject.AddComponent<TeamColor>();
+                teamColor.materialID = 2;
+                teamColor.redMaterial = tlat;
+                teamColor.blueMaterial = blat;
             }
             // The second box collider's object becomes the spinning blade. Its offsets, spin and
             // collider size follow.
@@ -1427,8 +1428,8 @@ public static partial class UManager
             var tcs = weapon.GetComponentsInChildren<TeamColor>();
             for (var i = 0; i < tcs.Length; i++)
             {
-                tcs[0].redMaterial = ((Material)SLMALoader.SDic["materials"]["M_ConanBoots001_Base"]);
-                tcs[0].blueMaterial = ((Material)SLMALoader.SDic["materials"]["M_ConanBoots001_Base"]);
+                tcs[i].redMaterial = ((Material)SLMALoader.SDic["materials"]["M_ConanBoots001_Base"]);
+                tcs[i].blueMaterial = ((Material)SLMALoader.SDic["materials"]["M_ConanBoots001_Base"]);
             }
             var mats = new Material[] {(Material)SLMALoader.SDic["materials"]["Eye"], (Material)SLMALoader.SDic["materials"]["Axemetal"], (Material)SLMALoader.SDic["materials"]["Axemetal"]};
             foreach (var mr in weapon.transform.FindChild("CP_Crusader_Flail").gameObject.GetComponentsInChildren<Renderer>()) mr.materials = mats;
@@ -2078,7 +2079,9 @@ public static partial class UManager
             {
                 for (var i = 0; i < r.materials.Length; i++)
                 {
-                    r.materials[0] = ((Material)SLMALoader.SDic["materials"]["M_artemisgold001"]);
+                    Material[] guardianMaterials = r.materials;
+                    guardianMaterials[0] = ((Material)SLMALoader.SDic["materials"]["M_artemisgold001"]);
+                    r.materials = guardianMaterials;
                     r.materials[1].color = new Color (2f, 2f, 1);
                 }
             }
@@ -2145,10 +2148,8 @@ public static partial class UManager
             range.internalCooldown *= 3.2f;
             foreach (var t in weapon.GetComponentsInChildren<TeamColor>()) 
             {
-                t.redMaterial = new Material(t.redMaterial);
-                t.blueMaterial = new Material(t.blueMaterial);
-                t.redMaterial = ((Material)SLMALoader.SDic["materials"]["M_Apple001_Leaf"]);
-                t.blueMaterial = ((Material)SLMALoader.SDic["materials"]["M_Apple001_Leaf"]);
+                t.redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Apple001_Leaf"]);
+                t.blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Apple001_Leaf"]);
                 t.redMaterial.color = new Color(0, .3f, 0);
                 t.blueMaterial.color = new Color(0, .3f, 0);
             }
@@ -2195,9 +2196,11 @@ public static partial class UManager
             weapon.GetComponentsInChildren<Renderer>()[2].materials[0].color = new Color(0.4f, 0.4f, 0.4f);
             weapon.GetComponentsInChildren<Renderer>()[2].materials[1].color = new Color(0.4f, 0.4f, 0.4f);
             weapon.GetComponentsInChildren<Renderer>()[2].materials[2].color = new Color(0.4f, 0.4f, 0.4f);
-            weapon.GetComponentsInChildren<Renderer>()[2].materials[0] = ((Material)SLMALoader.SDic["materials"]["M_Halloween_silver"]);
-            weapon.GetComponentsInChildren<Renderer>()[2].materials[1] = ((Material)SLMALoader.SDic["materials"]["M_Halloween_silver"]);
-            weapon.GetComponentsInChildren<Renderer>()[2].materials[2] = ((Material)SLMALoader.SDic["materials"]["M_Halloween_silver"]);
+            Material[] silverMaterials = weapon.GetComponentsInChildren<Renderer>()[2].materials;
+            silverMaterials[0] = ((Material)SLMALoader.SDic["materials"]["M_Halloween_silver"]);
+            silverMaterials[1] = ((Material)SLMALoader.SDic["materials"]["M_Halloween_silver"]);
+            silverMaterials[2] = ((Material)SLMALoader.SDic["materials"]["M_Halloween_silver"]);
+            weapon.GetComponentsInChildren<Renderer>()[2].materials = silverMaterials;
         }
         // Bomb shooter block. Starts on cooldown, so the first shot waits 5 s. Range is multiplied
         // twice: 1.55 × 2 = 3.1 times.

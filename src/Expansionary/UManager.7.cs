@@ -843,7 +843,7 @@ namespace Expansionary
                     // assigned back.
                     Material[] fruitMaterials = ren.materials;
                     for (int i = 0; i < fruitMaterials.Length; i++)
-                        fruitMaterials[0].color = new Color(0.4f, 0.4f, 0.2f);
+                        fruitMaterials[i].color = new Color(0.4f, 0.4f, 0.2f);
                 }
                 foreach (RemoveAfterSeconds oo in proj.GetComponentsInChildren<RemoveAfterSeconds>())
                 {

@@ -1411,6 +1411,7 @@ namespace Expansionary
 						materials6[j].color = new Color(2.5f, 1.5f, 1.5f, 2f);
 						materials6[j] = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
 					}
+					renderer20.materials = materials6;
 				}
 				cloth.AddComponent<ChangeSizeMultiplied>().size = 1.6f;
 			}
@@ -1424,6 +1425,7 @@ namespace Expansionary
 						materials7[j].color = new Color(2.5f, 1.5f, 1.5f, 2f);
 						materials7[j] = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
 					}
+					renderer21.materials = materials7;
 				}
 				cloth.AddComponent<ChangeSizeMultiplied>().size = -1.95f;
 			}

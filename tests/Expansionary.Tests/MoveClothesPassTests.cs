@@ -57,5 +57,7 @@ public class MoveClothesPassTests
         Assert.Equal(vanillaChain.force * 5f, MyPool.GetObject("Vulcanic_Chain").GetComponentInChildren<AddForce>().force);
 
         Assert.Same(SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"], MyPool.GetObject("KnightHelmetCover").GetComponent<TeamColor>().redMaterial);
+        foreach (string horn in new[] { "Behemoth_Horn1", "Behemoth_Horn2" })
+            Assert.Same(SLMALoader.SDic["materials"]["Glow_Red"], MyPool.GetObject(horn).GetComponent<Renderer>().sharedMaterials[0]);
     }
 }

@@ -1,6 +1,7 @@
 // The plug-in's weapon and projectile pass, as its start (Loader.cs) runs it: UManager.SetWeapon (then
 // the weapons' Validate) over every GameObject with a WeaponItem, UManager.SetProjectile over every
 // GameObject with a ProjectileHit; the tests read values that different blocks set on the pooled objects.
+using System.Linq;
 using DM;
 using Expansionary;
 using Landfall.TABS;
@@ -34,6 +35,16 @@ public class WeaponProjectilePassTests
         Assert.Same(SLMATool.SLMADic["Bug"], range.unitToSpawn);
         Assert.Null(range.ObjectToSpawn);
         Assert.Equal(new Vector3(1, 2, 1), spawner.transform.localScale);
+        // the leaves are copies of the vanilla leaf material, which keeps its colour
+        var leaf = (Material)SLMALoader.SDic["materials"]["M_Apple001_Leaf"];
+        Assert.NotSame(leaf, spawner.GetComponent<TeamColor>().redMaterial);
+        Assert.Equal(Color.white, leaf.color);
+
+        // the saw's own team colour, on slot 2, gets the team tints
+        Assert.Equal(new Color(.5f, 0, 0), MyPool.GetObject("VengefulSaw").GetComponents<TeamColor>().Single(t => t.materialID == 2).redMaterial.color);
+        Assert.All(MyPool.GetObject("BigIceFlail").GetComponentsInChildren<TeamColor>(), t => Assert.Same(SLMALoader.SDic["materials"]["M_ConanBoots001_Base"], t.redMaterial));
+        Assert.Same(SLMALoader.SDic["materials"]["M_Halloween_silver"], MyPool.GetObject("Sword_PureSilver").GetComponentsInChildren<Renderer>()[2].sharedMaterials[2]);
+        Assert.Same(SLMALoader.SDic["materials"]["M_artemisgold001"], MyPool.GetObject("Guardian_Sword").GetComponent<Renderer>().sharedMaterials[0]);
 
         // The tree block pools the staff's projectile as "Leafy" and shoots that copy.
         GameObject leafy = MyPool.GetObject("Leafy");
@@ -60,5 +71,6 @@ public class WeaponProjectilePassTests
         Assert.Same(SLMALoader.SDic["materials"]["Eye"], snake.transform.GetChild(0).GetChild(1).GetChild(0).GetComponent<MeshRenderer>().sharedMaterial);
 
         Assert.Same(MyPool.GetObject("E_GroundSoulSword"), MyPool.GetObject("P_GiantSoulSwordcast").GetComponent<ProjectileHit>().objectsToSpawn[0].objectToSpawn);
+        Assert.All(MyPool.GetObject("P_ElvenBouncyFruit").GetComponent<Renderer>().sharedMaterials, m => Assert.Equal(new Color(0.4f, 0.4f, 0.2f), m.color));
     }
 }
