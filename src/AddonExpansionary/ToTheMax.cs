@@ -11,9 +11,6 @@ namespace AddonExpansionary
         public void Start()
         {
             rangeWeapon = base.GetComponentInChildren<RangeWeapon>();
-        }
-        public void Update()
-        {
             rangeWeapon.AddShootAction(new Action(() => rangeWeapon.maxRange *= 1.02f));
         }
     }

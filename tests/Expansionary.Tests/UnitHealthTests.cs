@@ -336,7 +336,7 @@ public class UnitHealthTests : System.IDisposable
         var rw = gun.AddComponent<RangeWeapon>();
         rw.maxRange = 50f;
         gun.AddComponent<ToTheMax>();
-        Engine.Step();
+        Engine.Step(50);
         rw.Attack(null);
         Assert.Equal(51f, rw.maxRange, 3);
     }
