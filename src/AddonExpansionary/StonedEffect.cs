@@ -117,11 +117,11 @@ namespace AddonExpansionary
 					// Kinematic rigs hold the body still in its pose while SinkOnDeath sinks it
 					// and scales it down after 2 seconds.
 					this.rigs[i].isKinematic = true;
-					this.health.gameObject.AddComponent<SinkOnDeath>().moveMultiplier = 1f;
-					this.health.gameObject.GetComponentInChildren<SinkOnDeath>().time = 2;
-					this.health.gameObject.GetComponentInChildren<SinkOnDeath>().scale = true;
-					this.health.gameObject.GetComponentInChildren<SinkOnDeath>().secUntilScale = 2;
 				}
+				this.health.gameObject.AddComponent<SinkOnDeath>().moveMultiplier = 1f;
+				this.health.gameObject.GetComponentInChildren<SinkOnDeath>().time = 2;
+				this.health.gameObject.GetComponentInChildren<SinkOnDeath>().scale = true;
+				this.health.gameObject.GetComponentInChildren<SinkOnDeath>().secUntilScale = 2;
 				if (colorHandler)
                 {
 					colorInst.color = coloroverlay;

@@ -161,6 +161,7 @@ public class UnitEffectTests : System.IDisposable
         Engine.Step(40);
         Assert.True(u.data.Dead);
         Assert.All(u.data.allRigs.AllRigs, r => Assert.True(r.isKinematic));
+        Assert.Single(u.GetComponentsInChildren<SinkOnDeath>());
         Assert.Equal(new Color(0.5f, 0.5f, 0.5f), u.GetComponent<UnitColorHandler>().currentColor.color);
         Engine.Step(150);
         Assert.True(u.transform.position.y < y);
