@@ -184,7 +184,7 @@ namespace AddonExpansionary
       this.unit.data.healthHandler.AddDieAction((System.Action) (() =>
       {
         for (int index = 0; index < this.spawnAmount; ++index)
-          this.unitToSpawn.Spawn(this.unit.data.mainRig.position, this.unit.data.mainRig.rotation, this.unit.Team, out this.unit, 1f);
+          this.unitToSpawn.Spawn(this.unit.data.mainRig.position, this.unit.data.mainRig.rotation, this.unit.Team, out Unit spawned, 1f);
       }));
     }
   }

@@ -220,7 +220,7 @@ public class UnitHealthTests : System.IDisposable
         var spawned = units.Where(x => x.unitBlueprint == small).ToList();
         Assert.Equal(2, spawned.Count);
         Assert.All(spawned, x => Assert.Equal(Team.Blue, x.Team));
-        Assert.Equal(dying.data.mainRig.position, spawned[0].transform.position);
+        Assert.All(spawned, x => Assert.Equal(dying.data.mainRig.position, x.transform.position));
         Assert.Equal(Team.Blue, units.Single(x => x.unitBlueprint == a).Team);
         Assert.Equal(spawner.data.head.position, units.Single(x => x.unitBlueprint == b).transform.position);
     }
