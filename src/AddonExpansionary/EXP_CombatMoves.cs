@@ -378,7 +378,7 @@ namespace AddonExpansionary
 		public void Grapple(Vector3 destination)
 		{
 			ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Misc Effects/RopeStretch", 0.5f, unit.data.mainRig.position, SoundEffectVariations.MaterialType.Air);
-			speed = Vector3.Distance(unit.data.mainRig.position, destination * 2.5f);
+			speed = Vector3.Distance(unit.data.mainRig.position, destination) * 2.5f;
 			for (int i = 0; i < unit.data.allRigs.AllRigs.Length; i++)
 			{
 				unit.data.allRigs.AllRigs[i].position = Vector3.MoveTowards(unit.data.allRigs.AllRigs[i].position, destination, speed * Time.deltaTime);

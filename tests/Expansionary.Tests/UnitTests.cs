@@ -549,12 +549,18 @@ public class UnitTests : System.IDisposable
     {
         Boot();
         Material brown = Mat("Mongolian_Brown");
-        Unit unit = Spawn(7300);
+        Unit unit = Spawn(7300), far = Spawn(7360);
         unit.data.isGrounded = false;
         var rope = new GameObject("rope"); rope.transform.SetParent(unit.transform);
         Vector3 dest = new Vector3(7300, 6, 2);
-        rope.AddComponent<HangUnitRope>().destination = dest;
+        var pull = rope.AddComponent<HangUnitRope>();
+        pull.destination = dest;
+        var farPull = new GameObject("rope").AddComponent<HangUnitRope>();
+        farPull.transform.SetParent(far.transform);
+        farPull.destination = new Vector3(7360, 6, 2);
         Engine.Step();
+        Assert.Equal(pull.speed, farPull.speed, 3);
+        Engine.Step(100);
         LineRenderer line = rope.GetComponent<LineRenderer>();
         Assert.Same(brown, line.sharedMaterial);
         Assert.Equal(0.1f, line.endWidth, 3);
