@@ -208,17 +208,18 @@ namespace TFBGames
         /// <summary>The projectile reaches a collider: a unit takes damage and the hit effects run;
         /// anything else is a surface and the surface effects run. An effect that answers true
         /// keeps the projectile alive. Each unit and surface is hit once; answers whether the
-        /// projectile hit (false where it passes by: its own unit, a team mate, the dead).</summary>
+        /// projectile hit (false where it passes by: its own unit while on its team, a team mate, the dead).
+        /// Its team is the one its last TeamHolder gives: a caller's own, added after the spawn.</summary>
         public bool Hit(Collider c)
         {
             DataHandler data = c.transform.root.GetComponentInChildren<DataHandler>();
-            TeamHolder th = GetComponent<TeamHolder>();
+            TeamHolder th = GetComponents<TeamHolder>().LastOrDefault();
             Unit owner = ownUnit ? ownUnit : th ? th.spawnerUnit : null;
             var hit = new HitData { point = c.ClosestPoint(transform.position), normal = -transform.forward, rigidbody = c.attachedRigidbody, transform = c.transform, collider = c, damage = damage };
             bool keep = false;
             if (data)
             {
-                if (data.unit == owner && !canHitOrgUnit) return false;
+                if (data.unit == owner && !canHitOrgUnit && (!th || data.team == th.team)) return false;
                 if (ignoreTeamMates && th && data.team == th.team && data.unit != owner) return false;
                 if (data.Dead) return false;
                 // A surface effect on the struck collider (a shield, a body part) that answers

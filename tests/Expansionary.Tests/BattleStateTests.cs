@@ -238,6 +238,9 @@ public class BattleStateTests : IDisposable
         Assert.Equal(500f, shells[0].GetComponent<RemoveAfterSeconds>().seconds);
         Assert.NotNull(shells[0].GetComponent<TrackProjCustomized>());
         Assert.True(unit.data.mainRig.position.y > at.y + 30f);
+        shells[0].transform.position = enemy.data.mainRig.position;
+        Engine.Step();
+        Assert.True(enemy.data.Dead);
     }
 
     [Fact]

@@ -346,11 +346,13 @@ public class ProjectileTests : System.IDisposable
         crescent.AddComponent<SpellTarget>();
         Register("projectiles", "P_Crescent", Asset(crescent));
         var (attacker, target, weapon) = Swordsman<TimeSlice>(14, 2f);
+        float hp = Hp(target);
         weapon.Attack(target.data.mainRig);
         var spell = Made(Object.FindObjectsOfType<SpellTarget>().Single(s => s.rig == target.data.mainRig));
         Assert.Equal(weapon.GetComponentInChildren<ForcePoint>().transform.position, spell.transform.position);
         Assert.Equal(150f, spell.GetComponent<TrackProjCustomized>().force);
         Assert.Contains(spell.GetComponents<TeamHolder>(), t => t.team == Team.Red);
+        Assert.True(Engine.StepUntil(() => Hp(target) < hp, 50));
     }
 
     [Fact]
