@@ -120,6 +120,13 @@ namespace Expansionary
                 unit.RightWeapon = SLMA.UPool.MyPool.GetObject("Goblin_Small_Spear");
             }
 
+            // The goblin body's block adds four seats on the arms and hands: one MoreGoblins on each.
+            if (unit == (UnitBlueprint)SLMATool.SLMADic["Goblins"])
+            {
+                UnitBlueprint more = (UnitBlueprint)SLMATool.SLMADic["MoreGoblins"];
+                unit.Riders = new UnitBlueprint[] { more, more, more, more };
+            }
+
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Throne Keeper"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("Thronekeeper_Base");
@@ -284,10 +291,13 @@ namespace Expansionary
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("Wretched_Subs_Base");
             }
 
+            // The back and subs bodies carry ConjoinedBody, whose wretchedEmmisarry is the unit they
+            // are seated on.
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Wretched Emissary"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("Wretched_Main_Base");
                 unit.RightWeapon = SLMA.UPool.MyPool.GetObject("Summon_GroundWretchedPunch");
+                unit.Riders = new UnitBlueprint[] { (UnitBlueprint)SLMATool.SLMADic["BackwardHumanoid"], (UnitBlueprint)SLMATool.SLMADic["SubanoidHumanoid"] };
             }
 
             // The cage move spawns E_Unnamed_Peasants_Cage.
@@ -352,9 +362,11 @@ namespace Expansionary
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("HeadlessHorseRider_Base");
             }
 
+            // Headless Rider, the subunit next to it in Init's order, rides the horse.
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Headless Horseman"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("HeadlessHorse_Base");
+                unit.Riders = new UnitBlueprint[] { (UnitBlueprint)SLMATool.SLMADic["Headless Rider"] };
             }
 
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Undertaker"])
@@ -402,9 +414,11 @@ namespace Expansionary
                 unit.objectsToSpawnAsChildren = new GameObject[] { SLMA.UPool.MyPool.GetObject("Move_Vulture_Wings") };
             }
 
+            // Huntervulture, the subunit next to it in Init's order, rides the hunter.
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Bounty Hunter"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("Bounty_Hunter_Base");
+                unit.Riders = new UnitBlueprint[] { (UnitBlueprint)SLMATool.SLMADic["Huntervulture"] };
             }
 
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Excavator"])
@@ -432,6 +446,14 @@ namespace Expansionary
                 unit.RightWeapon = SLMA.UPool.MyPool.GetObject("VengefulSaw");
             }
 
+            // No unit holds the bike body; McDeth, next to Dark Huntsman in Init's order, holds the
+            // VengefulSaw and rides it.
+            if (unit == (UnitBlueprint)SLMATool.SLMADic["Dark Huntsman"])
+            {
+                unit.UnitBase = SLMA.UPool.MyPool.GetObject("Vengeful_Bike_Base");
+                unit.Riders = new UnitBlueprint[] { (UnitBlueprint)SLMATool.SLMADic["McDeth"] };
+            }
+
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Maximus"])
             {
                 unit.m_props = new GameObject[] { SLMA.UPool.MyPool.GetObject("Maximus_Eyes") };
@@ -447,9 +469,11 @@ namespace Expansionary
                 unit.RightWeapon = SLMA.UPool.MyPool.GetObject("TramplingHammer");
             }
 
+            // Mongol Archer, the subunit next to it in Init's order, rides the horse.
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Mongolian"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("MongolHorse_Base");
+                unit.Riders = new UnitBlueprint[] { (UnitBlueprint)SLMATool.SLMADic["Mongol Archer"] };
             }
 
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Mage"])
@@ -480,19 +504,31 @@ namespace Expansionary
 
             #region Modern Warfare
 
+            // The Airhound's seat lets the pilot outlive it, and its death is when
+            // Move_OnVehicleDeathParachute gives the pilot the parachute.
+            if (unit == (UnitBlueprint)SLMATool.SLMADic["AirhoundPilot"])
+            {
+                unit.objectsToSpawnAsChildren = new GameObject[] { SLMA.UPool.MyPool.GetObject("Move_OnVehicleDeathParachute") };
+            }
+
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Airhound"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("Airhound_Base");
+                unit.Riders = new UnitBlueprint[] { (UnitBlueprint)SLMATool.SLMADic["AirhoundPilot"] };
             }
 
+            // The submarine's and the jet's seats kill the rider with the vehicle, as the invisible
+            // rider's TeleportsRiderToVehicles with killRider does.
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Submarine"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("Submarine_Base");
+                unit.Riders = new UnitBlueprint[] { (UnitBlueprint)SLMATool.SLMADic["InvisibleVehicleRider"] };
             }
 
             if (unit == (UnitBlueprint)SLMATool.SLMADic["F22 Jet"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("F22_Jet_Base");
+                unit.Riders = new UnitBlueprint[] { (UnitBlueprint)SLMATool.SLMADic["InvisibleVehicleRider"] };
             }
 
             #endregion
@@ -532,17 +568,34 @@ namespace Expansionary
                 };
             }
 
+            // No unit holds the two puppet bodies: the corpses on them carry PuppetFunctionality,
+            // whose puppeter is the unit they are seated on.
+            if (unit == (UnitBlueprint)SLMATool.SLMADic["PuppetCorpse1"])
+            {
+                unit.UnitBase = SLMA.UPool.MyPool.GetObject("PuppetDad_Base");
+            }
+
+            if (unit == (UnitBlueprint)SLMATool.SLMADic["PuppetCorpse2"])
+            {
+                unit.UnitBase = SLMA.UPool.MyPool.GetObject("PuppetMom_Base");
+            }
+
+            // PuppetFunctionality ties the Dad puppet's strings to the puppeteer's left weapon.
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Puppeteer"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("SasoriPuppeteer_Base");
                 unit.RightWeapon = SLMA.UPool.MyPool.GetObject("PuppetController");
+                unit.LeftWeapon = SLMA.UPool.MyPool.GetObject("PuppetController");
                 unit.m_props = new GameObject[] { SLMA.UPool.MyPool.GetObject("PuppeterShirt") };
+                unit.Riders = new UnitBlueprint[] { (UnitBlueprint)SLMATool.SLMADic["PuppetCorpse1"], (UnitBlueprint)SLMATool.SLMADic["PuppetCorpse2"] };
             }
 
+            // DubcoreArtillery_Rider, the subunit next to it in Init's order, rides the cannon.
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Dubcore Artillery"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("DubcoreCannon_Base");
                 unit.RightWeapon = SLMA.UPool.MyPool.GetObject("Dubcore_DJ_Cannon");
+                unit.Riders = new UnitBlueprint[] { (UnitBlueprint)SLMATool.SLMADic["DubcoreArtillery_Rider"] };
             }
 
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Ionic Tyrant"])

@@ -110,12 +110,6 @@ public partial class SpellTarget
     public Rigidbody rig;
 }
 
-/// <summary>A rider's mount: the mount position it sits on.</summary>
-public partial class Mount : MonoBehaviour
-{
-    private MountPos myMountPos;
-}
-
 /// <summary>Kills its unit after the given seconds.</summary>
 public partial class KillAfterSeconds : MonoBehaviour
 {

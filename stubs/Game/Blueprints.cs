@@ -44,12 +44,11 @@ namespace Landfall.TABS
         public string Name { get => Entity.Name; set => Entity.Name = value; }
         public void Validate() => validations++;
 
-        /// <summary>Spawns the unit (and its mount) of the team at the position; returns the spawned roots.</summary>
+        /// <summary>Spawns the unit of the team at the position, then its riders seated on it and its mount; returns the spawned roots.</summary>
         public GameObject[] Spawn(Vector3 position, Quaternion rotation, Team team)
         {
             GameObject unitBase = UnitBase ? UnitBase : UnitBases.Humanoid;
             GameObject go = Instantiate(unitBase, position, rotation);
-            go.name = (Name.Length > 0 ? Name : unitBase.name);
             go.transform.localScale = unitBase.transform.localScale * sizeMultiplier;
             Unit unit = go.GetComponentInChildren<Unit>(true);
             DataHandler data = go.GetComponentInChildren<DataHandler>(true);
@@ -68,6 +67,7 @@ namespace Landfall.TABS
                 Instantiate(child, go.transform.position, go.transform.rotation, go.transform);
             TeamSystemRegistry.Add(unit);
             var spawned = new List<GameObject> { go };
+            spawned.AddRange(SpawnRiders(go, position, rotation, team));
             if (Mount) spawned.AddRange(Mount.Spawn(position, rotation, team));
             return spawned.ToArray();
         }
@@ -112,8 +112,8 @@ namespace Landfall.TABS
             data.head.gameObject.AddComponent<Head>();
             data.rightArm = Part("Arm_Right", data.torso, new Vector3(0.4f, 0.3f, 0));
             data.leftArm = Part("Arm_Left", data.torso, new Vector3(-0.4f, 0.3f, 0));
-            data.rightHand = Part("Hand_Right", data.rightArm, new Vector3(0.3f, -0.3f, 0));
-            data.leftHand = Part("Hand_Left", data.leftArm, new Vector3(-0.3f, -0.3f, 0));
+            data.rightHand = Part("Elbow_Right", data.rightArm, new Vector3(0.3f, -0.3f, 0));
+            data.leftHand = Part("Elbow_Left", data.leftArm, new Vector3(-0.3f, -0.3f, 0));
             data.rightHand.gameObject.AddComponent<HandRight>();
             data.leftHand.gameObject.AddComponent<HandLeft>();
             data.legRight = Part("Leg_Right", data.hip, new Vector3(0.2f, -0.5f, 0));

@@ -1,7 +1,8 @@
 // Stand-in for the parts of the game that the plug-in's unit, health, death and spawn components
 // use: a blueprint's targeting, unit targeting tags, rig types, riders, spawner blueprint
-// holders, frozen rotation, and the team-coloured particle marker (the spawn overloads, Mount,
-// KillAfterSeconds and SinkOnDeath are in BattleStateFamily.cs and UnitEffectsFamily.cs).
+// holders, frozen rotation, and the team-coloured particle marker (the spawn overloads,
+// KillAfterSeconds and SinkOnDeath are in BattleStateFamily.cs and UnitEffectsFamily.cs, the
+// seating of riders in Mounting.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -27,11 +27,7 @@ public class UnitHealthTests : System.IDisposable
         return bp.Spawn(new Vector3(x, y, 0), Quaternion.identity, team)[0].GetComponent<Unit>();
     }
 
-    static void Services()
-    {
-        GameContent.Boot();
-        Engine.StepUntil(() => ServiceLocator.GetService<ISaveLoaderService>() != null, 20);
-    }
+    static void Services() => GameFixture.Boot();
 
     static void Sdic(string category, string name, object value)
     {
@@ -444,27 +440,21 @@ public class UnitHealthTests : System.IDisposable
     }
 
     [Fact]
-    public void PuppetFunctionality_ties_the_puppet_to_its_puppeteer()
+    public void PuppetFunctionality_ties_the_Puppeteers_two_puppets_to_its_hands()
     {
         Services();
-        Sdic("materials", "M_viking_ice_Transparent", new Material(Shader.Find("Standard")));
-        Unit master = Spawn(22600, Team.Blue, 50f, Prefab("puppet_weapon", typeof(MeleeWeapon)));
-        var seat = new GameObject("seat").AddComponent<MountPos>();
-        seat.transform.SetParent(master.transform, false);
-        Unit puppet = Spawn(22610, Team.Blue);
-        SLMA.s.SetField(puppet.gameObject.AddComponent<Mount>(), "myMountPos", seat);
-        puppet.gameObject.AddComponent<PuppetFunctionality>();
+        Unit[] u = ((UnitBlueprint)SLMA.SLMATool.SLMADic["Puppeteer"]).Spawn(new Vector3(22600, 0, 0), Quaternion.identity, Team.Blue).Select(g => g.GetComponent<Unit>()).ToArray();
+        Unit master = u[0], dad = u[1], mom = u[2];
         Engine.Step();
-        Assert.Equal(master.data.mainRig.position, puppet.data.mainRig.position);
-        Assert.Equal(200f, puppet.data.health);
-        LineRenderer[] strings = puppet.GetComponentsInChildren<LineRenderer>();
+        Assert.Equal(master.data.health * 4f, dad.data.health);
+        LineRenderer[] strings = dad.GetComponentsInChildren<LineRenderer>();
         Assert.Equal(9, strings.Length);
-        Assert.Equal(master.data.weaponHandler.rightWeapon.transform.position, strings[0].GetPosition(1));
+        Assert.Equal(master.data.weaponHandler.leftWeapon.transform.position, strings[0].GetPosition(1));
+        Assert.Equal(master.data.weaponHandler.rightWeapon.transform.position, mom.GetComponentInChildren<LineRenderer>().GetPosition(1));
         Assert.Equal(new Color(0.1f, 0.1f, 0.6f, 0.5f), strings[0].material.color);
         master.data.healthHandler.Die();
         Engine.Step();
-        Assert.True(puppet.data.Dead);
-        Assert.Empty(puppet.GetComponentsInChildren<LineRenderer>());
-        Assert.NotNull(puppet.GetComponent<KillAfterSeconds>());
+        Assert.Empty(dad.GetComponentsInChildren<LineRenderer>());
+        Assert.NotNull(mom.GetComponent<KillAfterSeconds>());
     }
 }

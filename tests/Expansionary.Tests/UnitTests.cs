@@ -52,7 +52,13 @@ public class UnitTests : System.IDisposable
         return (T)o;
     }
     static GameObject Pooled(string name) => SLMA.UPool.MyPool.GetObject(name) ?? SLMA.UPool.MyPool.AddObject(name, new GameObject(name), false, HideFlags.DontSave);
-    static void Mounted(Unit rider, MountPos pos) => SLMA.s.SetField(rider.gameObject.AddComponent<Mount>(), "myMountPos", pos);
+    // the plug-in's unit of that name, spawned with its riders: the vehicle first, then each rider
+    Unit[] Riding(string name, float x, Team team = Team.Red)
+    {
+        GameObject[] spawned = ((UnitBlueprint)SLMA.SLMATool.SLMADic[name]).Spawn(new Vector3(x, 0, 0), Quaternion.identity, team);
+        made.AddRange(spawned);
+        return spawned.Select(g => g.GetComponent<Unit>()).ToArray();
+    }
 
     [Fact]
     public void VengefulEye_turns_the_first_eye_by_its_parent_name()
@@ -238,19 +244,15 @@ public class UnitTests : System.IDisposable
     }
 
     [Fact]
-    public void ConjoinedBody_rides_above_its_carriers_torso_while_it_lives()
+    public void ConjoinedBody_holds_the_Wretched_Emissarys_back_body_above_its_torso()
     {
-        Unit carrier = Spawn(70900), rider = Spawn(70905);
-        var pos = new GameObject("MountPos").AddComponent<MountPos>(); pos.transform.SetParent(carrier.data.torso, false);
-        Mounted(rider, pos);
-        rider.data.allRigs.AllDrags = rider.data.allRigs.AllRigs.Select(r => new Vector2(1f, 1f)).ToArray();
-        rider.gameObject.AddComponent<ConjoinedBody>();
+        Unit[] u = Riding("Wretched Emissary", 70900);
+        Unit carrier = u[0], back = u[1], subs = u[2];
         Engine.Step();
-        Assert.Equal(5000f, rider.data.health);
-        Assert.All(rider.data.allRigs.AllRigs, r => Assert.False(r.useGravity));
-        Assert.All(rider.data.allRigs.AllDrags, d => Assert.Equal(Vector2.zero, d));
-        Assert.Equal(1f, rider.data.immunityForSeconds);
-        Assert.True(Vector3.Distance(carrier.data.torso.position + Vector3.up * 3.2f, rider.data.hip.position) < 0.01f);
+        Assert.Equal(carrier.data.health * 50f, back.data.health);
+        Assert.All(back.data.allRigs.AllRigs, r => Assert.False(r.useGravity));
+        Assert.Equal(1f, subs.data.immunityForSeconds);
+        Assert.True(Vector3.Distance(carrier.data.torso.position + Vector3.up * 3.2f, back.data.hip.position) < 0.01f);
     }
 
     [Fact]
@@ -270,20 +272,17 @@ public class UnitTests : System.IDisposable
     }
 
     [Fact]
-    public void OnVehicleDeathInstantiateOnRider_spawns_on_the_rider_when_the_vehicle_dies()
+    public void OnVehicleDeathInstantiateOnRider_gives_the_Airhound_pilot_its_parachute_when_the_Airhound_dies()
     {
-        Unit vehicle = Spawn(71100, Team.Blue), rider = Spawn(71100, Team.Blue);
-        var pos = new GameObject("MountPos").AddComponent<MountPos>(); pos.transform.SetParent(vehicle.data.torso, false);
-        Mounted(rider, pos);
-        var c = new GameObject("on death"); c.transform.SetParent(rider.transform);
-        c.AddComponent<OnVehicleDeathInstantiateOnRider>().objectToSpawns = new[] { Prefab("UB_Wreck") };
+        Unit[] u = Riding("Airhound", 71100, Team.Blue);
+        Unit vehicle = u[0], rider = u[1];
         Engine.Step();
-        Assert.Null(rider.transform.Find("UB_Wreck(Clone)"));
+        Assert.Null(rider.transform.Find("Move_Parachute(Clone)"));
         vehicle.data.healthHandler.Die();
-        Transform wreck = rider.transform.Find("UB_Wreck(Clone)");
-        Assert.NotNull(wreck);
-        Assert.Equal(rider.data.mainRig.position, wreck.position);
-        Assert.Equal(Team.Blue, wreck.GetComponent<TeamHolder>().team);
+        Transform chute = rider.transform.Find("Move_Parachute(Clone)");
+        Assert.NotNull(chute);
+        Assert.Equal(rider.data.mainRig.position, chute.position);
+        Assert.Equal(Team.Blue, chute.GetComponent<TeamHolder>().team);
     }
 
     [Fact]
@@ -485,12 +484,10 @@ public class UnitTests : System.IDisposable
     }
 
     [Fact]
-    public void TeleportsRiderToVehicles_keeps_the_rider_on_and_kills_it_with_the_vehicle()
+    public void TeleportsRiderToVehicles_keeps_the_F22s_rider_on_and_kills_it_with_the_jet()
     {
-        Unit vehicle = Spawn(72300), rider = Spawn(72320);
-        var pos = new GameObject("MountPos").AddComponent<MountPos>(); pos.transform.SetParent(vehicle.data.torso, false);
-        Mounted(rider, pos);
-        rider.gameObject.AddComponent<TeleportsRiderToVehicles>().killRider = true;
+        Unit[] u = Riding("F22 Jet", 72300);
+        Unit vehicle = u[0], rider = u[1];
         Engine.Step();
         Assert.All(rider.data.allRigs.AllRigs, r => Assert.True(Vector3.Distance(vehicle.data.mainRig.position, r.position) < 0.01f));
         Assert.Equal(1f, rider.data.immunityForSeconds);

@@ -16,15 +16,14 @@ public class WaterTests
         volume.size = new Vector3(20f, 10f, 20f);
         water.AddComponent<ExpansionaryWaterModifier>().healOverTime = 2f;
 
-        Unit Hurt(string name, float x)
+        Unit Hurt(UnitBlueprint bp, float x)
         {
-            var bp = ScriptableObject.CreateInstance<UnitBlueprint>();
-            bp.Name = name;
             Unit u = bp.Spawn(new Vector3(x, -3f, 0f), Quaternion.identity, Team.Red)[0].GetComponent<Unit>();
-            u.data.healthHandler.TakeDamage(90f, Vector3.zero);
+            u.data.health = 10f;
             return u;
         }
-        Unit marina = Hurt("Marina Diver", 29997f), other = Hurt("Squire", 30003f);
+        // the plug-in's Marina stands on its Marina_Base body, whose name the modifier looks for
+        Unit marina = Hurt((UnitBlueprint)SLMA.SLMATool.SLMADic["Marina Seagal"], 29997f), other = Hurt(ScriptableObject.CreateInstance<UnitBlueprint>(), 30003f);
         Engine.Step(3);
         Assert.True(marina.data.health > 10f);
         Assert.Equal(10f, other.data.health);
