@@ -168,9 +168,12 @@ namespace Expansionary
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("SoulforgeRevenge_Base");
             }
 
+            // HealthRegenerationCritical on the body sets the right weapon's cooldown to 1 below 300
+            // health and back to 4 above: the sword is the one weapon SetWeapon gives a cooldown of 4.
             if (unit == (UnitBlueprint)SLMATool.SLMADic["Ancestral Conquerer"])
             {
                 unit.UnitBase = SLMA.UPool.MyPool.GetObject("Ancestral_Conqueror_Base");
+                unit.RightWeapon = SLMA.UPool.MyPool.GetObject("Rukyrion_Sword");
                 unit.objectsToSpawnAsChildren = new GameObject[]
                 {
                     SLMA.UPool.MyPool.GetObject("Move_ConquerorWing1"),

@@ -67,13 +67,13 @@ public class UnitHealthTests : System.IDisposable
     }
 
     [Fact]
-    public void HealthRegenerationCritical_heals_and_speeds_the_weapon_below_300()
+    public void HealthRegenerationCritical_heals_the_Ancestral_Conquerer_and_speeds_its_sword_below_300()
     {
         Services();
-        Unit u = Spawn(20200, health: 250f, rightWeapon: Prefab("crit_weapon", typeof(MeleeWeapon)));
-        u.gameObject.AddComponent<HealthRegenerationCritical>().addAmount = 20f;
+        Unit u = ((UnitBlueprint)SLMA.SLMATool.SLMADic["Ancestral Conquerer"]).Spawn(new Vector3(20200, 0, 0), Quaternion.identity, Team.Red)[0].GetComponent<Unit>();
+        u.data.health = 250f;
         Engine.Step();
-        Assert.Equal(270f, u.data.health, 3);
+        Assert.Equal(251.5f, u.data.health, 3);
         Assert.Equal(1f, u.data.weaponHandler.rightWeapon.internalCooldown);
         Assert.True(Played("Effects/Pharaoh"));
         u.data.health = 500f;
