@@ -27,9 +27,9 @@ static class Program
         Console.WriteLine($"Plug-ins loaded: {plugins.Count}; frames stepped: {Time.frameCount}; start finished: {done}");
         var db = DM.ContentDatabase.Instance().LandfallContentDatabase;
         Console.WriteLine($"Factions ({db.Factions.Count}): " + string.Join(", ", db.Factions.Select(f => $"{f.Entity.Name} ({f.Units.Length})")));
-        Console.WriteLine($"Unit blueprints: {db.UnitBlueprints.Count}; the plug-in's units ({SLMA.SLMATool.SLMADic.Count}), with base and weapons:");
+        Console.WriteLine($"Unit blueprints: {db.UnitBlueprints.Count}; the plug-in's units ({SLMA.SLMATool.SLMADic.Count}), with base, weapons and riders:");
         foreach (UnitBlueprint u in SLMA.SLMATool.SLMADic.Values.OfType<UnitBlueprint>())
-            Console.WriteLine($"  {u.Name}: base {Name(u.UnitBase)}, right {Name(u.RightWeapon)}, left {Name(u.LeftWeapon)}");
+            Console.WriteLine($"  {u.Name}: base {Name(u.UnitBase)}, right {Name(u.RightWeapon)}, left {Name(u.LeftWeapon)}, riders {(u.Riders.Length > 0 ? string.Join(", ", u.Riders.Select(r => r.Name)) : "-")}");
         Console.WriteLine($"Pooled and registered objects: {db.Assets.Count}; modified waters in the map: {UnityEngine.Object.FindObjectsOfType<AddonExpansionary.ExpansionaryWaterModifier>().Length}");
         int errors = Debug.Lines.Count(l => l.type == LogType.Error || l.type == LogType.Exception);
         Console.WriteLine(errors == 0 ? "No errors logged." : $"{errors} errors logged.");
