@@ -33,6 +33,7 @@ public class BlueprintTests
 
         // The spawned Headhunter stands on its pooled body and holds a copy of the longsword.
         GameObject spawned = headhunter.Spawn(new Vector3(91000f, 0f, 0f), Quaternion.identity, Team.Red)[0];
+        Assert.StartsWith("Headhunter_Base", spawned.name);
         Assert.Equal(MyPool.GetObject("Headhunter_Base").transform.childCount, spawned.transform.childCount);
         Holdable held = spawned.GetComponentInChildren<HoldingHandler>().rightObject;
         Assert.StartsWith("HunterLongsword", held.name);

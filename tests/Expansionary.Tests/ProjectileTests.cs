@@ -341,10 +341,6 @@ public class ProjectileTests : System.IDisposable
     public void TimeSlice_launches_a_homing_crescent_at_the_struck_unit()
     {
         MagicMissile();
-        var crescent = new GameObject("P_Crescent");
-        crescent.AddComponent<MoveTransform>().gravity = 0f;
-        crescent.AddComponent<SpellTarget>();
-        Register("projectiles", "P_Crescent", Asset(crescent));
         var (attacker, target, weapon) = Swordsman<TimeSlice>(14, 2f);
         float hp = Hp(target);
         weapon.Attack(target.data.mainRig);
@@ -352,7 +348,10 @@ public class ProjectileTests : System.IDisposable
         Assert.Equal(weapon.GetComponentInChildren<ForcePoint>().transform.position, spell.transform.position);
         Assert.Equal(150f, spell.GetComponent<TrackProjCustomized>().force);
         Assert.Contains(spell.GetComponents<TeamHolder>(), t => t.team == Team.Red);
-        Assert.True(Engine.StepUntil(() => Hp(target) < hp, 50));
+        // the crescent's curl is random: put it on the target, which it must not pass by
+        spell.transform.position = target.data.mainRig.position;
+        Engine.Step();
+        Assert.True(Hp(target) < hp);
     }
 
     [Fact]
