@@ -27,8 +27,6 @@ public class UnitHealthTests : System.IDisposable
         return bp.Spawn(new Vector3(x, y, 0), Quaternion.identity, team)[0].GetComponent<Unit>();
     }
 
-    static void Services() => GameFixture.Boot();
-
     static void Sdic(string category, string name, object value)
     {
         GameFixture.Boot(); // the game's own content first, so that a stand-in never takes its place
@@ -69,7 +67,7 @@ public class UnitHealthTests : System.IDisposable
     [Fact]
     public void HealthRegenerationCritical_heals_the_Ancestral_Conquerer_and_speeds_its_sword_below_300()
     {
-        Services();
+        Boot();
         Unit u = ((UnitBlueprint)SLMA.SLMATool.SLMADic["Ancestral Conquerer"]).Spawn(new Vector3(20200, 0, 0), Quaternion.identity, Team.Red)[0].GetComponent<Unit>();
         u.data.health = 250f;
         Engine.Step();
@@ -108,7 +106,7 @@ public class UnitHealthTests : System.IDisposable
     [Fact]
     public void Unfalling_pushes_a_unit_up_once_it_is_below_its_start_line()
     {
-        Services();
+        Boot();
         Unit u = Spawn(20500);
         var marker = new GameObject("ptc");
         marker.AddComponent<ParticleTeamColor>();
@@ -124,7 +122,7 @@ public class UnitHealthTests : System.IDisposable
     [Fact]
     public void NeverFallsFromMap_pushes_a_unit_below_the_minimum_level_up()
     {
-        Services();
+        Boot();
         Unit low = Spawn(20600, y: -20f);
         low.gameObject.AddComponent<NeverFallsFromMap>();
         Unit high = Spawn(20610);
@@ -137,7 +135,7 @@ public class UnitHealthTests : System.IDisposable
     [Fact]
     public void KinematicFar_turns_to_stone_while_enemies_are_far_and_wakes_when_near()
     {
-        Services();
+        Boot();
         Unit u = Spawn(20700, health: 200f);
         u.gameObject.AddComponent<KinematicFar>();
         Unit enemy = Spawn(20720, Team.Blue);
@@ -181,7 +179,7 @@ public class UnitHealthTests : System.IDisposable
     [Fact]
     public void OnDeathFreeze_freezes_colours_and_sinks_the_dead_unit()
     {
-        Services();
+        Boot();
         Sdic("explosions", "E_IceStorm", Prefab("E_IceStorm"));
         Unit u = Spawn(20900);
         var freeze = u.gameObject.AddComponent<OnDeathFreeze>();
@@ -224,7 +222,7 @@ public class UnitHealthTests : System.IDisposable
     [Fact]
     public void OnHitGetBuff_strengthens_collision_weapons_once_per_hit()
     {
-        Services();
+        Boot();
         var weapon = Prefab("buff_weapon", typeof(MeleeWeapon), typeof(CollisionWeapon));
         weapon.GetComponent<CollisionWeapon>().damage = 100f;
         Unit u = Spawn(21200, rightWeapon: weapon);
@@ -282,7 +280,7 @@ public class UnitHealthTests : System.IDisposable
     [Fact]
     public void HeavenOrHellMechanic_multiplies_weapon_damage_at_full_health_and_reverts()
     {
-        Services();
+        Boot();
         var weapon = Prefab("hoh_weapon", typeof(MeleeWeapon), typeof(CollisionWeapon));
         weapon.GetComponent<CollisionWeapon>().damage = 10f;
         Unit u = Spawn(21600, rightWeapon: weapon);
@@ -302,7 +300,7 @@ public class UnitHealthTests : System.IDisposable
     [Fact]
     public void BloatedBlood_restores_a_quarter_of_missing_health_every_12_seconds()
     {
-        Services();
+        Boot();
         Unit u = Spawn(21700, health: 500f);
         u.gameObject.AddComponent<BloatedBlood>();
         Engine.Step();
@@ -386,7 +384,7 @@ public class UnitHealthTests : System.IDisposable
     [Fact]
     public void Kissy_bites_the_target_and_adds_ChangeTeam()
     {
-        Services();
+        Boot();
         Sdic("bases", "Celestial", Prefab("Celestial"));
         Unit kisser = Spawn(22300), target = Spawn(22300.5f, Team.Blue);
         var kiss = kisser.gameObject.AddComponent<Kissy>();
@@ -442,7 +440,7 @@ public class UnitHealthTests : System.IDisposable
     [Fact]
     public void PuppetFunctionality_ties_the_Puppeteers_two_puppets_to_its_hands()
     {
-        Services();
+        Boot();
         Unit[] u = ((UnitBlueprint)SLMA.SLMATool.SLMADic["Puppeteer"]).Spawn(new Vector3(22600, 0, 0), Quaternion.identity, Team.Blue).Select(g => g.GetComponent<Unit>()).ToArray();
         Unit master = u[0], dad = u[1], mom = u[2];
         Engine.Step();
