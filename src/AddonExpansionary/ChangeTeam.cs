@@ -125,7 +125,7 @@ namespace AddonExpansionary
                 undeadRigs[i].velocity = myRigs[i].velocity;
             }
 
-            for (int i = 0; i < undeadTransforms.Length; i++)
+            for (int i = 0; i < undeadTransforms.Length && i < myTransforms.Length; i++)
             {
                 undeadTransforms[i].transform.localScale = myTransforms[i].transform.localScale;
             }
