@@ -64,11 +64,11 @@ namespace AddonExpansionary
 			this.m_teamSystem = World.Active.GetOrCreateManager<TeamSystem>();
             // Takes the right hand's melee weapon first, else the left; with neither, Move skips
             // the swing flag.
-            if (unit.data.weaponHandler.rightWeapon.gameObject.GetComponentInChildren<MeleeWeapon>()!=null)
+            if (unit.data.weaponHandler.rightWeapon != null && unit.data.weaponHandler.rightWeapon.gameObject.GetComponentInChildren<MeleeWeapon>()!=null)
             {
 				meleeWeapon = unit.data.weaponHandler.rightWeapon.gameObject.GetComponentInChildren<MeleeWeapon>();
 			}
-			else if(unit.data.weaponHandler.leftWeapon.gameObject.GetComponentInChildren<MeleeWeapon>() != null)
+			else if(unit.data.weaponHandler.leftWeapon != null && unit.data.weaponHandler.leftWeapon.gameObject.GetComponentInChildren<MeleeWeapon>() != null)
             {
 				meleeWeapon = unit.data.weaponHandler.leftWeapon.gameObject.GetComponentInChildren<MeleeWeapon>();
 			}
