@@ -14,6 +14,7 @@ namespace AddonExpansionary
         private Landfall.TABS.AI.Systems.TeamSystem teamSystem;
         private GameObject projectile;
         private ProjectileHit projectilehit;
+        private Material myExpMat;
 
         //UPDATE
         public void Update()
@@ -21,8 +22,11 @@ namespace AddonExpansionary
             // Base values are read once at Start; e.g. base 10 with 30 units alive gives 300.
             projectilehit.damage = damageProj * teamSystem.GetAllUnits().Count;
             explosion.damage = damageExp * teamSystem.GetAllUnits().Count;
-            // A new material is created every frame.
-            Material myExpMat = new Material(SLMALoader.SDic["materials"]["1 M_Tabs_Blue"] as Material);
+            // The material is created once and reused.
+            if (myExpMat == null)
+            {
+                myExpMat = new Material(SLMALoader.SDic["materials"]["1 M_Tabs_Blue"] as Material);
+            }
             // Colour grows with unit count, 0.05/0.05/0.10 per unit, reaching full blue at 10
             // units.
             myExpMat.color = new Color(0.05f, 0.05f, 0.10f) * teamSystem.GetAllUnits().Count;
@@ -47,6 +51,14 @@ namespace AddonExpansionary
             damageProj = projectilehit.damage;
             explosion = projectile.GetComponentInChildren<Explosion>();
             damageExp = explosion.damage;
+        }
+
+        private void OnDestroy()
+        {
+            if (myExpMat != null)
+            {
+                Destroy(myExpMat);
+            }
         }
     }
 }
