@@ -30,9 +30,11 @@ public class DuelRite : MonoBehaviour
 		list.Sort((Unit x, Unit y) => Vector3.Distance(base.transform.position, x.data.mainRig.position).CompareTo(Vector3.Distance(base.transform.position, y.data.mainRig.position)));
 		for (int i = 1; i < list.Count; i++)
 		{
-			// Index i selects both the unit and a rig within it, so a unit with fewer rigs than
-			// its list position throws.
-			list[i].data.allRigs.AllRigs[i].isKinematic = true;
+			// Every rig of the unit is frozen.
+			foreach (var rig in list[i].data.allRigs.AllRigs)
+			{
+				rig.isKinematic = true;
+			}
 		}
 	}
 }
