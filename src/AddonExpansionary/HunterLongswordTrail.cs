@@ -29,7 +29,9 @@ namespace AddonExpansionary
                     // trail 0 is invisible.
                     float num2 = (float)i / (float)this.length;
                     // Trails step up 0.1 units each; 48 trails span 4.7 units.
-                    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(new GameObject(), this.startingPoint.transform.position + Vector3.up * (num * 0.1f), Quaternion.identity, base.gameObject.transform);
+                    GameObject template = new GameObject();
+                    GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(template, this.startingPoint.transform.position + Vector3.up * (num * 0.1f), Quaternion.identity, base.gameObject.transform);
+                    UnityEngine.Object.Destroy(template);
                     TrailRenderer trailRenderer = gameObject.AddComponent<TrailRenderer>();
                     trailRenderer.widthCurve = this.animationCurve;
                     trailRenderer.material = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"])
@@ -60,6 +62,7 @@ namespace AddonExpansionary
                 gameObject.transform.SetParent(null);
                 RemoveAfterSeconds removeAfterSeconds = gameObject.AddComponent<RemoveAfterSeconds>();
                 removeAfterSeconds.seconds = 10f;
+                UnityEngine.Object.Destroy(gameObject.GetComponent<TrailRenderer>().sharedMaterial, removeAfterSeconds.seconds);
                 removeAfterSeconds.shrink = true;
             }
             this.curTrails.Clear();
