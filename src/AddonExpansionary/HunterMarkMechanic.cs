@@ -87,7 +87,7 @@ namespace AddonExpansionary
 		// Token: 0x0600001E RID: 30 RVA: 0x000025EA File Offset: 0x000007EA
 		public void DoExecution(Unit target)
 		{
-			for (int i = 0; i < this.unit.data.allRigs.AllRigs.Length; i++)
+			for (int i = 0; i < this.unit.data.allRigs.AllRigs.Length && i < target.data.allRigs.AllRigs.Length; i++)
 			{
 				// Fall timers are cleared so the unit is not treated as falling while it is
 				// pushed.
@@ -95,8 +95,8 @@ namespace AddonExpansionary
 				this.unit.data.sinceGrounded = 0f;
 				this.unit.data.cantFallForSeconds = 1f;
 				float d = 1000f;
-				// Each force takes its direction from the target's rig index i, which assumes the
-				// target has at least as many rigs as this unit.
+				// Each force takes its direction from the target's rig index i, so only the rigs
+				// both units have are pushed.
 				Vector3 vector = target.data.mainRig.position - target.data.allRigs.AllRigs[i].position;
 				vector.Normalize();
 				this.unit.data.allRigs.AllRigs[i].AddForce(vector * d);
