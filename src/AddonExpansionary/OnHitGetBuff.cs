@@ -14,6 +14,7 @@ namespace AddonExpansionary
     {
         private Unit unit;
         private float previousHealth;
+        private bool damageActionAssigned;
 
         public void Start()
         {
@@ -23,7 +24,12 @@ namespace AddonExpansionary
         public float multiplier = 0.2f;
         public void Update()
         {
-            // This registers a damage action on every frame, not only once at start.
+            // This registers a damage action once, on the first frame.
+            if (damageActionAssigned)
+            {
+                return;
+            }
+            damageActionAssigned = true;
             unit.data.healthHandler.AssignDamageAction((System.Action)(() =>
             {
                 if ((double)unit.data.health < (double)previousHealth)
