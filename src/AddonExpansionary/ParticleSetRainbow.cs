@@ -35,7 +35,8 @@ namespace AddonExpansionary
                 // Accessing material creates a per-renderer instance, so other objects that share
                 // the material are not tinted.
                 componentsInChild.material.color = this.rainbowColor;
-                componentsInChild.trailMaterial.color = this.rainbowColor;
+                if (componentsInChild.trailMaterial != null)
+                    componentsInChild.trailMaterial.color = this.rainbowColor;
                 componentsInChild.materials[0].color = this.rainbowColor;
             }
         }
