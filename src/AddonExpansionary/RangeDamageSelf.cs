@@ -12,6 +12,7 @@ namespace AddonExpansionary
 		
 		public float damageAmount = 10f;
 		private float counter;
+		private bool shootActionAdded;
 		public void Start()
 		{
 			unit = base.transform.root.transform.root.GetComponentInChildren<Unit>();
@@ -22,7 +23,12 @@ namespace AddonExpansionary
         public void Update()
         {
             counter += Time.deltaTime;
-			// A new shoot action is registered every frame; the counter check keeps damage to once
+			if (shootActionAdded)
+			{
+				return;
+			}
+			shootActionAdded = true;
+			// The shoot action is registered once; the counter check keeps damage to once
 			// per half the weapon's internal cooldown.
 			rangeWeapon.AddShootAction(delegate
 			{
