@@ -495,6 +495,8 @@ namespace AddonExpansionary
         private Unit unit;
         private Landfall.TABS.AI.Systems.TeamSystem teamSystem;
         private bool done;
+        private bool shootActionAdded;
+        private Unit nearest;
         public void Start()
         {
             unit = transform.root.transform.root.GetComponentInChildren<Unit>();
@@ -508,6 +510,9 @@ namespace AddonExpansionary
             {
                 // Nearest enemy to the map object goes first in the list.
                 list.Sort((Unit x, Unit y) => Vector3.Distance(transform.position, x.data.mainRig.position).CompareTo(Vector3.Distance(transform.position, y.data.mainRig.position)));
+                nearest = list[0];
+                if (shootActionAdded) return;
+                shootActionAdded = true;
                 rangeWeapon.AddShootAction(delegate
                 {
                     // done makes the reveal and damage happen only once.
@@ -515,12 +520,12 @@ namespace AddonExpansionary
                     {
                         ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/Poof", 1f, unit.data.mainRig.position, default(SoundEffectVariations.MaterialType), null, 1f);
                         done = true;
-                        list[0].gameObject.GetComponentInChildren<Outline>().enabled = true;
+                        nearest.gameObject.GetComponentInChildren<Outline>().enabled = true;
                         // Takes half of current health, so 300 becomes 150.
-                        list[0].data.healthHandler.TakeDamage(list[0].data.health * 0.5f, Vector3.zero, null, DamageType.Default);
+                        nearest.data.healthHandler.TakeDamage(nearest.data.health * 0.5f, Vector3.zero, null, DamageType.Default);
                         // Which hand held the map decides which hand activity the unit returns to
                         // before the map is replaced by its used effect.
-                        if (unit.WeaponHandler.leftWeapon.gameObject == rangeWeapon.gameObject)
+                        if (unit.WeaponHandler.leftWeapon != null && unit.WeaponHandler.leftWeapon.gameObject == rangeWeapon.gameObject)
                         {
                             unit.holdingHandler.rightHandActivity = HoldingHandler.HandActivity.WeaponReady;
                             unit.holdingHandler.leftHandActivity = HoldingHandler.HandActivity.WeaponReady;
