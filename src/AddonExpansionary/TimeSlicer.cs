@@ -18,6 +18,7 @@ namespace AddonExpansionary
         private Unit unit;
         private TeamSystem m_teamSystem;
         private float counter;
+        private bool slowed;
         public int curUnitInst;
         public void Update()
         {
@@ -27,20 +28,19 @@ namespace AddonExpansionary
                 this.counter += Time.deltaTime;
                 if (data.Count != 0)
                 {
-                    // Wraps to 0 when the index reaches the last enemy, so the last entry in the
-                    // list is never a target.
-                    if (this.curUnitInst >= data.Count - 1) this.curUnitInst = 0;
+                    // Wraps to 0 once the index passes the last enemy.
+                    if (this.curUnitInst >= data.Count) this.curUnitInst = 0;
                     // 0.2 seconds after the delay, time returns to normal speed and the cycle
                     // starts over.
                     if (this.counter >= this.secondsDelay + 0.2f)
                     {
                         this.counter = 0f;
+                        this.slowed = false;
                         this.timeService.SetState(1f, 0f, false);
                     }
 
-                    // Both branches also need curUnitInst to not be the last index, so with one
-                    // enemy neither ever fires.
-                    if (this.counter >= this.secondsDelay && this.curUnitInst != data.Count - 1 && Vector3.Distance(this.unit.data.mainRig.position, data[this.curUnitInst].data.mainRig.position) <= this.range)
+                    // Both branches also need curUnitInst to be a valid index.
+                    if (this.counter >= this.secondsDelay && this.curUnitInst < data.Count && Vector3.Distance(this.unit.data.mainRig.position, data[this.curUnitInst].data.mainRig.position) <= this.range)
                     {
                         // Setting the counter just under the delay makes the next teleport come
                         // about 0.1 seconds later, in game time.
@@ -51,6 +51,7 @@ namespace AddonExpansionary
                         // Slows time to 0.05; deltaTime shrinks too, so the counter creeps forward
                         // in slow motion.
                         this.timeService.SetState(0.05f, 0f, false);
+                        this.slowed = true;
                         // Every rig is moved onto the enemy's main rig, with 0.4 seconds of
                         // immunity given first.
                         for (int i = 0; i < this.unit.data.allRigs.AllRigs.Length; i++) this.unit.data.allRigs.AllRigs[i].position = data[this.curUnitInst].data.mainRig.position;
@@ -58,7 +59,7 @@ namespace AddonExpansionary
                         ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/IceArrowEffect", 1, this.unit.data.mainRig.position, SoundEffectVariations.MaterialType.Default, null, 1);
                         this.curUnitInst++;
                     }
-                    else if (this.counter >= this.secondsDelay && this.curUnitInst != data.Count - 1 && Vector3.Distance(this.unit.data.mainRig.position, data[this.curUnitInst].data.mainRig.position) > this.range)
+                    else if (this.counter >= this.secondsDelay && this.curUnitInst < data.Count && Vector3.Distance(this.unit.data.mainRig.position, data[this.curUnitInst].data.mainRig.position) > this.range)
                     {
                         // Out of range, the enemy is skipped and the next one is checked on the
                         // next frame.
@@ -67,6 +68,16 @@ namespace AddonExpansionary
                         this.curUnitInst++;
                     }
                 }
+                else if (this.slowed)
+                {
+                    this.slowed = false;
+                    this.timeService.SetState(1f, 0f, false);
+                }
+            }
+            else if (this.onBattle && this.slowed)
+            {
+                this.slowed = false;
+                this.timeService.SetState(1f, 0f, false);
             }
         }
 
