@@ -51,7 +51,7 @@ namespace Expansionary
         {
             // The bundle name must match the embedded resource name exactly, including its
             // namespace prefix.
-            using (Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(assetBundleName))
+            Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(assetBundleName);
             {
                 // Only one bundle is held; loading another replaces the reference the Utility
                 // loaders read from.
