@@ -286,7 +286,9 @@ namespace Expansionary
                     // Every MeshRenderer gets its own smoke emitter, and the wheel and body checks
                     // below only tune the size and gravity. A renderer matching neither keeps the
                     // default size and gravity.
-                    ParticleSystem particleSystemV = MRV.gameObject.AddComponent<ParticleSystem>();
+                    GameObject smokeV = new GameObject("Smoke");
+                    smokeV.transform.SetParent(MRV.transform, false);
+                    ParticleSystem particleSystemV = smokeV.AddComponent<ParticleSystem>();
                     ParticleSystem.ShapeModule shapeModuleV = particleSystemV.shape;
 
                     particleSystemV.startColor = new Color(0, 0, 0, 0.8f);
@@ -302,7 +304,7 @@ namespace Expansionary
 
                     // AddComponent<ParticleSystem> also adds a ParticleSystemRenderer, and this
                     // line finds it.
-                    MRV.gameObject.GetComponentInChildren<ParticleSystemRenderer>().material = Smoke;
+                    particleSystemV.GetComponent<ParticleSystemRenderer>().material = Smoke;
                     if (MRV.gameObject.name.Contains("_Wheel_"))
                     {
                         MRV.materials = a;
