@@ -905,10 +905,10 @@ namespace Expansionary
                 proj.transform.localScale *= 1.1f;
                 foreach (Renderer ren in proj.GetComponentsInChildren<Renderer>())
                 {
-                    // The edits here depend on each renderer having at least two material slots.
+                    // The edits here recolour every material slot of each renderer.
                     Material[] arrowMaterials = ren.materials;
                     for (int i = 0; i < arrowMaterials.Length; i++)
-                        arrowMaterials[1].color = new Color(0.2f, 0.5f, 0.2f);
+                        arrowMaterials[i].color = new Color(0.2f, 0.5f, 0.2f);
                 }
                 ProjectileHitAddEffect gghhh = null;
                 // The blowdart effect is added only if no ProjectileHitAddEffect exists yet.
