@@ -45,7 +45,9 @@ namespace AddonExpansionary
 					color = new Color(0f, 0f, 0f)
 				}
 			};
-			ParticleSystem particleSystem = gameObject.AddComponent<ParticleSystem>();
+			GameObject smoke = new GameObject("Smoke");
+			smoke.transform.SetParent(gameObject.transform, false);
+			ParticleSystem particleSystem = smoke.AddComponent<ParticleSystem>();
 			particleSystem.startLifetime = 1f;
 			particleSystem.gravityModifier = -0.5f;
 			particleSystem.startSize = 0.3f;

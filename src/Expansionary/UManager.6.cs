@@ -602,7 +602,9 @@ public static partial class UManager
             h.GetComponent<TeamColor>().blueMaterial = blat;
             // AddComponent<ParticleSystem> also brings in a ParticleSystemRenderer. Lifetime 0.5
             // and speed 0.1 keep the dark puffs close to the blade.
-            var particleSystem = h.AddComponent<ParticleSystem>();
+            var smoke = new GameObject("Smoke");
+            smoke.transform.SetParent(h.transform, false);
+            var particleSystem = smoke.AddComponent<ParticleSystem>();
             particleSystem.startColor = new Color(0f, 0f, 0f, 0.8f);
             particleSystem.gravityModifier = -0.1f;
             particleSystem.startLifetime = 0.5f;
