@@ -16,13 +16,13 @@ namespace AddonExpansionary
 			// Fires counter back to 1 on each shot; while positive, the left hand holds the
 			// right-hand object as a reload pose.
 			rangeWeapon = base.GetComponentInChildren<RangeWeapon>();
+			rangeWeapon.AddShootAction(() => counter=1f);
 			unit.holdingHandler.rightObject.held = false;
 		}
 		public void Update()
 		{
 			// Each shot sets the counter to 1, so the gesture lasts one second after a shot.
 			counter -= Time.deltaTime;
-			rangeWeapon.AddShootAction(() => counter=1f);
 			if(counter>0f)
             {
 				unit.holdingHandler.leftObject = unit.holdingHandler.rightObject;
