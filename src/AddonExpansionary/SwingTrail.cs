@@ -57,7 +57,9 @@ namespace AddonExpansionary
                     {
                         // The trail is parented to the force point so it follows the blade during
                         // the swing.
-                        curTrail = UnityEngine.Object.Instantiate<GameObject>(new GameObject(), summonParentPositionObject.transform.position, summonParentPositionObject.transform.rotation, summonParentPositionObject.transform);
+                        GameObject template = new GameObject();
+                        curTrail = UnityEngine.Object.Instantiate<GameObject>(template, summonParentPositionObject.transform.position, summonParentPositionObject.transform.rotation, summonParentPositionObject.transform);
+                        UnityEngine.Object.Destroy(template);
                         TrailRenderer tr = curTrail.AddComponent<TrailRenderer>();
                         tr.widthCurve = animationCurve;
                         tr.material = swingMaterial;
