@@ -137,7 +137,7 @@ namespace AddonExpansionary
         {
 			// The weapon is looked up again every frame, so a swapped or dropped weapon is picked
 			// up. The right-hand weapon is tried first.
-			if (unit.data.weaponHandler.rightWeapon.GetComponentInChildren<MeleeWeapon>() != null)
+			if (unit.data.weaponHandler.rightWeapon != null && unit.data.weaponHandler.rightWeapon.GetComponentInChildren<MeleeWeapon>() != null)
 				meleeWeapon = unit.data.weaponHandler.rightWeapon.GetComponentInChildren<MeleeWeapon>();
 			else if (unit.GetComponentInChildren<MeleeWeapon>() != null)
 				meleeWeapon = unit.GetComponentInChildren<MeleeWeapon>();

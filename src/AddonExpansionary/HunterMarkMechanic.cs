@@ -19,7 +19,7 @@ namespace AddonExpansionary
 			List<Unit> list = this.unit.Team == Team.Blue ? this.m_teamSystem.GetTeamUnits(Team.Red) : this.m_teamSystem.GetTeamUnits(Team.Blue);
 			// The right-hand weapon's melee weapon is preferred, with any melee weapon on the unit
 			// as the fallback. The lookup repeats every frame, so a swapped weapon is picked up.
-			if (this.unit.data.weaponHandler.rightWeapon.GetComponentInChildren<MeleeWeapon>() != null)
+			if (this.unit.data.weaponHandler.rightWeapon != null && this.unit.data.weaponHandler.rightWeapon.GetComponentInChildren<MeleeWeapon>() != null)
 			{
 				this.meleeWeapon = this.unit.data.weaponHandler.rightWeapon.GetComponentInChildren<MeleeWeapon>();
 			}
