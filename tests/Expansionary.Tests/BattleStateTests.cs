@@ -29,11 +29,12 @@ public class BattleStateTests : IDisposable
         Time.timeScale = 1f;
     }
 
-    Unit Spawn(Vector3 offset, Team team, float health = 100f, GameObject rightWeapon = null)
+    Unit Spawn(Vector3 offset, Team team, float health = 100f, GameObject rightWeapon = null, GameObject leftWeapon = null)
     {
         var bp = ScriptableObject.CreateInstance<UnitBlueprint>();
         bp.health = health;
         bp.RightWeapon = rightWeapon;
+        bp.LeftWeapon = leftWeapon;
         GameObject go = bp.Spawn(at + offset, Quaternion.identity, team)[0];
         made.Add(go);
         return go.GetComponent<Unit>();
@@ -107,6 +108,17 @@ public class BattleStateTests : IDisposable
     }
 
     [Fact]
+    public void TimeSlicer_teleports_onto_a_lone_enemy()
+    {
+        Unit unit = Spawn(Vector3.zero, Team.Blue);
+        Unit enemy = Spawn(new Vector3(8f, 0f, 0f), Team.Red);
+        unit.gameObject.AddComponent<TimeSlicer>().secondsDelay = 0.1f;
+        Engine.Step();
+        Battle();
+        Assert.True(Engine.StepUntil(() => Vector3.Distance(unit.data.mainRig.position, enemy.data.mainRig.position) < 0.01f, 2000));
+    }
+
+    [Fact]
     public void XDDDD_kills_the_enemy_declares_its_team_the_winner_and_freezes_time()
     {
         var modes = ServiceLocator.GetService<GameModeService>();
@@ -167,6 +179,18 @@ public class BattleStateTests : IDisposable
         Assert.True(enemy.data.mainRig.position.y >= y + 1.5f - 0.001f);
         Assert.Equal(2.5f, Mathf.Abs(unit.data.mainRig.position.x - enemy.data.mainRig.position.x), 3);
         Assert.True(((MeleeWeapon)unit.data.weaponHandler.rightWeapon).isSwinging);
+    }
+
+    [Fact]
+    public void ComboSlash_swings_the_left_hand_weapon_when_the_right_hand_is_empty()
+    {
+        Unit unit = Spawn(Vector3.zero, Team.Team1, leftWeapon: Melee());
+        Unit enemy = Spawn(new Vector3(3f, 0f, 0f), Team.Team2, 100000f);
+        unit.gameObject.AddComponent<ComboSlash>().cooldown = 0.2f;
+        Engine.Step();
+        Battle();
+        Assert.True(Engine.StepUntil(() => enemy.data.health < 100000f, 20));
+        Assert.True(((MeleeWeapon)unit.data.weaponHandler.leftWeapon).isSwinging);
     }
 
     [Fact]

@@ -247,8 +247,9 @@ public class LooksAndMotionTests
     [Fact]
     public void ParticleSetRainbow_tints_the_renderer_materials_and_moves_the_hue()
     {
-        var (root, ps) = WithParticles(1);
-        var r = ps[0].GetComponent<ParticleSystemRenderer>() ?? ps[0].gameObject.AddComponent<ParticleSystemRenderer>();
+        var (root, ps) = WithParticles(2);
+        var r = ps[1].GetComponent<ParticleSystemRenderer>() ?? ps[1].gameObject.AddComponent<ParticleSystemRenderer>();
+        var noTrail = ps[0].GetComponent<ParticleSystemRenderer>() ?? ps[0].gameObject.AddComponent<ParticleSystemRenderer>();
         r.material = new Material(Shader.Find("Standard"));
         r.trailMaterial = new Material(Shader.Find("Standard"));
         root.AddComponent<ParticleSetRainbow>();
@@ -259,6 +260,7 @@ public class LooksAndMotionTests
         Color.RGBToHSV(r.material.color, out float h2, out _, out float v2);
         Assert.NotEqual(Color.white, first);
         Assert.Equal(r.material.color, r.trailMaterial.color);
+        Assert.Equal(r.material.color, noTrail.material.color);
         Assert.Equal(2f, v2, 3);
         Assert.Equal(Time.deltaTime * 0.25f, Mathf.Repeat(h2 - h1, 1f), 3);
     }

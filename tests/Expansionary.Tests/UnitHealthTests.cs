@@ -358,6 +358,7 @@ public class UnitHealthTests : System.IDisposable
         Assert.DoesNotContain(near.data.allRigs.AllRigs, r => r.isKinematic);
         Assert.True(mid.data.allRigs.AllRigs[1].isKinematic);
         Assert.True(far.data.allRigs.AllRigs[2].isKinematic);
+        Assert.All(mid.data.allRigs.AllRigs.Concat(far.data.allRigs.AllRigs), r => Assert.True(r.isKinematic));
     }
 
     [Fact]
