@@ -66,7 +66,7 @@ namespace AddonExpansionary
 			}
 			// Explosions and shake run only while the clip plays and its reported time reads
 			// exactly zero.
-			if (this.audioSource.isPlaying && (double)this.audioSource.time == 0.0)
+			if (this.audioSource.isPlaying && this.audioSource.time == 0.0)
 			{
 				this.spawnCounter += Time.deltaTime;
 				// An explosion spawns at most every 0.2 seconds at the head, scaled 1 to 3 times

@@ -30,7 +30,7 @@ namespace AddonExpansionary
                 // Works on an instantiated copy, so the shared blueprint is not changed.
                 a.Mount = null;
                 a.TargetingComponent = default(FriendlyLeastHealthTargeting);
-                a.UnitBase = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["bases"]["Humanoid"];
+                a.UnitBase = (GameObject)SLMALoader.SDic["bases"]["Humanoid"];
                 a.excludeFromWinCondition = true;
                 // Spawns 1000 units above the unit, then snaps each rig onto the matching rig of
                 // the old body. The index loop assumes the copy has at least as many rigs.

@@ -73,7 +73,7 @@ namespace AddonExpansionary
                             // Tint strength rises as health falls. For example, 400 health gives
                             // 0.5, and 200 or less gives the maximum of 1; it never goes below
                             // 0.35.
-                            float num = Mathf.Clamp(200f / (float)this.data.health, 0.35f, 1f);
+                            float num = Mathf.Clamp(200f / this.data.health, 0.35f, 1f);
                             this.colorHandler.SetColor(this.color, num);
                         }
                     }

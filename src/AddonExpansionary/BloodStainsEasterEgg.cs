@@ -14,9 +14,9 @@ namespace AddonExpansionary
         {
             // Recolours the shared clothing prefabs themselves, so every unit using these props
             // gets the dark red look.
-            GameObject Shirt = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["clothes"]["ShirtRolled001"];
-            GameObject Skirt = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["clothes"]["Skirt001"];
-            GameObject Shoes = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["clothes"]["Western_shoes001"];
+            GameObject Shirt = (GameObject)SLMALoader.SDic["clothes"]["ShirtRolled001"];
+            GameObject Skirt = (GameObject)SLMALoader.SDic["clothes"]["Skirt001"];
+            GameObject Shoes = (GameObject)SLMALoader.SDic["clothes"]["Western_shoes001"];
             // The same three-material array is assigned to every renderer, replacing any materials
             // they had.
             Material[] materials = new Material[]
@@ -41,18 +41,18 @@ namespace AddonExpansionary
                     Shirt,
                     Skirt,
                     Shoes,
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["clothes"]["NurseHair001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["clothes"]["NurseOutfit001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["clothes"]["Sneaker002"]
+                    (GameObject)SLMALoader.SDic["clothes"]["NurseHair001"],
+                    (GameObject)SLMALoader.SDic["clothes"]["NurseOutfit001"],
+                    (GameObject)SLMALoader.SDic["clothes"]["Sneaker002"]
                 };
             }
             else
             {
                 a.m_props = new GameObject[]
                 {
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["clothes"]["NurseHair001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["clothes"]["NurseOutfit001"],
-                    (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["clothes"]["Sneaker002"]
+                    (GameObject)SLMALoader.SDic["clothes"]["NurseHair001"],
+                    (GameObject)SLMALoader.SDic["clothes"]["NurseOutfit001"],
+                    (GameObject)SLMALoader.SDic["clothes"]["Sneaker002"]
                 };
             }
         }

@@ -19,8 +19,8 @@ namespace AddonExpansionary
             conjoinedUnit = gameObject.transform.root.gameObject.GetComponentInChildren<Unit>();
             // Reads the private myMountPos field through SLMA reflection to find where this unit
             // is mounted.
-            mountPos = (MountPos)(object)SLMA.s.GetField<Mount>(gameObject.transform.root.gameObject.GetComponentInChildren<Mount>(), "myMountPos");
-            wretchedEmmisarry = ((MonoBehaviour)mountPos).gameObject.gameObject.transform.root.gameObject.transform.root.gameObject.GetComponentInChildren<Unit>();
+            mountPos = (MountPos)SLMA.s.GetField<Mount>(gameObject.transform.root.gameObject.GetComponentInChildren<Mount>(), "myMountPos");
+            wretchedEmmisarry = mountPos.gameObject.gameObject.transform.root.gameObject.transform.root.gameObject.GetComponentInChildren<Unit>();
             // Health is set to 50 times the carrier's current health, once at Start.
             conjoinedUnit.data.health = wretchedEmmisarry.data.health * 50f;
             for (int i = 0; i < conjoinedUnit.data.allRigs.AllRigs.Length; i++)
@@ -46,19 +46,19 @@ namespace AddonExpansionary
             }
             // Branch order matters: the Torso parent test wins first, then the elbow names, then
             // any name containing Arm.
-            if (((MonoBehaviour)mountPos).gameObject.transform.parent.gameObject.name.Contains("Torso"))
+            if (mountPos.gameObject.transform.parent.gameObject.name.Contains("Torso"))
             {
                 conjoinedUnit.data.hip.gameObject.transform.position = new Vector3(wretchedEmmisarry.data.torso.gameObject.transform.position.x, wretchedEmmisarry.data.torso.gameObject.transform.position.y + offset, wretchedEmmisarry.data.torso.gameObject.transform.position.z);
             }
-            else if (((MonoBehaviour)mountPos).gameObject.name.Contains("Elbow_Left"))
+            else if (mountPos.gameObject.name.Contains("Elbow_Left"))
             {
                 conjoinedUnit.data.hip.gameObject.transform.position = wretchedEmmisarry.data.leftHand.gameObject.transform.position;
             }
-            else if (((MonoBehaviour)mountPos).gameObject.name.Contains("Elbow_Right"))
+            else if (mountPos.gameObject.name.Contains("Elbow_Right"))
             {
                 conjoinedUnit.data.hip.gameObject.transform.position = wretchedEmmisarry.data.rightHand.gameObject.transform.position;
             }
-            else if (((MonoBehaviour)mountPos).gameObject.name.Contains("Arm"))
+            else if (mountPos.gameObject.name.Contains("Arm"))
             {
                 conjoinedUnit.data.hip.gameObject.transform.position = wretchedEmmisarry.data.rightArm.gameObject.transform.position;
             }

@@ -43,7 +43,7 @@ public class DiscombobulateEffect : UnitEffectBase
 		physicMaterial.bounceCombine = PhysicMaterialCombine.Average;
 		// About a one in eleven chance, and only for units at or below 600 health, to also make
 		// the feet slip.
-		if (UnityEngine.Random.Range(0, 11) == 0 && (float)unit.data.health <= 600f)
+		if (UnityEngine.Random.Range(0, 11) == 0 && unit.data.health <= 600f)
 		{
 			FootSupport[] componentsInChildren = unit.gameObject.GetComponentsInChildren<FootSupport>();
 			foreach (FootSupport footSupport in componentsInChildren)

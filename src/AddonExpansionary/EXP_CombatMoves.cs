@@ -351,7 +351,7 @@ namespace AddonExpansionary
 		{
 			unit = base.gameObject.transform.root.gameObject.GetComponentInChildren<Unit>();
 			lineRenderer = base.gameObject.AddComponent<LineRenderer>();
-			lineRenderer.material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Mongolian_Brown"];
+			lineRenderer.material = (Material)SLMALoader.SDic["materials"]["Mongolian_Brown"];
 			// The rope width scales with the unit's z scale.
 			ropeWidth *= unit.gameObject.transform.localScale.z;
 			lineRenderer.endWidth = ropeWidth;

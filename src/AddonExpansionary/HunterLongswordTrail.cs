@@ -24,10 +24,10 @@ namespace AddonExpansionary
             {
                 for (int i = 0; i < this.length; i++)
                 {
-                    float num = (float)i;
+                    float num = i;
                     // Example: with length 48, trail 24 gets 0.5 alpha and 0.5 seconds lifetime;
                     // trail 0 is invisible.
-                    float num2 = (float)i / (float)this.length;
+                    float num2 = i / (float)this.length;
                     // Trails step up 0.1 units each; 48 trails span 4.7 units.
                     GameObject template = new GameObject();
                     GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(template, this.startingPoint.transform.position + Vector3.up * (num * 0.1f), Quaternion.identity, base.gameObject.transform);

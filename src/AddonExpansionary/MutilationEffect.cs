@@ -74,7 +74,7 @@ namespace AddonExpansionary
                 }
             }
             // Destroys this effect's object, so every trigger is a one-shot.
-            UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
             yield break;
         }
 

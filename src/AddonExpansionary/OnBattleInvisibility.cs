@@ -73,7 +73,7 @@ namespace AddonExpansionary
                 {
                     // This compares the unit's own distanceToTarget, not the distance to the
                     // sorted target.
-                    if ((double) this.unit.data.distanceToTarget > (double) this.activationRange)
+                    if (this.unit.data.distanceToTarget > this.activationRange)
                     {
                         // Marking the unit grounded, with brief immunity refreshed every frame,
                         // stops fall and damage logic from acting while it floats hidden.
@@ -91,7 +91,7 @@ namespace AddonExpansionary
                         foreach (Renderer componentsInChild in this.unit.gameObject.GetComponentsInChildren<Renderer>())
                             componentsInChild.enabled = false;
                         // A camouflage effect spawns at most every 0.15 seconds while hidden.
-                        if ((double) this.counter >= 0.150000005960464)
+                        if (this.counter >= 0.150000005960464)
                         {
                             this.counter = 0.0f;
                             UnityEngine.Object.Instantiate(MyPool.GetObject("E_Camouflage"), this.unit.data.mainRig.position, Quaternion.identity);
@@ -138,7 +138,7 @@ namespace AddonExpansionary
     public void Start()
     {
       this.unit = this.gameObject.transform.root.GetComponent<Unit>();
-      this.unit.data.healthHandler.AddDieAction((System.Action) (() => TeamHolder.AddTeamHolder(UnityEngine.Object.Instantiate<GameObject>(this.explosion, this.gameObject.transform.root.GetComponent<Unit>().data.mainRig.transform.position, Quaternion.identity), this.gameObject)));
+      this.unit.data.healthHandler.AddDieAction(() => TeamHolder.AddTeamHolder(UnityEngine.Object.Instantiate<GameObject>(this.explosion, this.gameObject.transform.root.GetComponent<Unit>().data.mainRig.transform.position, Quaternion.identity), this.gameObject));
     }
   }
 
@@ -153,7 +153,7 @@ namespace AddonExpansionary
     {
       this.unit = this.gameObject.transform.root.GetComponent<Unit>();
       this.colorHandler = this.unit.gameObject.GetComponentInChildren<UnitColorHandler>();
-      this.unit.data.healthHandler.AddDieAction((System.Action) (() =>
+      this.unit.data.healthHandler.AddDieAction(() =>
       {
         // The ice effect is rotated 270 degrees about X, turning its local forward to point up.
         TeamHolder.AddTeamHolder(UnityEngine.Object.Instantiate<GameObject>((GameObject) SLMALoader.SDic["explosions"]["E_IceStorm"], this.unit.data.mainRig.position, Quaternion.Euler(270f, 0.0f, 0.0f)), this.unit.gameObject);
@@ -163,8 +163,8 @@ namespace AddonExpansionary
         // Kinematic rigs freeze the body in its death pose.
         foreach (Rigidbody allRig in this.unit.data.allRigs.AllRigs)
           allRig.isKinematic = true;
-        ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/IceArrowEffect", 1.3f, this.unit.data.mainRig.position, SoundEffectVariations.MaterialType.Mixed, (Transform) null);
-      }));
+        ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/IceArrowEffect", 1.3f, this.unit.data.mainRig.position, SoundEffectVariations.MaterialType.Mixed, null);
+      });
     }
   }
 
@@ -181,11 +181,11 @@ namespace AddonExpansionary
     public void Start()
     {
       this.unit = this.gameObject.transform.root.GetComponentInChildren<Unit>();
-      this.unit.data.healthHandler.AddDieAction((System.Action) (() =>
+      this.unit.data.healthHandler.AddDieAction(() =>
       {
         for (int index = 0; index < this.spawnAmount; ++index)
           this.unitToSpawn.Spawn(this.unit.data.mainRig.position, this.unit.data.mainRig.rotation, this.unit.Team, out Unit spawned, 1f);
-      }));
+      });
     }
   }
 
@@ -198,7 +198,7 @@ namespace AddonExpansionary
     {
       this.unit = this.gameObject.transform.root.GetComponent<Unit>();
       // The explosion goes off whenever the unit takes damage, not only once.
-      this.unit.data.healthHandler.AssignDamageAction((System.Action) (() => TeamHolder.AddTeamHolder(UnityEngine.Object.Instantiate<GameObject>(this.explosion, this.gameObject.transform.root.GetComponent<Unit>().data.mainRig.transform.position, Quaternion.identity), this.gameObject)));
+      this.unit.data.healthHandler.AssignDamageAction(() => TeamHolder.AddTeamHolder(UnityEngine.Object.Instantiate<GameObject>(this.explosion, this.gameObject.transform.root.GetComponent<Unit>().data.mainRig.transform.position, Quaternion.identity), this.gameObject));
     }
   }
 }

@@ -30,9 +30,9 @@ namespace AddonExpansionary
                 return;
             }
             damageActionAssigned = true;
-            unit.data.healthHandler.AssignDamageAction((System.Action)(() =>
+            unit.data.healthHandler.AssignDamageAction(() =>
             {
-                if ((double)unit.data.health < (double)previousHealth)
+                if (unit.data.health < previousHealth)
                 {
                     foreach (CollisionWeapon componentsInChild in unit.gameObject.GetComponentsInChildren<CollisionWeapon>())
                     {
@@ -40,11 +40,11 @@ namespace AddonExpansionary
                         componentsInChild.onImpactForce += componentsInChild.onImpactForce * multiplier;
                         componentsInChild.impactMultiplier += componentsInChild.impactMultiplier * multiplier;
                     }
-                    ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("UI/EquipWeapon", 2f, unit.data.mainRig.position, SoundEffectVariations.MaterialType.Mixed, (Transform)null, 0.5f);
+                    ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("UI/EquipWeapon", 2f, unit.data.mainRig.position, SoundEffectVariations.MaterialType.Mixed, null, 0.5f);
                     // Stores the new health so the next hit compares against it.
                     previousHealth = unit.data.health;
                 }
-            }));
+            });
         }
     }
 }

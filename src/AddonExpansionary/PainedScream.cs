@@ -43,11 +43,11 @@ namespace AddonExpansionary
             // The growl, lift and shake run only while the source is playing with a time of
             // exactly 0. PlayOneShot does not advance the source's own time, so this is true
             // during one-shots.
-            if (this.audioSource.isPlaying && (double)this.audioSource.time == 0.0)
+            if (this.audioSource.isPlaying && this.audioSource.time == 0.0)
             {
                 this.spawnCounter += Time.deltaTime;
                 // A growl effect spawns at most every 0.2 seconds.
-                if ((double)this.spawnCounter >= 0.200000002980232)
+                if (this.spawnCounter >= 0.200000002980232)
                 {
                     this.spawnCounter = 0.0f;
                     UnityEngine.Object.Instantiate(MyPool.GetObject("E_HumanoidGrowl"), this.unit.data.head.position, Quaternion.identity, this.head.transform);
@@ -58,7 +58,7 @@ namespace AddonExpansionary
                     if (!this.unit.data.allRigs.AllRigs[index].gameObject.name.Contains("Head"))
                         this.unit.data.allRigs.AllRigs[index].AddForce(Vector3.up * 4000f * Time.deltaTime);
                 }
-                if ((bool)(UnityEngine.Object)ScreenShake.Instance)
+                if (ScreenShake.Instance)
                 {
                     float num1 = UnityEngine.Random.Range(-2f, 2f);
                     float num2 = UnityEngine.Random.Range(-2f, 2f);
@@ -66,7 +66,7 @@ namespace AddonExpansionary
                     ScreenShake.Instance.AddForce(new Vector3(num1, num2, num3) * 45f * Time.deltaTime, this.transform.position);
                 }
             }
-            if ((double)this.counter < (double)this.timer)
+            if (this.counter < this.timer)
                 return;
             this.counter = 0.0f;
             this.SetRandomTimeRange();

@@ -20,16 +20,16 @@ namespace AddonExpansionary
         public void Update()
         {
             this.counter += Time.deltaTime;
-            if ((double)this.counter > 7.0)
+            if (this.counter > 7.0)
             {
                 for (int index = 0; index < this.unit.data.allRigs.AllRigs.Length; ++index)
                     this.unit.data.allRigs.AllRigs[index].useGravity = true;
                 this.transform.localScale *= 0.9f;
             }
-            if ((double)this.counter > 7.19999980926514)
-                UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+            if (this.counter > 7.19999980926514)
+                UnityEngine.Object.Destroy(this.gameObject);
             // From here on the code only runs during the floating phase.
-            if ((double)this.counter > 7.0)
+            if (this.counter > 7.0)
                 return;
             for (int index = 0; index < this.unit.data.allRigs.AllRigs.Length; ++index)
             {

@@ -18,14 +18,14 @@ namespace AddonExpansionary
         {
             // The counter starts at 0, so the first repeat comes a full delay after the sound that
             // Start plays.
-            if ((double)this.counter >= (double)this.delayPerSound)
+            if (this.counter >= this.delayPerSound)
             {
-                ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect(this.soundIndication, this.volume, this.gameObject.transform.position, SoundEffectVariations.MaterialType.Mixed, (Transform)null, this.pitch);
+                ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect(this.soundIndication, this.volume, this.gameObject.transform.position, SoundEffectVariations.MaterialType.Mixed, null, this.pitch);
                 this.counter = 0.0f;
             }
             this.counter += Time.deltaTime;
         }
 
-        public void Start() => ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect(this.soundIndication, this.volume, this.gameObject.transform.position, SoundEffectVariations.MaterialType.Mixed, (Transform)null, this.pitch);
+        public void Start() => ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect(this.soundIndication, this.volume, this.gameObject.transform.position, SoundEffectVariations.MaterialType.Mixed, null, this.pitch);
     }
 }

@@ -19,11 +19,11 @@ namespace AddonExpansionary
         public void Start()
         {
 
-            Material Team0StringMat = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+            Material Team0StringMat = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
             Team0StringMat.color = new Color(0.6f,0.1f,0.1f,0.5f);
-            Material Team1StringMat = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+            Material Team1StringMat = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
             Team1StringMat.color = new Color(0.1f,0.1f,0.6f,0.5f);
-            Material Team2StringMat = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+            Material Team2StringMat = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
             Team2StringMat.color = new Color(1.2f,0.1f,1.2f,0.5f);
             // The puppet is found from its own root, and the puppeteer is the unit at the root of
             // the mount position the puppet's Mount is attached to.

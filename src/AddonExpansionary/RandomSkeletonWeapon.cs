@@ -23,27 +23,27 @@ namespace AddonExpansionary
             {
                 unit.unitBlueprint.holdinigWithTwoHands = true;
                 unit.unitBlueprint.LeftWeapon = null;
-				unit.unitBlueprint.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Pitchfork"];
+				unit.unitBlueprint.RightWeapon = (GameObject)SLMALoader.SDic["weapons"]["Pitchfork"];
             }
             if (randomValue == 2)
             {
                 unit.unitBlueprint.holdinigWithTwoHands = false;
-				unit.unitBlueprint.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Lasso"];
-                unit.unitBlueprint.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Stick"];
+				unit.unitBlueprint.LeftWeapon = (GameObject)SLMALoader.SDic["weapons"]["Lasso"];
+                unit.unitBlueprint.RightWeapon = (GameObject)SLMALoader.SDic["weapons"]["Stick"];
             }
             if (randomValue == 3)
             {
                 unit.unitBlueprint.holdinigWithTwoHands = false;
-				unit.unitBlueprint.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Tool_01"];
-                unit.unitBlueprint.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Tool_02"];
+				unit.unitBlueprint.LeftWeapon = (GameObject)SLMALoader.SDic["weapons"]["Tool_01"];
+                unit.unitBlueprint.RightWeapon = (GameObject)SLMALoader.SDic["weapons"]["Tool_02"];
             }
             if (randomValue == 4)
             {
                 unit.unitBlueprint.holdinigWithTwoHands = false;
 				// The last loadout puts the same knife in both hands.
-				unit.unitBlueprint.LeftWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Necromancer_knife"];
+				unit.unitBlueprint.LeftWeapon = (GameObject)SLMALoader.SDic["weapons"]["Necromancer_knife"];
 
-				unit.unitBlueprint.RightWeapon = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Necromancer_knife"];
+				unit.unitBlueprint.RightWeapon = (GameObject)SLMALoader.SDic["weapons"]["Necromancer_knife"];
             }
         }
     }

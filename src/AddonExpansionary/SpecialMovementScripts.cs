@@ -283,7 +283,7 @@ namespace AddonExpansionary
             {
                 for(int i = maxChildAmount; i < transform.childCount; i++)
                 {
-                    Instantiate((GameObject)SLMA.UPool.MyPool.GetObject("E_EffectImmunityIndication"), unit.data.mainRig.transform.position, Quaternion.identity, unit.data.rightHand.gameObject.transform);
+                    Instantiate(SLMA.UPool.MyPool.GetObject("E_EffectImmunityIndication"), unit.data.mainRig.transform.position, Quaternion.identity, unit.data.rightHand.gameObject.transform);
                     // Destroy is deferred to the end of the frame, so childCount and the indices
                     // stay stable during the loop. Each surplus child spawns one immunity
                     // indicator.
@@ -529,14 +529,14 @@ namespace AddonExpansionary
                         {
                             unit.holdingHandler.rightHandActivity = HoldingHandler.HandActivity.WeaponReady;
                             unit.holdingHandler.leftHandActivity = HoldingHandler.HandActivity.WeaponReady;
-                            TeamHolder.AddTeamHolder(Instantiate((GameObject)SLMA.UPool.MyPool.GetObject("E_MapUsed"), gameObject.transform.position, Quaternion.identity), gameObject);
+                            TeamHolder.AddTeamHolder(Instantiate(SLMA.UPool.MyPool.GetObject("E_MapUsed"), gameObject.transform.position, Quaternion.identity), gameObject);
                             Destroy(gameObject);
                         }
                         else 
                         {
                             unit.holdingHandler.rightHandActivity = HoldingHandler.HandActivity.HoldingWeaponRight;
                             unit.holdingHandler.leftHandActivity = HoldingHandler.HandActivity.HoldingWeaponRight;
-                            TeamHolder.AddTeamHolder(Instantiate((GameObject)SLMA.UPool.MyPool.GetObject("E_MapUsed"), gameObject.transform.position, Quaternion.identity), gameObject);
+                            TeamHolder.AddTeamHolder(Instantiate(SLMA.UPool.MyPool.GetObject("E_MapUsed"), gameObject.transform.position, Quaternion.identity), gameObject);
                             Destroy(gameObject); 
                         }
                     }

@@ -18,7 +18,7 @@ namespace AddonExpansionary
             Component component = base.GetComponentInChildren<ForcePoint>().gameObject.AddComponent<TrailRenderer>();
             // Copies every trail setting from the prefab first, so the width, time and material
             // below are the only values changed.
-            SLMA.s.DeepCopyOf<TrailRenderer>((TrailRenderer)component, ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+            SLMA.s.DeepCopyOf<TrailRenderer>((TrailRenderer)component, ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
             // Uses the first trail under the weapon, which is taken to be the trail just added.
             weapon.gameObject.GetComponentInChildren<TrailRenderer>().material = material;
             weapon.gameObject.GetComponentInChildren<TrailRenderer>().widthMultiplier = widthMultiplier;

@@ -30,13 +30,13 @@ namespace AddonExpansionary
         public void Update()
         {
             this.unitPos = this.unit.data.mainRig.position;
-            if ((double) this.unitPos.y >= (double) this.lowDetection.y)
+            if (this.unitPos.y >= this.lowDetection.y)
                 return;
             // While the unit is below the line, this runs every frame. It plays the sound once per
             // rig and resets the fall timers so the unit is not treated as falling.
             for (int index = 0; index < this.unit.data.allRigs.AllRigs.Length; ++index)
             {
-                ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/FanBlow", 5f, this.unitPos, SoundEffectVariations.MaterialType.Mixed, (Transform) null, 0.5f);
+                ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/FanBlow", 5f, this.unitPos, SoundEffectVariations.MaterialType.Mixed, null, 0.5f);
                 this.unit.data.allRigs.AllRigs[index].AddForce(Vector3.up * this.upwardForce);
                 this.unit.data.sinceGrounded = 0.0f;
                 this.unit.data.fallTime = 0.0f;

@@ -185,7 +185,7 @@ namespace Expansionary
                         // 50000.
                         mapSettings.m_mapRadius *= 1000;
 
-                        Material material = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_OrangeFantasy"]);
+                        Material material = new Material((Material)SLMALoader.SDic["materials"]["Glow_OrangeFantasy"]);
                         var map = obj.transform.FindChild("Map");
                         var mapLight = map.transform.FindChild("Directional Light");
                         var mapLightSphere = mapLight.transform.FindChild("SM_Sun");

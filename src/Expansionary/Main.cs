@@ -100,7 +100,7 @@ namespace Expansionary
                         go.GetComponentInChildren<MapSettings>().m_mapRadius *= 1000;
                         // Throws if the library has no "materials" entry or no material by this
                         // key; the copy made here is not assigned anywhere.
-                        Material mat = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_OrangeFantasy"]);
+                        Material mat = new Material((Material)SLMALoader.SDic["materials"]["Glow_OrangeFantasy"]);
                         // Each FindChild returns null when a name is missing, so a renamed child
                         // in the scene makes this line throw.
                         go.transform.FindChild("Map").transform.FindChild("Directional Light").transform.FindChild("SM_Sun").transform.FindChild("Sphere").transform.localPosition = new Vector3(0, 0, -500);

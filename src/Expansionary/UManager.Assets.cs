@@ -16,7 +16,7 @@ namespace Expansionary
             {
                 // A new Material copies the shared ember material, so the blue tint below does not
                 // recolour other effects that use the original.
-                Material mat = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EmberBrighter_Blue"]);
+                Material mat = new Material((Material)SLMALoader.SDic["materials"]["EmberBrighter_Blue"]);
                 mat.color = new Color(0.1f, 1f, 1.5f);
                 foreach (ParticleSystem ps in all.GetComponentsInChildren<ParticleSystem>())
                 {

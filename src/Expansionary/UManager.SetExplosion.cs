@@ -14,7 +14,7 @@ namespace Expansionary
         /// </summary>
         public static void SetExplosion(GameObject explosion)
         {
-            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_BubbleBurst")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_BubbleBurst"))
             {
                 // GetComponentInChildren returns null when no such component exists, so this line
                 // assumes the prefab carries a PlaySoundEffect; otherwise it throws and every
@@ -41,7 +41,7 @@ namespace Expansionary
                 // so the burst lines up with the sound.
                 foreach (DelayEvent de in explosion.GetComponentsInChildren<DelayEvent>()) de.delay = 0f;
             }
-            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_GreatHammer")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_GreatHammer"))
             {
                 // Object.Destroy is deferred to the end of the frame, so the AddObjectEffect is
                 // still present for the rest of this method.
@@ -74,7 +74,7 @@ namespace Expansionary
                     }
                     else pss[i].gameObject.SetActive(false);
             }
-            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_F22DeathExplosion")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_F22DeathExplosion"))
             {
                 // A uniform scale of 20 grows every child, particles and colliders included. The
                 // Explosion radius is set separately below, so the two are tuned independently.
@@ -89,7 +89,7 @@ namespace Expansionary
                     Explosions[i].radius = 20f;
                 }
             }
-            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_BigGroundPunch")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_BigGroundPunch"))
             {
                 // TryGetComponent looks only at the root object, so this check stops a second
                 // GoToGround from being added on a repeat call without searching the children.
@@ -191,7 +191,7 @@ namespace Expansionary
             // This block mirrors E_BigGroundPunch but keeps the whole spell sequence, with spacing
             // 30 and distance 30 and damage scaled by 1.4 each step, and switches off the Big
             // hand.
-            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_GroundPunchs")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_GroundPunchs"))
             {
                 GoToGround goToGround;
                 if (!explosion.TryGetComponent<GoToGround>(out goToGround)) explosion.AddComponent<GoToGround>().mapMask = ((GameObject)SLMALoader.SDic["weapons"]["Darkkingsword"]).GetComponentInChildren<EvilBossSwing>().mask;
@@ -257,7 +257,7 @@ namespace Expansionary
             }
             // The growl pushes everyone in an 80-unit radius, both teams included, for 0.3 damage,
             // and stops attacks for one second.
-            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_HumanoidGrowl")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_HumanoidGrowl"))
             {
                 // Removing PlaySoundEffect leaves this effect silent.
                 Object.Destroy(explosion.GetComponentInChildren<PlaySoundEffect>());
@@ -305,7 +305,7 @@ namespace Expansionary
                     if (pssr[i].gameObject.name.Contains("Shockwave")) pssr[i].gameObject.SetActive(false);
                 }
             }
-            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_EffectImmunityIndication")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_EffectImmunityIndication"))
             {
                 DisableParticleTrail dpt;
                 // Only the root is checked, so repeat calls do not add a second
@@ -336,7 +336,7 @@ namespace Expansionary
                     if (pssr[i].gameObject.name.Contains("Shockwave")) pssr[i].gameObject.SetActive(false);
                 }
             }
-            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_SelfDamageIndication")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_SelfDamageIndication"))
             {
                 Object.Destroy(explosion.GetComponentInChildren<Explosion>());
                 Object.Destroy(explosion.GetComponentInChildren<AddScreensShake>());
@@ -386,7 +386,7 @@ namespace Expansionary
                     if (pssr[i].gameObject.name.Contains("Shockwave")) pssr[i].gameObject.SetActive(false);
                 }
             }
-            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_Camouflage")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_Camouflage"))
             {
                 Object.Destroy(explosion.GetComponentInChildren<Explosion>());
                 Object.Destroy(explosion.GetComponentInChildren<AddObjectEffect>());
@@ -412,7 +412,7 @@ namespace Expansionary
                     if (pssr[i].gameObject.name.Contains("Smoke (1)")) pssr[i].gameObject.SetActive(false);
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_WhirlpoolSummon")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_WhirlpoolSummon"))
             {
                 explosion.GetComponentInChildren<RemoveAfterSeconds>().shrink = true;
                 PlaySoundLoop psl;
@@ -473,7 +473,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = METransparent;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_WaveDash")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_WaveDash"))
             {
                 LoopExplosion le;
                 if (!explosion.TryGetComponent<LoopExplosion>(out le)) explosion.AddComponent<LoopExplosion>();
@@ -506,7 +506,7 @@ namespace Expansionary
                 explosion.GetComponentInChildren<RemoveAfterSeconds>().seconds = 1.1f;
                 explosion.GetComponentInChildren<RemoveAfterSeconds>().shrink = true;
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_MapUsed")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_MapUsed"))
             {
                 explosion.AddComponent<ParticleShapeTypeChanger>().shapeType = ParticleSystemShapeType.Sphere;
                 foreach (Explosion exp in explosion.GetComponentsInChildren<Explosion>())
@@ -528,7 +528,7 @@ namespace Expansionary
                 // Multiplied, so repeat calls keep shrinking the shake, for example 10, 3, 0.9.
                 explosion.GetComponentInChildren<AddScreensShake>().amount *= 0.3f;
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_Ragnarok_Thunder")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_Ragnarok_Thunder"))
             {
                 LocalRotationVector3 lrv3;
                 // xscale 90 is set only when the component is first added to the root.
@@ -562,7 +562,7 @@ namespace Expansionary
                 // for a particle system on the root object, whose parent is null.
                 for(int i = 0; i < pss.Length; i++) if(pss[i].gameObject.transform.parent.gameObject.name.Contains("T1")) pss[i].gameObject.SetActive(false);
             }
-            if ((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_SporeTransform")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_SporeTransform"))
             {
                 // Assumes a direct child named "BigSparks (3)"; otherwise it throws.
                 explosion.transform.FindChild("BigSparks (3)").gameObject.SetActive(false);
@@ -581,7 +581,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = (Material)SLMALoader.SDic["materials"]["ColorParticle 2"];
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_SporesBlast")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_SporesBlast"))
             {
                 ExplosionAddEffect exae;
                 // The effect prefab is looked up in the same pool; "Eff_SporingEffect" must exist
@@ -613,7 +613,7 @@ namespace Expansionary
                     pssr[i].material = graynjummy;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_GuardianMagicShield")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_GuardianMagicShield"))
             {
                 // The root is shrunk to a quarter and the mesh child below is tripled, so the
                 // shield ends up three quarters of its own size against the prefab.
@@ -669,7 +669,7 @@ namespace Expansionary
                     explosion.GetComponentInChildren<MeshFilter>().gameObject.AddComponent<MeshCollider>().sharedMesh = ((GameObject)SLMALoader.SDic["weapons"]["Maceshield"]).GetComponentInChildren<MeshFilter>().mesh;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_SoulforgingPoof")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_SoulforgingPoof"))
             {
                 explosion.transform.localScale = new Vector3(5f, 5f, 5f);
                 // The effect stays for 50 seconds, and a 15-second particle lifetime fits well
@@ -689,7 +689,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = (Material)SLMALoader.SDic["materials"]["EmberBrighter_Blue"];
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_ForestHealing")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_ForestHealing"))
             {
                 // The healing explosion is reduced to a 0.8-unit radius and hits allies only; the
                 // healing comes from the "Eff_DivineHeal" effect set below.
@@ -701,7 +701,7 @@ namespace Expansionary
                 // sound.
                 foreach (ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>()) ps.gameObject.SetActive(false);
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_RogueSmoke")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_RogueSmoke"))
             {
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/Gas";
                 Material transparentMat = new Material(Shader.Find("Standard"));
@@ -735,7 +735,7 @@ namespace Expansionary
                 }
                 foreach(ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>()) ps.startSize = 2.2f;
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_Fire_Teleport")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_Fire_Teleport"))
             {
                 foreach (Explosion exp in explosion.GetComponentsInChildren<Explosion>())
                 {
@@ -783,7 +783,7 @@ namespace Expansionary
                 explosion.transform.FindChild("E_Shockwave").gameObject.transform.FindChild("Mealstrom").gameObject.transform.FindChild("Continous").gameObject.transform.FindChild("Fire_New").gameObject.SetActive(false);
                 explosion.transform.FindChild("E_Shockwave").gameObject.transform.FindChild("Mealstrom").gameObject.transform.FindChild("Continous").gameObject.transform.FindChild("Fire_New (1)").gameObject.SetActive(false);
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_Intimidation")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_Intimidation"))
             {
                 GoToGround goToGround;
                 if (!explosion.TryGetComponent<GoToGround>(out goToGround)) explosion.AddComponent<GoToGround>().mapMask = ((GameObject)SLMALoader.SDic["weapons"]["Darkkingsword"]).GetComponentInChildren<EvilBossSwing>().mask;
@@ -814,7 +814,7 @@ namespace Expansionary
                 // material.
                 foreach (ParticleSystemRenderer pssr in explosion.GetComponentsInChildren<ParticleSystemRenderer>()) pssr.material = new Material((Material)SLMALoader.SDic["materials"]["Glow_Blue"]);
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_SkyStrike")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_SkyStrike"))
             {
                 RandomRotationLR rlr;
                 if(!explosion.TryGetComponent<RandomRotationLR>(out rlr))
@@ -851,7 +851,7 @@ namespace Expansionary
                     explosion.GetComponentInChildren<ThunderChangeHeight>().highestY = 60000f;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_TrailedEnergy")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_TrailedEnergy"))
             {
                 explosion.GetComponentInChildren<Light>().range = 6f;
                 explosion.GetComponentInChildren<Light>().intensity = 3f;
@@ -881,7 +881,7 @@ namespace Expansionary
                 explosion.transform.FindChild("Storm").gameObject.transform.FindChild("Expl").gameObject.transform.FindChild("Smoke").gameObject.SetActive(false);
                 explosion.transform.FindChild("Storm").gameObject.transform.FindChild("Expl").gameObject.transform.FindChild("Shockwave").gameObject.SetActive(false);
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_CondensedEnergy")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_CondensedEnergy"))
             {
                 Material shockW = new Material((Material)SLMALoader.SDic["materials"]["LitCuttoffEmiss"]);
                 shockW.color = new Color(1f, 0f, 0f, 0.8f);
@@ -934,7 +934,7 @@ namespace Expansionary
                 explosion.transform.FindChild("Storm").gameObject.transform.FindChild("Expl").gameObject.transform.FindChild("Smoke").gameObject.GetComponentInChildren<ParticleSystem>().startSpeed = 4f;
                 explosion.transform.FindChild("Storm").gameObject.transform.FindChild("Expl").gameObject.transform.FindChild("Pebbles").gameObject.transform.localScale = new Vector3(40f, 40f, 40f);
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_AcidSplash")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_AcidSplash"))
             {
                 AddObjectEffect aoe;
                 // Only the root is checked; an AddObjectEffect on a child would not stop this from
@@ -961,7 +961,7 @@ namespace Expansionary
                     pssr[i].material = greeniidoeidj;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_SoulDeathPray")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_SoulDeathPray"))
             {
                 Object.Destroy(explosion.GetComponentInChildren<AddScreensShake>());
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/Fear";
@@ -988,7 +988,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = Utility.LoadBundleMaterial("DSIMaterial");
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_GroundSoulSword")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_GroundSoulSword"))
             {
                 LockRotation lr;
                 // LockRotation with the effect itself as objectToLock holds the root's rotation in
@@ -1041,7 +1041,7 @@ namespace Expansionary
                     cas[i].animations = cai;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_Unnamed_Peasants_Cage")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_Unnamed_Peasants_Cage"))
             {
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/PriestHeal";
                 explosion.GetComponentInChildren<AddScreensShake>().amount *= 0.5f;
@@ -1071,7 +1071,7 @@ namespace Expansionary
                 foreach (Explosion exp in explosion.GetComponentsInChildren<Explosion>()) Object.Destroy(exp);
                 foreach (AddObjectEffect aoe in explosion.GetComponentsInChildren<AddObjectEffect>()) Object.Destroy(aoe);
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_GiantGlacierPunch")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_GiantGlacierPunch"))
             {
                 // The shake is multiplied, so it is 3.5 times the prefab's.
                 explosion.GetComponentInChildren<AddScreensShake>().amount *= 3.5f;
@@ -1091,7 +1091,7 @@ namespace Expansionary
                 }
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[0].material = thing;
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_VulcanoEruption")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_VulcanoEruption"))
             {
                 // Unguarded, so repeat calls add more LocalRotationVector3 components.
                 explosion.AddComponent<AddonExpansionary.LocalRotationVector3>().xscale = -90f;
@@ -1105,7 +1105,7 @@ namespace Expansionary
                 }
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/Explosion";
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_AxeTrio")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_AxeTrio"))
             {
                 // Same child-index layout and mirrored world positions as E_GroundSoulSword; the
                 // order of children under child 0 must not change.
@@ -1141,7 +1141,7 @@ namespace Expansionary
                 foreach (ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>()) ps.gravityModifier = -0.4f;
                 foreach (CodeAnimation ca in explosion.GetComponentsInChildren<CodeAnimation>()) ca.useTimeScale = true;
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_IceAge")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_IceAge"))
             {
                 foreach (AddObjectEffect aoe in explosion.GetComponentsInChildren<AddObjectEffect>()) aoe.EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_GlacingFreeze").GetComponentInChildren<UnitEffectBase>();
                 // A radius of 1000 reaches the whole map, so Eff_GlacingFreeze lands on every unit
@@ -1194,7 +1194,7 @@ namespace Expansionary
                     }
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_Preaching")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_Preaching"))
             {
                 // Every object in the hierarchy, the root included, gets a ChangeRotationVector
                 // with no guard, so repeat calls stack them.
@@ -1236,7 +1236,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = glowgow;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_SlashSlash")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_SlashSlash"))
             {
                 Object.Destroy(explosion.GetComponentInChildren<CodeAnimation>());
                 foreach(Explosion exp in explosion.GetComponentsInChildren<Explosion>())
@@ -1272,7 +1272,7 @@ namespace Expansionary
                     if(i != 0) pss[i].gameObject.SetActive(false);
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_BloodExplode")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_BloodExplode"))
             {
                 explosion.gameObject.transform.localScale *= 0.65f;
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/WizardShoot";
@@ -1305,7 +1305,7 @@ namespace Expansionary
                     pssr[i].trailMaterial = mat;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_TransformLove")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_TransformLove"))
             {
                 Object.Destroy(explosion.GetComponentInChildren<AddScreensShake>());
                 foreach(ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>())
@@ -1318,7 +1318,7 @@ namespace Expansionary
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/CupidKiss";
                 explosion.transform.localScale *= 0.7f;
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_DruidLastHurrah")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_DruidLastHurrah"))
             {
                 explosion.gameObject.transform.localScale *= 1.1f;
                 // Damage and radius are multiplied, so they are 1.5 times the prefab's, for
@@ -1349,7 +1349,7 @@ namespace Expansionary
                     pssrs[i].material = (Material)SLMALoader.SDic["materials"]["ExpotionSwirl"];
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_BombSpark")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_BombSpark"))
             {
                 explosion.GetComponentInChildren<ParticleSystem>().transform.localScale *= 4f;
                 // Multiplied, so damage drops to a tenth of the prefab's.
@@ -1357,7 +1357,7 @@ namespace Expansionary
                 explosion.GetComponentInChildren<Explosion>().ignoreTeamMates = false;
                 foreach (ParticleSystemRenderer pssr in explosion.GetComponentsInChildren<ParticleSystemRenderer>()) pssr.material = (Material)SLMALoader.SDic["materials"]["ExplosionEmber"];
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_AnomalyHeal")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_AnomalyHeal"))
             {
                 explosion.GetComponentInChildren<Explosion>().force = -400f;
                 // Despite the name, this deals 200 damage to enemies and pulls them inward.
@@ -1383,7 +1383,7 @@ namespace Expansionary
                 }
                 foreach (ParticleSystemRenderer pssr in explosion.GetComponentsInChildren<ParticleSystemRenderer>()) pssr.material = trentin;
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_FieryWayang")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_FieryWayang"))
             {
                 explosion.transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
                 explosion.GetComponentInChildren<Explosion>().damage *= 0.8f;
@@ -1396,7 +1396,7 @@ namespace Expansionary
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[0].enabled = false;
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[1].materials[0].color = new Color(4f, 1f, 0f);
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("E_DivineSun")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("E_DivineSun"))
             {
                 // Assumes child 0 holds "Small", "Big", and a first child of its own; FindChild
                 // throws on a missing name.
@@ -1444,7 +1444,7 @@ namespace Expansionary
                 }
             }
             comment = "==================================================== Air Potion =====================================================";
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_WindyWall")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_WindyWall"))
             {
                 LoopExplosion le;
                 if(!explosion.TryGetComponent<LoopExplosion>(out le)) explosion.AddComponent<LoopExplosion>();
@@ -1478,7 +1478,7 @@ namespace Expansionary
                     exp.ignoreTeamMates = true;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_FireArena")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_FireArena"))
             {
                 explosion.transform.localScale *= 0.65f;
                 Renderer[] ss = explosion.GetComponentsInChildren<Renderer>();
@@ -1490,7 +1490,7 @@ namespace Expansionary
                 explosion.transform.FindChild("E_Shockwave").gameObject.transform.FindChild("Mealstrom").gameObject.transform.FindChild("Continous").gameObject.transform.FindChild("Fire_New").gameObject.SetActive(false);
                 explosion.transform.FindChild("E_Shockwave").gameObject.transform.FindChild("Mealstrom").gameObject.transform.FindChild("Continous").gameObject.transform.FindChild("Fire_New (1)").gameObject.SetActive(false);
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_FireSparkerStarter")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_FireSparkerStarter"))
             {
                 foreach(ParticleSystem ps in explosion.transform.FindChild("Shockwave").gameObject.GetComponentsInChildren<ParticleSystem>())
                 {
@@ -1511,7 +1511,7 @@ namespace Expansionary
                     exp.ignoreTeamMates = true;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_Freeze")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_Freeze"))
             {
                 // E_IceUllrEffect is looked up for its Effect_IceArrow, so the freeze applies the
                 // same effect as that arrow.
@@ -1519,7 +1519,7 @@ namespace Expansionary
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[0].enabled = false;
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[1].materials[0].color = new Color(1.1f, 1.7f, 2.7f);
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_EvenMoreFreeze")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_EvenMoreFreeze"))
             {
                 explosion.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
                 explosion.GetComponentInChildren<AddObjectEffect>().EffectPrefab = ((GameObject)SLMALoader.SDic["effects"]["E_ColdSnap"]).GetComponentInChildren<DamageOverTimeEffect>();
@@ -1549,7 +1549,7 @@ namespace Expansionary
                     exp.ignoreTeamMates = true;
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_TreeLeavy")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_TreeLeavy"))
             {
                 // Unguarded, so repeat calls add more ParticleShapeTypeChanger components.
                 explosion.AddComponent<ParticleShapeTypeChanger>().shapeType = ParticleSystemShapeType.Sphere;
@@ -1561,7 +1561,7 @@ namespace Expansionary
                     ps.gameObject.transform.localScale = new Vector3(5f, 5f, 5f);
                 }
             }
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_TreeConfuse")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_TreeConfuse"))
             {
                 explosion.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                 explosion.GetComponentInChildren<AddObjectEffect>().EffectPrefab = ((GameObject)SLMALoader.SDic["effects"]["E_Blowdart"]).GetComponentInChildren<DamageOverTimeEffect>();
@@ -1570,7 +1570,7 @@ namespace Expansionary
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[1].materials[0].color = new Color(1f, 2.7f, 1f);
             }
             comment = "==================================================== Ground Potion =====================================================";
-            if((bool)(explosion == SLMA.UPool.MyPool.GetObject("Exp_Grounding")) == true)
+            if (explosion == SLMA.UPool.MyPool.GetObject("Exp_Grounding"))
             {
                 LockRotation lr;
                 if (!explosion.TryGetComponent<LockRotation>(out lr))

@@ -68,7 +68,7 @@ namespace Expansionary
                 // The explosion prefab is looked up by key in nested dictionaries. A missing
                 // "explosions" or "E_Explosion_MGL" entry throws KeyNotFoundException and stops
                 // the rest of SetUnits for this unit.
-                unit.gameObject.AddComponent<AddonExpansionary.OnDeathExplosion>().explosion = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["explosions"]["E_Explosion_MGL"];
+                unit.gameObject.AddComponent<AddonExpansionary.OnDeathExplosion>().explosion = (GameObject)SLMALoader.SDic["explosions"]["E_Explosion_MGL"];
                 unit.gameObject.AddComponent<SubmarineTechnics>().objectToSpawn = SLMA.UPool.MyPool.GetObject("P_ClusterRockets");
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
                 foreach (MountPos mount in unit.GetComponentsInChildren<MountPos>())
@@ -86,19 +86,19 @@ namespace Expansionary
                 // mesh assigned below. Entry n renders submesh n.
                 Material[] array = new Material[]
                     {
-                        new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Axemetal"]) { color = new Color(0f, 0f, 0f) },
-                        new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Axemetal"]) { color = new Color(0.1f, 0.1f, 0.1f) },
-                        new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Axemetal"]) { color = new Color(0f, 0f, 0f) },
+                        new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(0f, 0f, 0f) },
+                        new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(0.1f, 0.1f, 0.1f) },
+                        new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(0f, 0f, 0f) },
 
-                        (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow"],
+                        (Material)SLMALoader.SDic["materials"]["Glow"],
                     };
                 foreach (TeamColor col in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
                     // Index 2 points at the third slot, which in the array above is the black
                     // Axemetal copy. TeamColor replaces that slot with the red or blue material.
                     col.materialID = 2;
-                    col.redMaterial = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Axemetal"]) { color = new Color(1f, 0f, 0f, 0.5f) };
-                    col.blueMaterial = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Axemetal"]) { color = new Color(0f, 0f, 1f, 0.5f) };
+                    col.redMaterial = new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(1f, 0f, 0f, 0.5f) };
+                    col.blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(0f, 0f, 1f, 0.5f) };
                 }
 
 
@@ -136,7 +136,7 @@ namespace Expansionary
 
                 foreach (ParticleSystemRenderer particleSystemRenderer in unit.gameObject.GetComponentsInChildren<ParticleSystemRenderer>())
                 {
-                    particleSystemRenderer.material = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EmissiveParticleBall"]) { color = new Color(0.1f, 0.1f, 0.1f) };
+                    particleSystemRenderer.material = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"]) { color = new Color(0.1f, 0.1f, 0.1f) };
                 }
             }
 
@@ -147,8 +147,8 @@ namespace Expansionary
             if (unit.gameObject.name == SLMA.UPool.MyPool.GetObject("Airhound_Base").name)
             {
                 unit.gameObject.gameObject.transform.localScale *= 2f;
-                unit.gameObject.AddComponent<AddonExpansionary.AirhoundTechnics>().objectToSpawn = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["projectiles"]["P_Bomb"];
-                unit.gameObject.AddComponent<OnDeathExplosion>().explosion = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["explosions"]["E_Explosion_MGL"];
+                unit.gameObject.AddComponent<AddonExpansionary.AirhoundTechnics>().objectToSpawn = (GameObject)SLMALoader.SDic["projectiles"]["P_Bomb"];
+                unit.gameObject.AddComponent<OnDeathExplosion>().explosion = (GameObject)SLMALoader.SDic["explosions"]["E_Explosion_MGL"];
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
 
                 foreach (MountPos mount in unit.gameObject.GetComponentsInChildren<MountPos>())
@@ -169,10 +169,10 @@ namespace Expansionary
                 // them would affect every user of the same key.
                 Material[] array =
                     {
-                        (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Axemetal"],
-                        (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["CatapultMetal_Halloween"],
-                        (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Asia_Monk_Staff_Metal001"],
-                        (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Coat_Belt_Metal001"],
+                        (Material)SLMALoader.SDic["materials"]["Axemetal"],
+                        (Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
+                        (Material)SLMALoader.SDic["materials"]["M_Asia_Monk_Staff_Metal001"],
+                        (Material)SLMALoader.SDic["materials"]["M_Coat_Belt_Metal001"],
                     };
 
                 foreach (MeshFilter MFMainHound___ in unit.gameObject.GetComponentsInChildren<MeshFilter>())
@@ -200,7 +200,7 @@ namespace Expansionary
 
                 foreach (ParticleSystemRenderer particleSystemRenderer in unit.gameObject.GetComponentsInChildren<ParticleSystemRenderer>())
                 {
-                    particleSystemRenderer.material = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EmissiveParticleBall"]) { color = new Color(0.1f, 0.1f, 0.1f) };
+                    particleSystemRenderer.material = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"]) { color = new Color(0.1f, 0.1f, 0.1f) };
                 }
             }
 
@@ -233,9 +233,9 @@ namespace Expansionary
                     }
                 }
 
-                Material Motor = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["DarkMetal"]);
+                Material Motor = new Material((Material)SLMALoader.SDic["materials"]["DarkMetal"]);
                 Motor.color = new Color(0.1f, 0.1f, 0.1f);
-                Material Wheels = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["DarkMetal"]);
+                Material Wheels = new Material((Material)SLMALoader.SDic["materials"]["DarkMetal"]);
                 Wheels.color = new Color(0.2f, 0.2f, 0.2f);
                 // These are plain Standard-shader materials rather than pool copies, so only their
                 // colour separates red from blue.
@@ -243,7 +243,7 @@ namespace Expansionary
                 Red1.color = new Color(0.5f, 0, 0);
                 Material Blue1 = new Material(Shader.Find("Standard"));
                 Blue1.color = new Color(0, 0, 0.5f);
-                Material Smoke = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["fire3"]);
+                Material Smoke = new Material((Material)SLMALoader.SDic["materials"]["fire3"]);
                 Smoke.color = new Color(0, 0, 0);
                 // The emission is zeroed so that the black smoke does not glow.
                 Smoke.SetColor("_EmissionColor", new Color(0, 0, 0));
@@ -253,15 +253,15 @@ namespace Expansionary
                     {
                         Motor,
                         Wheels,
-                        (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["TABS_Red"],
+                        (Material)SLMALoader.SDic["materials"]["TABS_Red"],
 
                     };
                 Material[] a2 = new Material[]
                     {
                         Motor,
                         Wheels,
-                        (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["TABS_Red"],
-                        (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["TABS_Red"],
+                        (Material)SLMALoader.SDic["materials"]["TABS_Red"],
+                        (Material)SLMALoader.SDic["materials"]["TABS_Red"],
                     };
 
                 // All box colliders are removed here. The body gets a convex MeshCollider from the
@@ -332,8 +332,8 @@ namespace Expansionary
                         particleSystemV.gravityModifier = -0.15f;
                         TeamColor TC2 = MRV.gameObject.AddComponent<TeamColor>();
                         TC2.materialID = 3;
-                        TC2.redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Red"];
-                        TC2.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Blue"];
+                        TC2.redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
+                        TC2.blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                     }
                 }
 
@@ -397,21 +397,21 @@ namespace Expansionary
             if (unit.gameObject.name == SLMA.UPool.MyPool.GetObject("TimeQueen_Base").name)
             {
                 unit.gameObject.gameObject.transform.localScale *= 1.25f;
-                unit.gameObject.AddComponent<OnDeathFreeze>().material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["IceArrowIce"];
+                unit.gameObject.AddComponent<OnDeathFreeze>().material = (Material)SLMALoader.SDic["materials"]["IceArrowIce"];
                 // The freeze colour is copied from the pooled ice-arrow effect so that the two
                 // match. This needs that effect to carry an Effect_IceArrow component.
-                unit.gameObject.GetComponentInChildren<OnDeathFreeze>().color = ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["effects"]["E_IceArrowEffect"]).GetComponentInChildren<Effect_IceArrow>().color;
+                unit.gameObject.GetComponentInChildren<OnDeathFreeze>().color = ((GameObject)SLMALoader.SDic["effects"]["E_IceArrowEffect"]).GetComponentInChildren<Effect_IceArrow>().color;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                Material IceRed = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Slice"]);
+                Material IceRed = new Material((Material)SLMALoader.SDic["materials"]["Slice"]);
                 // Colour components above 1 act as HDR values, so they read as a glow under an
                 // emissive shader.
                 IceRed.color = new Color(2, 0, 0);
                 IceRed.SetColor("_EmissionColor", new Color(2, 0, 0));
-                Material IceBlue = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Slice"]);
+                Material IceBlue = new Material((Material)SLMALoader.SDic["materials"]["Slice"]);
                 IceBlue.color = new Color(0, 2, 2);
                 IceBlue.SetColor("_EmissionColor", new Color(0, 0, 2));
-                Material IceEye = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Slice"]);
+                Material IceEye = new Material((Material)SLMALoader.SDic["materials"]["Slice"]);
                 IceEye.color = new Color(0, 0, 0);
                 IceEye.SetColor("_EmissionColor", new Color(0, 0, 0));
 
@@ -443,9 +443,9 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clow_Eye;
 
 
-                Material IceRed1 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["IceArrowIce"]);
+                Material IceRed1 = new Material((Material)SLMALoader.SDic["materials"]["IceArrowIce"]);
                 IceRed1.color = new Color(0.7f, 0.5f, 0.5f);
-                Material IceBlue1 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["IceArrowIce"]);
+                Material IceBlue1 = new Material((Material)SLMALoader.SDic["materials"]["IceArrowIce"]);
                 IceBlue1.color = new Color(0.5f, 0.5f, 0.7f);
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
@@ -464,7 +464,7 @@ namespace Expansionary
                 // This death explosion comes from the pool, unlike the dictionary lookups used
                 // elsewhere.
                 unit.gameObject.AddComponent<OnDeathExplosion>().explosion = SLMA.UPool.MyPool.GetObject("E_F22DeathExplosion");
-                unit.gameObject.AddComponent<F22Technics>().objectToSpawn = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["projectiles"]["P_Rocket"];
+                unit.gameObject.AddComponent<F22Technics>().objectToSpawn = (GameObject)SLMALoader.SDic["projectiles"]["P_Rocket"];
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
 
                 foreach (MountPos mount in unit.gameObject.GetComponentsInChildren<MountPos>())
@@ -481,16 +481,16 @@ namespace Expansionary
                 // below.
                 Material[] array =
                     {
-                        (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["CatapultMetal_Halloween"],
-                        (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["CatapultMetal_Halloween"],
+                        (Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
+                        (Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
                     };
 
-                Material Flame1 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+                Material Flame1 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
                 Flame1.color = new Color(0.8f, 0.4f, 0.4f, 0.88f);
-                Material Flame2 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+                Material Flame2 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
                 Flame2.color = new Color(0.4f, 0.4f, 0.8f, 0.88f);
 
-                Material Smoke = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EmissiveParticleBall"]);
+                Material Smoke = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"]);
                 Smoke.color = new Color(0.25f, 0.25f, 0.25f);
 
 
@@ -564,11 +564,11 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().gameObject.transform.localScale = new Vector3(1, 1, 0.001f);
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                Material ClintBlue = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Slice"]);
+                Material ClintBlue = new Material((Material)SLMALoader.SDic["materials"]["Slice"]);
                 // A green value of 2 is HDR, so this makes a strong glow on an emissive shader.
                 ClintBlue.color = new Color(0.6f, 2, 0.6f);
                 ClintBlue.SetColor("_EmissionColor", new Color(0.6f, 2, 0.6f));
-                Material ClintRed = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Slice"]);
+                Material ClintRed = new Material((Material)SLMALoader.SDic["materials"]["Slice"]);
                 ClintRed.color = new Color(0, 0, 0);
                 ClintRed.SetColor("_EmissionColor", new Color(0, 0, 0));
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Marina_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
@@ -616,12 +616,12 @@ namespace Expansionary
                 unit.data.takeFallDamage = false;
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
-                    TC.redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Ancient_Spear001_Metal"];
-                    TC.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Ancient_Spear001_Metal"];
+                    TC.redMaterial = (Material)SLMALoader.SDic["materials"]["M_Ancient_Spear001_Metal"];
+                    TC.blueMaterial = (Material)SLMALoader.SDic["materials"]["M_Ancient_Spear001_Metal"];
                 }
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                unit.gameObject.AddComponent<OnDeathExplosion>().explosion = (GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["explosions"]["E_ExplosionGrenade"];
+                unit.gameObject.AddComponent<OnDeathExplosion>().explosion = (GameObject)SLMALoader.SDic["explosions"]["E_ExplosionGrenade"];
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Droid_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
                 // A constant curve with value 1 across 0..1 always picks the same eye count and
@@ -631,8 +631,8 @@ namespace Expansionary
                 // IndexOutOfRangeException.
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeSets[0].allEyesScaleCurve = AnimationCurve.Constant(0, 1, 2);
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeSets[0].allPupilSize = AnimationCurve.Constant(0, 1, 2);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.AddComponent<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Red"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Blue"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.AddComponent<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material.color = new Color(0f, 0f, 0f);
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].transform.localScale *= 1.2f;
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].transform.localScale *= 1.2f;
@@ -671,14 +671,14 @@ namespace Expansionary
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Undertaker_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
 
 
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Blue"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.SetActive(false);
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
 
 
-                Material Wall = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+                Material Wall = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
                 Wall.color = new Color(0.3f, 0.3f, 0.5f, 0.8f);
-                Material Wall2 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+                Material Wall2 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
                 Wall2.color = new Color(0.5f, 0.3f, 0.3f, 0.8f);
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
@@ -709,14 +709,14 @@ namespace Expansionary
 
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
-                    TC.redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_witchdoctormaskgreen"];
-                    TC.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_witchdoctormaskgreen"];
+                    TC.redMaterial = (Material)SLMALoader.SDic["materials"]["M_witchdoctormaskgreen"];
+                    TC.blueMaterial = (Material)SLMALoader.SDic["materials"]["M_witchdoctormaskgreen"];
                 }
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Goblins_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].transform.localScale = new Vector3(0.008f, 0.002f, 0.028f);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Red"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Blue"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material.color = new Color(0f, 0f, 0f);
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
 
@@ -804,8 +804,8 @@ namespace Expansionary
                 MP2.jointStrength = MP2.jointStrength * 10f;
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
-                    TC.redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Ancient_Spear001_Metal"];
-                    TC.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Ancient_Spear001_Metal"];
+                    TC.redMaterial = (Material)SLMALoader.SDic["materials"]["M_Ancient_Spear001_Metal"];
+                    TC.blueMaterial = (Material)SLMALoader.SDic["materials"]["M_Ancient_Spear001_Metal"];
                 }
             }
 
@@ -838,13 +838,13 @@ namespace Expansionary
             {
                 unit.gameObject.AddComponent<OnDeathExplosion>().explosion = SLMA.UPool.MyPool.GetObject("E_SporesBlast");
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_MushroomCap001_Color002"];
-                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_MushroomCap001_Color002"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["M_MushroomCap001_Color002"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["M_MushroomCap001_Color002"];
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Myconid_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.AddComponent<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["TABS_Red"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["TABS_Blue"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_MushroomCap001_Color002"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.AddComponent<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["TABS_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["TABS_Blue"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = (Material)SLMALoader.SDic["materials"]["M_MushroomCap001_Color002"];
                 // A constant of 0 as the eye-set value chooses the first set and scale 0. Which
                 // value means what is decided by EyeSpawner.
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeSetCurve = AnimationCurve.Constant(0f, 0f, 0f);
@@ -882,7 +882,7 @@ namespace Expansionary
                 Clint_Eye.GetComponentInChildren<GooglyEye>().spring = 0f;
                 Clint_Eye.GetComponentInChildren<GooglyEye>().velocity *= 0f;
                 Clint_Eye.GetComponentInChildren<GooglyEye>().inheritedMovement = 0f;
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["CompleteBlack"]);
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = new Material((Material)SLMALoader.SDic["materials"]["CompleteBlack"]);
                 // "Open/White" and "Open/Pupil" must exist in the eye prefab, otherwise FindChild
                 // returns null and throws.
                 Clint_Eye.transform.FindChild("Open").gameObject.transform.FindChild("White").gameObject.GetComponentInChildren<MeshFilter>().mesh = UManager.Utility.PrimitiveHelper.GetPrimitiveMesh(PrimitiveType.Cube);
@@ -910,15 +910,15 @@ namespace Expansionary
                 unit.gameObject.AddComponent<Unfalling>();
                 // The regeneration amount is 1.5, in the units HealthRegenerationCritical uses.
                 unit.gameObject.AddComponent<HealthRegenerationCritical>().addAmount = 1.5f;
-                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Eye"];
-                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Eye"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Eye"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Eye"];
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Ancestral_Conqueror_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
                 Clint_Eye.GetComponentInChildren<GooglyEye>().drag = 0f;
                 Clint_Eye.GetComponentInChildren<GooglyEye>().spring = 0f;
                 Clint_Eye.GetComponentInChildren<GooglyEye>().velocity *= 0f;
                 Clint_Eye.GetComponentInChildren<GooglyEye>().inheritedMovement = 0f;
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["CompleteBlack"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)SLMALoader.SDic["materials"]["CompleteBlack"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].transform.localScale = new Vector3(0.036f, 0.005f, 0.078f);
                 // Red 1.2 with alpha 0.6 on a Standard material makes a bright red tint.
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = new Material(Shader.Find("Standard")) { color = new Color(1.2f, 0f, 0f, 0.6f) };
@@ -965,14 +965,14 @@ namespace Expansionary
 
                 // Each trail copies its settings from the first TrailRenderer in the
                 // "Leg_SuperBoxer_W" weapon prefab, using DeepCopyOf.
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.leftHand.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.rightHand.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.leftArm.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.rightArm.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.footLeft.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.footRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legLeft.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.leftHand.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.rightHand.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.leftArm.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.rightArm.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.footLeft.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.footRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legLeft.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
                 // This collects every trail under the unit, including any the prefab already had,
                 // and gives them all the shared material and 1.5 times their time.
                 TrailRenderer[] TRI = unit.gameObject.GetComponentsInChildren<TrailRenderer>();
@@ -1020,7 +1020,7 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
                 unit.gameObject.GetComponentInChildren<CollisionWeapon>().hitFasterAfterDealDamage = true;
                 // This copies the sword's force animation onto the melee weapon object.
-                SLMA.s.DeepCopyOf<WeaponForceAnimation>(unit.gameObject.GetComponentInChildren<MeleeWeapon>().gameObject.AddComponent<WeaponForceAnimation>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>());
+                SLMA.s.DeepCopyOf<WeaponForceAnimation>(unit.gameObject.GetComponentInChildren<MeleeWeapon>().gameObject.AddComponent<WeaponForceAnimation>(), ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>());
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Vulture_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].transform.localScale = new Vector3(0.078f, 0.005f, 0.055f);
@@ -1033,15 +1033,15 @@ namespace Expansionary
                 {
                     MR.materials = new Material[2]
                     {
-                            (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Ancient_Spear001_Wood_Dark"],
-                            (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Medieval_Wood001"],
+                            (Material)SLMALoader.SDic["materials"]["M_Ancient_Spear001_Wood_Dark"],
+                            (Material)SLMALoader.SDic["materials"]["M_Medieval_Wood001"],
                     };
                 }
 
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
-                    TC.redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Medieval_Wood001"];
-                    TC.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Medieval_Wood001"];
+                    TC.redMaterial = (Material)SLMALoader.SDic["materials"]["M_Medieval_Wood001"];
+                    TC.blueMaterial = (Material)SLMALoader.SDic["materials"]["M_Medieval_Wood001"];
                 }
 
 
@@ -1067,10 +1067,10 @@ namespace Expansionary
                 unit.gameObject.transform.localScale *= 1.2f;
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("GraveBats_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.AddComponent<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["2D M_Tabs_Red"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["2D M_Tabs_Blue"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Red"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Blue"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.AddComponent<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["2D M_Tabs_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["2D M_Tabs_Blue"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].transform.localScale = new Vector3(0.028f, 0.002f, 0.005f);
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
@@ -1082,29 +1082,29 @@ namespace Expansionary
                     List<Material> list = new List<Material>();
                     foreach (Material material in renderer.materials)
                     {
-                        list.Add((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["grey2"]);
+                        list.Add((Material)SLMALoader.SDic["materials"]["grey2"]);
                     }
                     renderer.materials = list.ToArray();
                 }
 
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
-                    TC.redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["grey2"];
-                    TC.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["grey2"];
+                    TC.redMaterial = (Material)SLMALoader.SDic["materials"]["grey2"];
+                    TC.blueMaterial = (Material)SLMALoader.SDic["materials"]["grey2"];
                 }
 
                 // There are eight entries, so eight skeletons spawn. The blueprint is read from
                 // the SLMADic dictionary and throws if the key "GravebatsSkeleton" is missing.
                 unit.gameObject.AddComponent<MultiUnitSpawn>().unitsToSpawn = new UnitBlueprint[]
                 {
-                        (UnitBlueprint)((Dictionary<string, object>)SLMATool.SLMADic)["GravebatsSkeleton"],
-                        (UnitBlueprint)((Dictionary<string, object>)SLMATool.SLMADic)["GravebatsSkeleton"],
-                        (UnitBlueprint)((Dictionary<string, object>)SLMATool.SLMADic)["GravebatsSkeleton"],
-                        (UnitBlueprint)((Dictionary<string, object>)SLMATool.SLMADic)["GravebatsSkeleton"],
-                        (UnitBlueprint)((Dictionary<string, object>)SLMATool.SLMADic)["GravebatsSkeleton"],
-                        (UnitBlueprint)((Dictionary<string, object>)SLMATool.SLMADic)["GravebatsSkeleton"],
-                        (UnitBlueprint)((Dictionary<string, object>)SLMATool.SLMADic)["GravebatsSkeleton"],
-                        (UnitBlueprint)((Dictionary<string, object>)SLMATool.SLMADic)["GravebatsSkeleton"],
+                        (UnitBlueprint)SLMATool.SLMADic["GravebatsSkeleton"],
+                        (UnitBlueprint)SLMATool.SLMADic["GravebatsSkeleton"],
+                        (UnitBlueprint)SLMATool.SLMADic["GravebatsSkeleton"],
+                        (UnitBlueprint)SLMATool.SLMADic["GravebatsSkeleton"],
+                        (UnitBlueprint)SLMATool.SLMADic["GravebatsSkeleton"],
+                        (UnitBlueprint)SLMATool.SLMADic["GravebatsSkeleton"],
+                        (UnitBlueprint)SLMATool.SLMADic["GravebatsSkeleton"],
+                        (UnitBlueprint)SLMATool.SLMADic["GravebatsSkeleton"],
 
                 };
             }
@@ -1116,8 +1116,8 @@ namespace Expansionary
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("GraveDigger_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.transform.localScale *= 1.5f;
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.AddComponent<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["2D M_Tabs_Red"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["2D M_Tabs_Blue"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.AddComponent<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["2D M_Tabs_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["2D M_Tabs_Blue"];
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
@@ -1125,8 +1125,8 @@ namespace Expansionary
 
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
-                    TC.redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["RedDead"];
-                    TC.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["BlueDead"];
+                    TC.redMaterial = (Material)SLMALoader.SDic["materials"]["RedDead"];
+                    TC.blueMaterial = (Material)SLMALoader.SDic["materials"]["BlueDead"];
                 }
             }
 
@@ -1140,15 +1140,15 @@ namespace Expansionary
                     List<Material> list = new List<Material>();
                     foreach (Material material in renderer.materials)
                     {
-                        list.Add((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["grey2"]);
+                        list.Add((Material)SLMALoader.SDic["materials"]["grey2"]);
                     }
                     renderer.materials = list.ToArray();
                 }
 
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
-                    TC.redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["grey2"];
-                    TC.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["grey2"];
+                    TC.redMaterial = (Material)SLMALoader.SDic["materials"]["grey2"];
+                    TC.blueMaterial = (Material)SLMALoader.SDic["materials"]["grey2"];
                 }
             }
 
@@ -1164,7 +1164,7 @@ namespace Expansionary
                     List<Material> list = new List<Material>();
                     foreach (Material material in renderer.materials)
                     {
-                        list.Add((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_TribalHelmet_Bone001"]);
+                        list.Add((Material)SLMALoader.SDic["materials"]["M_TribalHelmet_Bone001"]);
                     }
                     renderer.materials = list.ToArray();
                 }
@@ -1192,20 +1192,20 @@ namespace Expansionary
                 unit.gameObject.transform.localScale *= 4.5f;
                 unit.targetingPriorityMultiplier = 10f;
 
-                Material Glacier1 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["IceArrowIce"]);
+                Material Glacier1 = new Material((Material)SLMALoader.SDic["materials"]["IceArrowIce"]);
                 Glacier1.color = new Color(0.2f, 0.7f, 0.8f);
-                Material Glacier2 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["IceArrowIce"]);
+                Material Glacier2 = new Material((Material)SLMALoader.SDic["materials"]["IceArrowIce"]);
                 // Colour values above 1 give an HDR, glowing pupil.
                 Glacier2.color = new Color(3, 3, 3.2f, 3);
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Glacier_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["IceArrowIce"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)SLMALoader.SDic["materials"]["IceArrowIce"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = Glacier2;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
 
-                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["IceArrowIce"];
-                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["IceArrowIce"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["IceArrowIce"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["IceArrowIce"];
 
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
                 foreach (Renderer rendererr in unit.gameObject.GetComponentsInChildren<Renderer>())
@@ -1224,11 +1224,11 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
 
-                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Evil_Grey"];
-                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Evil_Grey"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["M_Evil_Grey"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["M_Evil_Grey"];
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Vulcan_Imp_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EyeBlack"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = (Material)SLMALoader.SDic["materials"]["Glow"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)SLMALoader.SDic["materials"]["EyeBlack"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].transform.localScale = new Vector3(0.048f, 0.002f, 0.068f);
                 Clint_Eye.GetComponentInChildren<GooglyEye>().SetState(GooglyEye.EyeState.NEUTRAL);
                 // A constant of 6 is the value read at every point of the curve.
@@ -1246,7 +1246,7 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<MeleeWeapon>().curveForce *= 0f;
                 unit.gameObject.GetComponentInChildren<MeleeWeapon>().SoundRef = "Halloween Attacks/VampireBiter";
 
-                ((Weapon)unit.gameObject.GetComponentInChildren<MeleeWeapon>()).randomCooldown = true;
+                unit.gameObject.GetComponentInChildren<MeleeWeapon>().randomCooldown = true;
                 unit.gameObject.GetComponentInChildren<MeleeWeaponStick>().hardStick = false;
                 unit.gameObject.GetComponentInChildren<MeleeWeaponStick>().time = 0.5f;
                 unit.gameObject.GetComponentInChildren<MeleeWeaponStick>().breakForce *= 0.8f;
@@ -1257,10 +1257,10 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<CollisionWeapon>().playSoundWhenHitNonRigidbodies = true;
 
 
-                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Ancient_Medusa_Snake"];
-                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Ancient_Medusa_Snake"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["M_Ancient_Medusa_Snake"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["M_Ancient_Medusa_Snake"];
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                Material Wtf = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Apple001_Leaf"]);
+                Material Wtf = new Material((Material)SLMALoader.SDic["materials"]["M_Apple001_Leaf"]);
                 foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
@@ -1282,8 +1282,8 @@ namespace Expansionary
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Titanoboa_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].enabled = false;
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Red"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Blue"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
@@ -1355,8 +1355,8 @@ namespace Expansionary
                 for (int i = 0; i < TCI.Length; i++)
                 {
                     // The materials are looked up by the key "Hidden/BlitCopy".
-                    TCI[i].redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Hidden/BlitCopy"];
-                    TCI[i].blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Hidden/BlitCopy"];
+                    TCI[i].redMaterial = (Material)SLMALoader.SDic["materials"]["Hidden/BlitCopy"];
+                    TCI[i].blueMaterial = (Material)SLMALoader.SDic["materials"]["Hidden/BlitCopy"];
                 }
 
                 // All colliders are disabled, so the unit does not collide physically.
@@ -1366,14 +1366,14 @@ namespace Expansionary
                     CI[i].enabled = false;
                 }
 
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.leftHand.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.rightHand.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.leftArm.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.rightArm.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.footLeft.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.footRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legLeft.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.leftHand.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.rightHand.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.leftArm.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.rightArm.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.footLeft.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.footRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legLeft.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
+                SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
                 TrailRenderer[] TRI = unit.gameObject.GetComponentsInChildren<TrailRenderer>();
                 for (int i = 0; i < TRI.Length; i++)
                 {
@@ -1391,8 +1391,8 @@ namespace Expansionary
                 TeamColor[] TC = unit.gameObject.GetComponentsInChildren<TeamColor>();
                 for (int i = 0; i < TC.Length; i++)
                 {
-                    TC[i].redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Red"];
-                    TC[i].blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Blue"];
+                    TC[i].redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
+                    TC[i].blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                 }
 
                 foreach (Renderer kow in unit.gameObject.GetComponentsInChildren<Renderer>())
@@ -1400,7 +1400,7 @@ namespace Expansionary
                     Material[] tjmaterials = kow.materials;
                     for (int n = 0; n < tjmaterials.Length; n++)
                     {
-                        tjmaterials[n] = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Crusader_Metal001"];
+                        tjmaterials[n] = (Material)SLMALoader.SDic["materials"]["M_Crusader_Metal001"];
                     }
                 }
 
@@ -1411,7 +1411,7 @@ namespace Expansionary
                     List<Material> list = new List<Material>();
                     foreach (Material I in Wow.materials)
                     {
-                        list.Add((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Crusader_Metal001"]);
+                        list.Add((Material)SLMALoader.SDic["materials"]["M_Crusader_Metal001"]);
                     }
                     Wow.materials = list.ToArray();
                 }
@@ -1422,7 +1422,7 @@ namespace Expansionary
                 unit.gameObject.transform.localScale *= 0.8f;
                 unit.gameObject.AddComponent<NeverShowHealthBar>();
                 unit.gameObject.GetComponentInChildren<MeleeWeapon>().curveForce *= 2f;
-                ((Weapon)unit.gameObject.GetComponentInChildren<MeleeWeapon>()).randomCooldown = true;
+                unit.gameObject.GetComponentInChildren<MeleeWeapon>().randomCooldown = true;
                 unit.gameObject.GetComponentInChildren<MeleeWeapon>().SoundRef = "Projectiles/Snake";
 
                 unit.gameObject.GetComponentInChildren<MeleeWeapon>().canDealDamageOutSideOfSwing = true;
@@ -1435,10 +1435,10 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<CollisionWeapon>().selfDamageMultiplier *= 0f;
                 unit.gameObject.GetComponentInChildren<CollisionWeapon>().playSoundWhenHitNonRigidbodies = true;
 
-                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Wilnyl_sandals_brown"];
-                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Wilnyl_sandals_brown"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Wilnyl_sandals_brown"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Wilnyl_sandals_brown"];
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                Material Wtf = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_SnakeHat_Tongue"]);
+                Material Wtf = new Material((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
                 foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
@@ -1463,12 +1463,12 @@ namespace Expansionary
                 // Three units spawn on death. The blueprint is read from SLMADic under the key
                 // "LilSnakewestern".
                 unit.gameObject.AddComponent<AddonExpansionary.OnDeathSpawn>().spawnAmount = 3;
-                unit.gameObject.GetComponentInChildren<AddonExpansionary.OnDeathSpawn>().unitToSpawn = (UnitBlueprint)((Dictionary<string, object>)SLMATool.SLMADic)["LilSnakewestern"];
+                unit.gameObject.GetComponentInChildren<AddonExpansionary.OnDeathSpawn>().unitToSpawn = (UnitBlueprint)SLMATool.SLMADic["LilSnakewestern"];
 
-                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Wilnyl_sandals_brown"];
-                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Wilnyl_sandals_brown"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Wilnyl_sandals_brown"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Wilnyl_sandals_brown"];
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                Material Wtf = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_SnakeHat_Tongue"]);
+                Material Wtf = new Material((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
                 foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
@@ -1491,7 +1491,7 @@ namespace Expansionary
                 unit.gameObject.AddComponent<BloatedBlood>();
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
 
-                Material Ghostly = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["1 M_Tabs_Red"]);
+                Material Ghostly = new Material((Material)SLMALoader.SDic["materials"]["1 M_Tabs_Red"]);
                 Ghostly.color = new Color(0.2f, 0.01f, 0.01f, 0.5f);
                 Ghostly.shader = Shader.Find("Standard");
                 Ghostly.SetOverrideTag("RenderType", "Transparent");
@@ -1524,7 +1524,7 @@ namespace Expansionary
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Bloodwalker_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
                 // This scale is overwritten by the absolute scale set two lines below.
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.transform.localScale *= 1.5f;
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["2D M_Tabs_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = (Material)SLMALoader.SDic["materials"]["2D M_Tabs_Red"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].transform.localScale = new Vector3(0.034f, 0.002f, 0.008f);
                 // The trail is attached to the eye prefab, so every spawned eye leaves a thin red
                 // streak.
@@ -1560,10 +1560,10 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.gameObject.GetComponent<Unit>().data.hip.transform.localScale *= 0.8f;
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("HellishDelish", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EyeBlack"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)SLMALoader.SDic["materials"]["EyeBlack"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].transform.localScale = new Vector3(0.034f, 0.002f, 0.008f);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_OrangeFantasyGlaive"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_OrangeFantasyGlaive"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_OrangeFantasyGlaive"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_OrangeFantasyGlaive"];
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
             }
 
@@ -1577,15 +1577,15 @@ namespace Expansionary
                     List<Material> list = new List<Material>();
                     foreach (Material materiall in rendererr.materials)
                     {
-                        list.Add((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Pirate_Metal_Gold"]);
+                        list.Add((Material)SLMALoader.SDic["materials"]["M_Pirate_Metal_Gold"]);
                     }
                     rendererr.materials = list.ToArray();
                 }
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Midas_Base_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EyeBlack"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Red"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Blue"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)SLMALoader.SDic["materials"]["EyeBlack"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].transform.localScale = new Vector3(0.025f, 0.002f, 0.005f);
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
@@ -1603,12 +1603,12 @@ namespace Expansionary
                 UnityEngine.Object.Destroy(unit.gameObject.GetComponentInChildren<EyeSpawner>());
                 unit.gameObject.gameObject.transform.localScale *= 3.5f;
                 unit.data.takeFallDamage = false;
-                Material Wall3 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+                Material Wall3 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
                 Wall3.color = new Color(0.89f, 0.4f, 0.4f, 0.7f);
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
                     TC.redMaterial = Wall3;
-                    TC.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"];
+                    TC.blueMaterial = (Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"];
                 }
 
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
@@ -1618,14 +1618,14 @@ namespace Expansionary
             {
                 unit.gameObject.gameObject.transform.localScale *= 2.2f;
                 unit.data.takeFallDamage = false;
-                Material Wall2 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+                Material Wall2 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
                 Wall2.color = new Color(0.89f, 0.4f, 0.4f, 0.7f);
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
                     TC.redMaterial = new Material(TC.redMaterial);
                     TC.blueMaterial = new Material(TC.blueMaterial);
                     TC.redMaterial = Wall2;
-                    TC.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"];
+                    TC.blueMaterial = (Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"];
                 }
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().gameObject.SetActive(false);
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
@@ -1701,13 +1701,13 @@ namespace Expansionary
                 shapeModule.radius = 0f;
                 shapeModule.radiusSpread = 0f;
                 shapeModule.radiusThickness = 0f;
-                Material Smoke = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EmissiveParticleBall"]);
+                Material Smoke = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"]);
                 Smoke.color = new Color(0.4f, 0f, 0f);
                 Clint_Eye.GetComponentInChildren<ParticleSystemRenderer>().material = Smoke;
                 // ParticleTeamColor gets both a material and a colour per team, and both
                 // useMaterial and useColor are turned on.
                 Clint_Eye.AddComponent<ParticleTeamColor>().redMat = Smoke;
-                Clint_Eye.GetComponentInChildren<ParticleTeamColor>().blueMat = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EmissiveParticleBall"])
+                Clint_Eye.GetComponentInChildren<ParticleTeamColor>().blueMat = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"])
                 {
                     color = new Color(0f, 0f, 0.4f)
                 };
@@ -1770,11 +1770,11 @@ namespace Expansionary
                 shapeModule.radius = 0f;
                 shapeModule.radiusSpread = 0f;
                 shapeModule.radiusThickness = 0f;
-                Material Smoke = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EmissiveParticleBall"]);
+                Material Smoke = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"]);
                 Smoke.color = new Color(0.4f, 0f, 0f);
                 Clint_Eye.GetComponentInChildren<ParticleSystemRenderer>().material = Smoke;
                 Clint_Eye.AddComponent<ParticleTeamColor>().redMat = Smoke;
-                Clint_Eye.GetComponentInChildren<ParticleTeamColor>().blueMat = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EmissiveParticleBall"])
+                Clint_Eye.GetComponentInChildren<ParticleTeamColor>().blueMat = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"])
                 {
                     color = new Color(0f, 0f, 0.4f)
                 };
@@ -1838,20 +1838,20 @@ namespace Expansionary
                 shapeModule.radius = 0f;
                 shapeModule.radiusSpread = 0f;
                 shapeModule.radiusThickness = 0f;
-                Material Smoke = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EmissiveParticleBall"]);
+                Material Smoke = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"]);
                 Smoke.color = new Color(0.4f, 0f, 0f);
                 Clint_Eye.GetComponentInChildren<ParticleSystemRenderer>().material = Smoke;
                 Clint_Eye.AddComponent<ParticleTeamColor>().redMat = Smoke;
                 Clint_Eye.GetComponentInChildren<ParticleTeamColor>().useColor = true;
                 Clint_Eye.GetComponentInChildren<ParticleTeamColor>().useMaterial = true;
-                Clint_Eye.GetComponentInChildren<ParticleTeamColor>().blueMat = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EmissiveParticleBall"])
+                Clint_Eye.GetComponentInChildren<ParticleTeamColor>().blueMat = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"])
                 {
                     color = new Color(0f, 0f, 0.4f)
                 };
                 Clint_Eye.GetComponentInChildren<ParticleTeamColor>().redColor = new Color(0.4f, 0f, 0f, 0.8f);
                 Clint_Eye.GetComponentInChildren<ParticleTeamColor>().blueColor = new Color(0f, 0f, 0.4f, 0.8f);
 
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["CompleteBlack"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = (Material)SLMALoader.SDic["materials"]["CompleteBlack"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.SetActive(false);
                 Clint_Eye.AddComponent<EyeKeepOpened>();
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeSets[0].allEyesScaleCurve = AnimationCurve.Constant(0f, 0f, 10f);
@@ -1965,7 +1965,7 @@ namespace Expansionary
                     CI[i].gameObject.AddComponent<AddonExpansionary.ProjPassBody>();
                     CI[i].enabled = false;
                 }
-                Material Wall = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+                Material Wall = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
                 Wall.color = new Color(0.5f, 0.5f, 1f, 0.5f);
                 foreach (Renderer rendererr in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
@@ -1983,11 +1983,11 @@ namespace Expansionary
                 unit.gameObject.transform.localScale *= 1.25f;
                 // Scaling the head by zero makes the rider headless.
                 unit.data.head.transform.localScale *= 0f;
-                Material Fire1 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"])
+                Material Fire1 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"])
                 {
                     color = new Color(0.5f, 0.2f, 0.2f, 0.5f)
                 };
-                Material Fire2 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"])
+                Material Fire2 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"])
                 {
                     color = new Color(0.2f, 0.2f, 0.5f, 0.5f)
                 };
@@ -2012,11 +2012,11 @@ namespace Expansionary
                 // Setting both kill flags ties the horse and rider together, so each dies with the
                 // other.
                 unit.gameObject.GetComponentInChildren<MountPos>().killRiderIfVehicleDies = true;
-                Material Kek1 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"])
+                Material Kek1 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"])
                 {
                     color = new Color(0.3f, 0.13f, 0.13f, 0.7f)
                 };
-                Material Kek2 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"])
+                Material Kek2 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"])
                 {
                     color = new Color(0f, 0f, 0f, 0.6f)
                 };
@@ -2046,8 +2046,8 @@ namespace Expansionary
             {
                 unit.gameObject.transform.localScale *= 0.8f;
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Golem_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["TABS_Red"];
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["TABS_Blue"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["TABS_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["TABS_Blue"];
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].transform.localScale *= 1.4f;
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].transform.localScale *= 1.4f;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeSets[0].allEyesScaleCurve = AnimationCurve.Constant(0f, 1f, 2f);
@@ -2055,8 +2055,8 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeSetCurve = AnimationCurve.Constant(0f, 1f, 1f);
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
-                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["BrownRock"];
-                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["BrownRock"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["BrownRock"];
+                unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["BrownRock"];
 
                 // This overwrites every material, including the TeamColor choice set just above,
                 // until TeamColor reapplies it.
@@ -2065,7 +2065,7 @@ namespace Expansionary
                     List<Material> list = new List<Material>();
                     foreach (Material material in Wtf.materials)
                     {
-                        list.Add((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Ancient_Medusa_Snake"]);
+                        list.Add((Material)SLMALoader.SDic["materials"]["M_Ancient_Medusa_Snake"]);
                     }
                     Wtf.materials = list.ToArray();
                 }
@@ -2073,7 +2073,7 @@ namespace Expansionary
 
             if (unit.gameObject.name == SLMA.UPool.MyPool.GetObject("Pale_Humanoid_Base").name)
             {
-                Material Clint_Eye_Material1 = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["EyeBlack"]);
+                Material Clint_Eye_Material1 = new Material((Material)SLMALoader.SDic["materials"]["EyeBlack"]);
                 Clint_Eye_Material1.SetFloat("_Metallic", 0.85f);
                 // The property name "_Glossines" is used here exactly as written.
                 Clint_Eye_Material1.SetFloat("_Glossines", 0.8f);
@@ -2126,11 +2126,11 @@ namespace Expansionary
                 // This colour is set on a material that the next line replaces, so it does not
                 // persist.
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material.color = new Color(1.5f, 1.5f, 1.5f, 2f);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["Glow_Red"];
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
 
-                Material Wall = new Material((Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_viking_ice_Transparent"]);
+                Material Wall = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
                 Wall.color = new Color(1f, 0.8f, 0.8f, 0.6f);
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
@@ -2151,8 +2151,8 @@ namespace Expansionary
 
                 foreach (TeamColor TC in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
-                    TC.redMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Crusader_Jester_Cloth001"];
-                    TC.blueMaterial = (Material)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["materials"]["M_Crusader_Jester_Cloth001"];
+                    TC.redMaterial = (Material)SLMALoader.SDic["materials"]["M_Crusader_Jester_Cloth001"];
+                    TC.blueMaterial = (Material)SLMALoader.SDic["materials"]["M_Crusader_Jester_Cloth001"];
                 }
             }
         }
