@@ -32,15 +32,13 @@ namespace AddonExpansionary
         public void Update()
         {
             // Rigs are made kinematic every live frame so physics cannot pull the unit down.
-            bool flag = !this.unit.data.Dead;
-            if (flag)
+            if (!this.unit.data.Dead)
             {
                 for (int i = 0; i < this.unit.data.allRigs.AllRigs.Length; i++)
                 {
                     this.unit.data.allRigs.AllRigs[i].isKinematic = true;
                 }
-                bool flag2 = this.onBattle;
-                if (flag2)
+                if (this.onBattle)
                 {
                     this.counter += Time.deltaTime;
                     // A sound is requested every battle frame.
@@ -52,21 +50,18 @@ namespace AddonExpansionary
                         this.unit.data.allRigs.AllRigs[j].position = Vector3.MoveTowards(this.unit.data.allRigs.AllRigs[j].position, this.destination, 20f * Time.deltaTime);
                     }
                     List<Unit> list = (this.unit.Team == Team.Blue) ? this.m_teamSystem.GetTeamUnits(Team.Red) : this.m_teamSystem.GetTeamUnits(Team.Blue);
-                    bool flag3 = list.Count != 0;
-                    if (flag3)
+                    if (list.Count != 0)
                     {
                         // Sorting by distance puts the closest enemy at index 0.
                         list.Sort((Unit x, Unit y) => Vector3.Distance(this.unit.data.mainRig.position, x.data.mainRig.position).CompareTo(Vector3.Distance(this.unit.data.mainRig.position, y.data.mainRig.position)));
                         // A new waypoint is picked only when within 5 units of the current one.
-                        bool flag4 = Vector3.Distance(this.unit.data.mainRig.position, this.destination) <= 5f;
-                        if (flag4)
+                        if (Vector3.Distance(this.unit.data.mainRig.position, this.destination) <= 5f)
                         {
                             this.destination = this.SetRandomDestination(list[0].data.mainRig.position);
                         }
                         // Fires at most every 0.05 seconds, about 20 shots a second, and only
                         // while within 12 units of the closest enemy.
-                        bool flag5 = this.counter >= 0.05f && Vector3.Distance(this.unit.data.mainRig.position, list[0].data.mainRig.position) < 12f && this.m_spawnManager != null;
-                        if (flag5)
+                        if (this.counter >= 0.05f && Vector3.Distance(this.unit.data.mainRig.position, list[0].data.mainRig.position) < 12f && this.m_spawnManager != null)
                         {
                             this.counter = 0f;
                             this.Shoot(list[0]);
@@ -74,8 +69,7 @@ namespace AddonExpansionary
                     }
                     else
                     {
-                        bool flag6 = Vector3.Distance(this.unit.data.mainRig.position, this.destination) <= 5f;
-                        if (flag6)
+                        if (Vector3.Distance(this.unit.data.mainRig.position, this.destination) <= 5f)
                         {
                             // With no enemies left it wanders around its own position.
                             this.destination = this.SetRandomDestination(base.gameObject.transform.position);

@@ -23,15 +23,13 @@ namespace AddonExpansionary
             this.moveTransform.velocity = Vector3.MoveTowards(this.moveTransform.velocity, Vector3.zero, 150f * deltaTime);
             // counter is never reset because the object is destroyed in the same branch, so the
             // burst happens once.
-            bool flag = this.counter > 1f;
-            if (flag)
+            if (this.counter > 1f)
             {
                 ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/GhostScreamLift", 2f, base.transform.position, SoundEffectVariations.MaterialType.None, base.gameObject.transform, 1.4f);
                 GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.explosion, base.transform.position, Quaternion.identity);
                 TeamHolder.AddTeamHolder(gameObject, base.gameObject);
                 // About a 40% chance per burst to spawn a clone.
-                bool flag2 = UnityEngine.Random.Range(0f, 1f) <= 0.4f;
-                if (flag2)
+                if (UnityEngine.Random.Range(0f, 1f) <= 0.4f)
                 {
                     // Copies the blueprint so the edits below do not change the firing unit's own
                     // blueprint.

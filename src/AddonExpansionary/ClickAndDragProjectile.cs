@@ -13,13 +13,11 @@ namespace AddonExpansionary
     {
         public void Update()
         {
-            bool flag = this.target != null;
-            if (flag)
+            if (this.target != null)
             {
                 // Within 3 units the grab triggers once; the dragging flag stops the hit from
                 // repeating.
-                bool flag2 = Vector3.Distance(base.transform.position, this.target.data.mainRig.position) < 3f && !this.dragging;
-                if (flag2)
+                if (Vector3.Distance(base.transform.position, this.target.data.mainRig.position) < 3f && !this.dragging)
                 {
                     this.dragging = true;
                     ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/TombStoneImpact", 3f, base.transform.position, SoundEffectVariations.MaterialType.None, base.gameObject.transform, 0.8f);
@@ -35,8 +33,7 @@ namespace AddonExpansionary
                         meshFilter.mesh = Utility.LoadBundleGameObject("GeomancerHandClosed").gameObject.GetComponentInChildren<MeshFilter>().mesh;
                     }
                 }
-                bool flag3 = this.dragging;
-                if (flag3)
+                if (this.dragging)
                 {
                     for (int i = 0; i < this.target.data.allRigs.AllRigs.Length; i++)
                     {
@@ -46,8 +43,7 @@ namespace AddonExpansionary
                     }
                 }
                 // Finishes only when back within 1.5 units of the caster while dragging.
-                bool flag4 = Vector3.Distance(base.transform.position, this.unit.data.mainRig.position) < 1.5f && this.dragging;
-                if (flag4)
+                if (Vector3.Distance(base.transform.position, this.unit.data.mainRig.position) < 1.5f && this.dragging)
                 {
                     ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/TombStoneImpact", 3f, base.transform.position, SoundEffectVariations.MaterialType.None, base.gameObject.transform, 0.8f);
                     GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.explosion, base.gameObject.transform.position, Quaternion.identity, null);

@@ -20,13 +20,11 @@ namespace AddonExpansionary
             this.moveTransform.velocity = Vector3.MoveTowards(this.moveTransform.velocity, Vector3.zero, 10f * Time.deltaTime);
             this.counter += Time.deltaTime;
             // With no enemies the shell never bursts and keeps waiting.
-            bool flag = list.Count == 0;
-            if (!flag)
+            if (list.Count != 0)
             {
                 list.Sort((Unit x, Unit y) => Vector3.Distance(this.unit.data.mainRig.position, x.data.mainRig.position).CompareTo(Vector3.Distance(this.unit.data.mainRig.position, y.data.mainRig.position)));
                 // Bursts when stopped, or after 2 seconds whatever its speed.
-                bool flag2 = this.moveTransform.velocity == Vector3.zero && list[0] != null || this.counter >= 2f;
-                if (flag2)
+                if (this.moveTransform.velocity == Vector3.zero && list[0] != null || this.counter >= 2f)
                 {
                     GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.spark, base.transform.position, Quaternion.identity);
                     TeamHolder.AddTeamHolder(gameObject, base.gameObject);
@@ -80,18 +78,15 @@ namespace AddonExpansionary
             this.moveTransform.velocity *= 5f;
             this.team = base.GetComponentInChildren<TeamHolder>();
             // Fields set by the launcher win; only missing ones are looked up here.
-            bool flag = this.unit == null;
-            if (flag)
+            if (this.unit == null)
             {
                 this.unit = this.team.spawnerWeapon.gameObject.transform.root.gameObject.GetComponentInChildren<Unit>();
             }
-            bool flag2 = this.m_teamSystem == null;
-            if (flag2)
+            if (this.m_teamSystem == null)
             {
                 this.m_teamSystem = World.Active.GetOrCreateManager<TeamSystem>();
             }
-            bool flag3 = this.m_spawnManager == null;
-            if (flag3)
+            if (this.m_spawnManager == null)
             {
                 this.m_spawnManager = ServiceLocator.GetService<ProjectilesSpawnManager>();
             }

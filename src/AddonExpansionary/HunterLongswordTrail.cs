@@ -19,8 +19,7 @@ namespace AddonExpansionary
         public void Update()
         {
             // doneSwing limits creation to once per swing.
-            bool flag = this.meleeWeapon.isSwinging && !this.doneSwing;
-            if (flag)
+            if (this.meleeWeapon.isSwinging && !this.doneSwing)
             {
                 for (int i = 0; i < this.length; i++)
                 {
@@ -46,8 +45,7 @@ namespace AddonExpansionary
                 this.doneSwing = true;
             }
             // Trails are released once the swing stops.
-            bool flag2 = !this.meleeWeapon.isSwinging && this.doneSwing && this.curTrails.Count != 0;
-            if (flag2)
+            if (!this.meleeWeapon.isSwinging && this.doneSwing && this.curTrails.Count != 0)
             {
                 this.ReleaseTrails();
                 this.doneSwing = false;

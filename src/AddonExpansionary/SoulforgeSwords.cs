@@ -110,8 +110,7 @@ namespace AddonExpansionary
 					}
 				}
 				// Even with a target, nothing is thrown beyond 30 units.
-				bool flag2 = this.data.targetMainRig && this.data.distanceToTarget < 30;
-				if (flag2)
+				if (this.data.targetMainRig && this.data.distanceToTarget < 30)
 				{
 					this.Attack(this.data.targetMainRig, this.attackID);
 				}
@@ -177,8 +176,7 @@ namespace AddonExpansionary
 
 		IEnumerator DoAttack(SoulforgeSword attackSword, Rigidbody targ)
 		{
-			bool flag = attackSword.gameObject;
-			if (flag)
+			if (attackSword.gameObject)
 			{
 				float counter = 0;
 				// The throw lasts as long as the last key time of throwCurve, or ends early once

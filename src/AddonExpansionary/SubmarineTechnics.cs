@@ -31,17 +31,14 @@ namespace AddonExpansionary
 
         public void Update()
         {
-            bool flag = !this.unit.data.Dead;
-            if (flag)
+            if (!this.unit.data.Dead)
             {
                 ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/HammerUp", 2f, this.unit.data.mainRig.position, SoundEffectVariations.MaterialType.None, null, 0.8f);
-                bool flag2 = !this.onBattle;
-                if (!flag2)
+                if (this.onBattle)
                 {
                     // Example: at speed 10 a full circle takes 36 seconds.
                     this.angle += this.speed * Time.deltaTime;
-                    bool flag3 = this.angle >= 360f;
-                    if (flag3)
+                    if (this.angle >= 360f)
                     {
                         // Wraps to keep angle within 0 to 360 degrees.
                         this.angle -= 360f;
@@ -62,13 +59,11 @@ namespace AddonExpansionary
                     }
                     this.counter += Time.deltaTime;
                     List<Unit> list = (this.unit.Team == Team.Blue) ? this.m_teamSystem.GetTeamUnits(Team.Red) : this.m_teamSystem.GetTeamUnits(Team.Blue);
-                    bool flag4 = list.Count == 0;
-                    if (!flag4)
+                    if (list.Count != 0)
                     {
                         list.Sort((Unit x3, Unit y3) => Vector3.Distance(this.unit.data.mainRig.position, x3.data.mainRig.position).CompareTo(Vector3.Distance(this.unit.data.mainRig.position, y3.data.mainRig.position)));
                         // counter starts at 8, so the first shot comes 2 seconds into battle.
-                        bool flag5 = this.counter >= 10f && this.m_spawnManager != null;
-                        if (flag5)
+                        if (this.counter >= 10f && this.m_spawnManager != null)
                         {
                             this.counter = 0f;
                             GameObject gameObject = this.Shoot(list[0]);

@@ -56,8 +56,7 @@ namespace AddonExpansionary
             this.timer -= Time.deltaTime;
             // The timer starts at infinity, so the component stays until some other code sets the
             // timer.
-            bool flag = this.timer < 0f;
-            if (flag)
+            if (this.timer < 0f)
             {
                 UnityEngine.Object.Destroy(this);
             }
