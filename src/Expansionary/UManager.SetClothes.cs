@@ -29,7 +29,7 @@ namespace Expansionary
 				// Slot order follows submesh order on the swapped mesh. Element 0 is the knight
 				// metal and element 1 is plain black, and a TeamColor materialID indexes into this
 				// array.
-				Material[] array = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"],
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"]
@@ -64,7 +64,7 @@ namespace Expansionary
 				// mesh's submeshes. Every renderer shares the same array instance.
 				foreach (MeshRenderer meshRenderer in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer.materials = array;
+					meshRenderer.materials = materials;
 				}
 				// This is collected after the loop above, so it includes the TeamColor components
 				// just added, plus any that were already on the prefab.
@@ -91,7 +91,7 @@ namespace Expansionary
 			// is element 1. materialID 0 therefore points at black here.
 			if (cloth == MyPool.GetObject("Headhunter_Chestplate"))
 			{
-				Material[] array2 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"],
 					(Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"]
@@ -111,7 +111,7 @@ namespace Expansionary
 				}
 				foreach (MeshRenderer meshRenderer2 in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer2.materials = array2;
+					meshRenderer2.materials = materials;
 				}
 				TeamColor[] componentsInChildren7 = cloth.GetComponentsInChildren<TeamColor>();
 				for (int k = 0; k < componentsInChildren7.Length; k++)
@@ -147,7 +147,7 @@ namespace Expansionary
 						color = new Color(0f, 0f, 0.35f)
 					};
 				}
-				Material[] array3 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"],
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"]
@@ -166,7 +166,7 @@ namespace Expansionary
 				}
 				foreach (MeshRenderer meshRenderer3 in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer3.materials = array3;
+					meshRenderer3.materials = materials;
 				}
 				cloth.AddComponent<SetTeamColorOnStart>();
 			}
@@ -187,7 +187,7 @@ namespace Expansionary
 						color = new Color(0f, 0f, 0.35f)
 					};
 				}
-				Material[] array4 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"],
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"]
@@ -207,7 +207,7 @@ namespace Expansionary
 				}
 				foreach (MeshRenderer meshRenderer4 in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer4.materials = array4;
+					meshRenderer4.materials = materials;
 				}
 				cloth.AddComponent<SetTeamColorOnStart>();
 			}
@@ -238,14 +238,14 @@ namespace Expansionary
 						color = new Color(0f, 0f, 0.35f)
 					};
 				}
-				Material[] array5 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"],
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"]
 				};
 				foreach (MeshRenderer meshRenderer5 in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer5.materials = array5;
+					meshRenderer5.materials = materials;
 				}
 				cloth.AddComponent<SetTeamColorOnStart>();
 			}
@@ -265,14 +265,14 @@ namespace Expansionary
 					componentsInChildren[i].gameObject.AddComponent<ChangePositionVector>().yscale = -0.05f;
 					componentsInChildren[i].gameObject.GetComponentInChildren<ChangePositionVector>().zscale = 0.05f;
 				}
-				Material[] array6 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"],
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"]
 				};
 				foreach (MeshRenderer meshRenderer6 in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer6.materials = array6;
+					meshRenderer6.materials = materials;
 				}
 				TeamColor[] componentsInChildren12 = cloth.GetComponentsInChildren<TeamColor>();
 				for (int i = 0; i < componentsInChildren12.Length; i++)
@@ -302,7 +302,7 @@ namespace Expansionary
 				}
 				// There are three slots: eye material first, then two blacks. The swapped FoxMask
 				// mesh is expected to have at least that many submeshes to use them all.
-				Material[] array7 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["Eye"],
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"],
@@ -317,7 +317,7 @@ namespace Expansionary
 				}
 				foreach (MeshRenderer meshRenderer7 in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer7.materials = array7;
+					meshRenderer7.materials = materials;
 				}
 			}
 			// The skirt is skinned. Its mesh goes into sharedMesh on the SkinnedMeshRenderer,
@@ -333,7 +333,7 @@ namespace Expansionary
 					componentsInChildren14[k].redMaterial = (Material)SLMALoader.SDic["materials"]["0 M_Tabs_Red"];
 					componentsInChildren14[k].blueMaterial = (Material)SLMALoader.SDic["materials"]["0 M_Tabs_Blue"];
 				}
-				Material[] array8 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"],
 					(Material)SLMALoader.SDic["materials"]["Eye"]
@@ -342,7 +342,7 @@ namespace Expansionary
 				for (int k = 0; k < componentsInChildren15.Length; k++)
 				{
 					componentsInChildren15[k].sharedMesh = Utility.LoadBundleGameObject("KitsuneSkirt").gameObject.GetComponentInChildren<MeshFilter>().mesh;
-					componentsInChildren15[k].materials = array8;
+					componentsInChildren15[k].materials = materials;
 				}
 			}
 			// The eye pieces all follow the same pattern. A new pooled eye is registered from the
@@ -535,7 +535,7 @@ namespace Expansionary
 				// There are four slots. The first is a dark copy of Axemetal, the second is the
 				// plain asset, and slots 2 and 3 are the glows that the two TeamColor components
 				// below switch per side.
-				Material[] array9 = new Material[]
+				Material[] materials = new Material[]
 				{
 					new Material((Material)SLMALoader.SDic["materials"]["Axemetal"])
 					{
@@ -552,7 +552,7 @@ namespace Expansionary
 				MeshRenderer[] componentsInChildren17 = cloth.GetComponentsInChildren<MeshRenderer>();
 				for (int k = 0; k < componentsInChildren17.Length; k++)
 				{
-					componentsInChildren17[k].materials = array9;
+					componentsInChildren17[k].materials = materials;
 					// Two TeamColor components are added to the same renderer, one for each glow
 					// slot (2 and 3), so both glows swap colour per team.
 					TeamColor teamColor3 = componentsInChildren17[k].gameObject.AddComponent<TeamColor>();
@@ -625,7 +625,7 @@ namespace Expansionary
 				cloth.AddComponent<ChangeSizeVector3>().xscale = 1f;
 				cloth.GetComponent<ChangeSizeVector3>().yscale = 0.8f;
 				cloth.GetComponent<ChangeSizeVector3>().zscale = 1.5f;
-				Material[] array10 = new Material[]
+				Material[] materials = new Material[]
 				{
 					material10,
 					material10,
@@ -636,7 +636,7 @@ namespace Expansionary
 				};
 				foreach (MeshRenderer meshRenderer8 in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer8.materials = array10;
+					meshRenderer8.materials = materials;
 				}
 			}
 			// The Gallant helmet reuses the EvictedHelmet mesh from the bundle.
@@ -650,7 +650,7 @@ namespace Expansionary
 				{
 					UnityEngine.Object.Destroy(obj2);
 				}
-				Material[] array11 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["Axemetal"],
 					(Material)SLMALoader.SDic["materials"]["Axemetal"]
@@ -662,7 +662,7 @@ namespace Expansionary
 				MeshRenderer[] componentsInChildren22 = cloth.GetComponentsInChildren<MeshRenderer>();
 				for (int k = 0; k < componentsInChildren22.Length; k++)
 				{
-					componentsInChildren22[k].materials = array11;
+					componentsInChildren22[k].materials = materials;
 					// An absolute scale of 10 on each child replaces the prefab value.
 					componentsInChildren22[k].gameObject.transform.localScale = new Vector3(10f, 10f, 10f);
 				}
@@ -671,7 +671,7 @@ namespace Expansionary
 			// prefab are kept, unlike on the legguard and wrist.
 			if (cloth == MyPool.GetObject("Forst_Helmet"))
 			{
-				Material[] array12 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
 					(Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
@@ -679,7 +679,7 @@ namespace Expansionary
 				};
 				foreach (MeshRenderer meshRenderer9 in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer9.materials = array12;
+					meshRenderer9.materials = materials;
 				}
 			}
 			if (cloth == MyPool.GetObject("Forst_Legguard"))
@@ -688,7 +688,7 @@ namespace Expansionary
 				{
 					UnityEngine.Object.Destroy(obj3);
 				}
-				Material[] array13 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
 					(Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
@@ -699,7 +699,7 @@ namespace Expansionary
 				// four-slot array.
 				foreach (SkinnedMeshRenderer skinnedMeshRenderer in cloth.GetComponentsInChildren<SkinnedMeshRenderer>())
 				{
-					skinnedMeshRenderer.materials = array13;
+					skinnedMeshRenderer.materials = materials;
 				}
 			}
 			if (cloth == MyPool.GetObject("Forst_Wrist"))
@@ -708,14 +708,14 @@ namespace Expansionary
 				{
 					UnityEngine.Object.Destroy(obj4);
 				}
-				Material[] array14 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
 					(Material)SLMALoader.SDic["materials"]["Glow_Ice"]
 				};
 				foreach (MeshRenderer meshRenderer10 in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer10.materials = array14;
+					meshRenderer10.materials = materials;
 				}
 			}
 			// Only children whose name contains "LOD" get the spinner, and each one spins itself.
@@ -730,7 +730,7 @@ namespace Expansionary
 						componentsInChildren[j].gameObject.AddComponent<RotatePuppetry>().objectToSpin = componentsInChildren[j].gameObject;
 					}
 				}
-				Material[] array15 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["CatapultMetal"],
 					(Material)SLMALoader.SDic["materials"]["CatapultMetal2"]
@@ -739,7 +739,7 @@ namespace Expansionary
 				// piece gets this two-slot array.
 				foreach (Renderer renderer in cloth.GetComponentsInChildren<Renderer>())
 				{
-					renderer.materials = array15;
+					renderer.materials = materials;
 				}
 			}
 			// The shirt's first slot is a translucent pink at alpha 0.9 with channels above 1 for
@@ -754,7 +754,7 @@ namespace Expansionary
 				material11.SetInt("_DstBlend", 10);
 				material11.EnableKeyword("_ALPHABLEND_ON");
 				material11.renderQueue = 3000;
-				Material[] array16 = new Material[]
+				Material[] materials = new Material[]
 				{
 					material11,
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"],
@@ -763,7 +763,7 @@ namespace Expansionary
 				};
 				foreach (SkinnedMeshRenderer skinnedMeshRenderer2 in cloth.GetComponentsInChildren<SkinnedMeshRenderer>())
 				{
-					skinnedMeshRenderer2.materials = array16;
+					skinnedMeshRenderer2.materials = materials;
 				}
 			}
 			if (cloth == MyPool.GetObject("ChompingBearTrap"))
@@ -803,7 +803,7 @@ namespace Expansionary
 				material12.renderQueue = 3000;
 				Material material13 = new Material(Shader.Find("Standard"));
 				material13.color = new Color(0.1f, 1.5f, 2f, 0.6f);
-				Material[] array17 = new Material[]
+				Material[] materials = new Material[]
 				{
 					material12,
 					(Material)SLMALoader.SDic["materials"]["Metal2"],
@@ -811,7 +811,7 @@ namespace Expansionary
 				};
 				foreach (Renderer renderer2 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					renderer2.materials = array17;
+					renderer2.materials = materials;
 				}
 			}
 			// The prefab's TeamColor components are removed so the fixed metal and cyan set below
@@ -824,7 +824,7 @@ namespace Expansionary
 				}
 				Material material14 = new Material(Shader.Find("Standard"));
 				material14.color = new Color(0.1f, 1.5f, 2f, 0.9f);
-				Material[] array18 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["Metal2"],
 					(Material)SLMALoader.SDic["materials"]["M_Pirate_Hook_Metal002"],
@@ -834,12 +834,12 @@ namespace Expansionary
 				};
 				foreach (Renderer renderer3 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					renderer3.materials = array18;
+					renderer3.materials = materials;
 				}
 			}
 			if (cloth == MyPool.GetObject("Punks_Chestgear"))
 			{
-				Material[] array19 = new Material[]
+				Material[] materials = new Material[]
 				{
 					new Material(Shader.Find("Standard"))
 					{
@@ -852,7 +852,7 @@ namespace Expansionary
 				};
 				foreach (Renderer renderer4 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					renderer4.materials = array19;
+					renderer4.materials = materials;
 				}
 			}
 			if (cloth == MyPool.GetObject("Punks_Shoes"))
@@ -867,14 +867,14 @@ namespace Expansionary
 					componentsInChildren49[k].redMaterial = (Material)SLMALoader.SDic["materials"]["M_RiotShield001_Metal001"];
 					componentsInChildren49[k].blueMaterial = (Material)SLMALoader.SDic["materials"]["M_RiotShield001_Metal001"];
 				}
-				Material[] array20 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["M_RiotShield001_Metal001"],
 					material15
 				};
 				foreach (Renderer renderer5 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					renderer5.materials = array20;
+					renderer5.materials = materials;
 				}
 			}
 			if (cloth == MyPool.GetObject("Punks_Googles"))
@@ -887,7 +887,7 @@ namespace Expansionary
 				material16.SetInt("_DstBlend", 10);
 				material16.EnableKeyword("_ALPHABLEND_ON");
 				material16.renderQueue = 3000;
-				Material[] array21 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["Axemetal"],
 					material16,
@@ -895,12 +895,12 @@ namespace Expansionary
 				};
 				foreach (Renderer renderer6 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					renderer6.materials = array21;
+					renderer6.materials = materials;
 				}
 			}
 			if (cloth == MyPool.GetObject("EarlHelmet"))
 			{
-				Material[] array22 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["M_Winchester_Metal002"],
 					(Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal3"],
@@ -908,7 +908,7 @@ namespace Expansionary
 				};
 				foreach (Renderer renderer7 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					renderer7.materials = array22;
+					renderer7.materials = materials;
 				}
 			}
 			// The four StatueTeam pieces all drop their team tinting and get a GameObjectMapper.
@@ -1236,13 +1236,13 @@ namespace Expansionary
 				cloth.GetComponent<ChangePositionVector>().zscale = 0.056f;
 				cloth.AddComponent<ChangeLRotationXYZ>().yscale = 80f;
 				cloth.GetComponent<ChangeLRotationXYZ>().zscale = 80f;
-				Material[] array23 = new Material[]
+				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["M_WW2_Grenade_Wood001"]
 				};
 				foreach (Renderer renderer16 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					renderer16.materials = array23;
+					renderer16.materials = materials;
 				}
 				foreach (ParticleSystem particleSystem2 in cloth.GetComponentsInChildren<ParticleSystem>())
 				{
