@@ -525,12 +525,12 @@ namespace Expansionary
 				cloth.GetComponentInChildren<ChangePositionVector>().xscale = 0f;
 				cloth.GetComponentInChildren<ChangePositionVector>().zscale = 0.06f;
 				cloth.AddComponent<ChangeLRotationXYZ>().xscale = -90f;
-				foreach (TeamColor obj in cloth.GetComponentsInChildren<TeamColor>())
+				foreach (TeamColor teamColor in cloth.GetComponentsInChildren<TeamColor>())
 				{
 					// Object.Destroy is deferred to the end of the frame, so these components
 					// still exist for the rest of this call. The later AddComponent calls still
 					// add new ones alongside them.
-					UnityEngine.Object.Destroy(obj);
+					UnityEngine.Object.Destroy(teamColor);
 				}
 				// There are four slots. The first is a dark copy of Axemetal, the second is the
 				// plain asset, and slots 2 and 3 are the glows that the two TeamColor components
@@ -646,9 +646,9 @@ namespace Expansionary
 				cloth.GetComponentInChildren<ChangePositionVector>().xscale = 0f;
 				cloth.GetComponentInChildren<ChangePositionVector>().zscale = 0f;
 				cloth.AddComponent<ChangeLRotationXYZ>().xscale = -75f;
-				foreach (TeamColor obj2 in cloth.GetComponentsInChildren<TeamColor>())
+				foreach (TeamColor teamColor in cloth.GetComponentsInChildren<TeamColor>())
 				{
-					UnityEngine.Object.Destroy(obj2);
+					UnityEngine.Object.Destroy(teamColor);
 				}
 				Material[] materials = new Material[]
 				{
@@ -684,9 +684,9 @@ namespace Expansionary
 			}
 			if (cloth == MyPool.GetObject("Forst_Legguard"))
 			{
-				foreach (TeamColor obj3 in cloth.GetComponentsInChildren<TeamColor>())
+				foreach (TeamColor teamColor in cloth.GetComponentsInChildren<TeamColor>())
 				{
-					UnityEngine.Object.Destroy(obj3);
+					UnityEngine.Object.Destroy(teamColor);
 				}
 				Material[] materials = new Material[]
 				{
@@ -704,9 +704,9 @@ namespace Expansionary
 			}
 			if (cloth == MyPool.GetObject("Forst_Wrist"))
 			{
-				foreach (TeamColor obj4 in cloth.GetComponentsInChildren<TeamColor>())
+				foreach (TeamColor teamColor in cloth.GetComponentsInChildren<TeamColor>())
 				{
-					UnityEngine.Object.Destroy(obj4);
+					UnityEngine.Object.Destroy(teamColor);
 				}
 				Material[] materials = new Material[]
 				{
@@ -818,9 +818,9 @@ namespace Expansionary
 			// stays the same on both teams.
 			if (cloth == MyPool.GetObject("Ionic_Belt"))
 			{
-				foreach (TeamColor obj5 in cloth.GetComponentsInChildren<TeamColor>())
+				foreach (TeamColor teamColor in cloth.GetComponentsInChildren<TeamColor>())
 				{
-					UnityEngine.Object.Destroy(obj5);
+					UnityEngine.Object.Destroy(teamColor);
 				}
 				Material material14 = new Material(Shader.Find("Standard"));
 				material14.color = new Color(0.1f, 1.5f, 2f, 0.9f);
@@ -915,33 +915,33 @@ namespace Expansionary
 			// The StatueCloth pieces get only the mapper.
 			if (cloth == MyPool.GetObject("StatueTeam1"))
 			{
-				foreach (TeamColor obj6 in cloth.GetComponentsInChildren<TeamColor>())
+				foreach (TeamColor teamColor in cloth.GetComponentsInChildren<TeamColor>())
 				{
-					UnityEngine.Object.Destroy(obj6);
+					UnityEngine.Object.Destroy(teamColor);
 				}
 				cloth.AddComponent<GameObjectMapper>();
 			}
 			if (cloth == MyPool.GetObject("StatueTeam2"))
 			{
-				foreach (TeamColor obj7 in cloth.GetComponentsInChildren<TeamColor>())
+				foreach (TeamColor teamColor in cloth.GetComponentsInChildren<TeamColor>())
 				{
-					UnityEngine.Object.Destroy(obj7);
+					UnityEngine.Object.Destroy(teamColor);
 				}
 				cloth.AddComponent<GameObjectMapper>();
 			}
 			if (cloth == MyPool.GetObject("StatueTeam3"))
 			{
-				foreach (TeamColor obj8 in cloth.GetComponentsInChildren<TeamColor>())
+				foreach (TeamColor teamColor in cloth.GetComponentsInChildren<TeamColor>())
 				{
-					UnityEngine.Object.Destroy(obj8);
+					UnityEngine.Object.Destroy(teamColor);
 				}
 				cloth.AddComponent<GameObjectMapper>();
 			}
 			if (cloth == MyPool.GetObject("StatueTeam4"))
 			{
-				foreach (TeamColor obj9 in cloth.GetComponentsInChildren<TeamColor>())
+				foreach (TeamColor teamColor in cloth.GetComponentsInChildren<TeamColor>())
 				{
-					UnityEngine.Object.Destroy(obj9);
+					UnityEngine.Object.Destroy(teamColor);
 				}
 				cloth.AddComponent<GameObjectMapper>();
 			}
