@@ -68,17 +68,17 @@ namespace Expansionary
 				}
 				// This is collected after the loop above, so it includes the TeamColor components
 				// just added, plus any that were already on the prefab.
-				TeamColor[] componentsInChildren3 = cloth.GetComponentsInChildren<TeamColor>();
-				for (int i = 0; i < componentsInChildren3.Length; i++)
+				TeamColor[] teamColors = cloth.GetComponentsInChildren<TeamColor>();
+				for (int i = 0; i < teamColors.Length; i++)
 				{
 					// A new Material is built from the shared asset so the tint does not change
 					// the loaded knight metal used elsewhere. The value 0.35 gives a dark red; the
 					// blue side mirrors it in the third channel.
-					componentsInChildren3[i].redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
+					teamColors[i].redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
 					{
 						color = new Color(0.35f, 0f, 0f)
 					};
-					componentsInChildren3[i].blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
+					teamColors[i].blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
 					{
 						color = new Color(0f, 0f, 0.35f)
 					};
@@ -96,31 +96,31 @@ namespace Expansionary
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"],
 					(Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"]
 				};
-				MeshFilter[] componentsInChildren5 = cloth.GetComponentsInChildren<MeshFilter>();
-				for (int k = 0; k < componentsInChildren5.Length; k++)
+				MeshFilter[] filters = cloth.GetComponentsInChildren<MeshFilter>();
+				for (int k = 0; k < filters.Length; k++)
 				{
-					componentsInChildren5[k].mesh = Utility.LoadBundleGameObject("HunterChestplate").gameObject.GetComponentInChildren<MeshFilter>().mesh;
-					Transform transform = componentsInChildren5[k].gameObject.transform;
+					filters[k].mesh = Utility.LoadBundleGameObject("HunterChestplate").gameObject.GetComponentInChildren<MeshFilter>().mesh;
+					Transform transform = filters[k].gameObject.transform;
 					// This multiplies the existing scale rather than replacing it. For example, a
 					// prefab child at scale 1 ends up at 1.2, and one at 0.5 ends up at 0.6.
 					transform.localScale *= 1.2f;
-					componentsInChildren5[k].gameObject.AddComponent<TeamColor>().materialID = 0;
-					componentsInChildren5[k].gameObject.AddComponent<ChangeLRotationXYZ>().xscale = 270f;
-					componentsInChildren5[k].gameObject.AddComponent<ChangePositionVector>().yscale = 0.2f;
-					componentsInChildren5[k].gameObject.GetComponentInChildren<ChangePositionVector>().zscale = 0.04f;
+					filters[k].gameObject.AddComponent<TeamColor>().materialID = 0;
+					filters[k].gameObject.AddComponent<ChangeLRotationXYZ>().xscale = 270f;
+					filters[k].gameObject.AddComponent<ChangePositionVector>().yscale = 0.2f;
+					filters[k].gameObject.GetComponentInChildren<ChangePositionVector>().zscale = 0.04f;
 				}
 				foreach (MeshRenderer meshRenderer2 in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
 					meshRenderer2.materials = materials;
 				}
-				TeamColor[] componentsInChildren7 = cloth.GetComponentsInChildren<TeamColor>();
-				for (int k = 0; k < componentsInChildren7.Length; k++)
+				TeamColor[] teamColors = cloth.GetComponentsInChildren<TeamColor>();
+				for (int k = 0; k < teamColors.Length; k++)
 				{
-					componentsInChildren7[k].redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
+					teamColors[k].redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
 					{
 						color = new Color(0.35f, 0f, 0f)
 					};
-					componentsInChildren7[k].blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
+					teamColors[k].blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
 					{
 						color = new Color(0f, 0f, 0.35f)
 					};
@@ -132,17 +132,17 @@ namespace Expansionary
 			// carries TeamColor.
 			if (cloth == MyPool.GetObject("Headhunter_Belt"))
 			{
-				TeamColor[] componentsInChildren9 = cloth.GetComponentsInChildren<TeamColor>();
-				for (int k = 0; k < componentsInChildren9.Length; k++)
+				TeamColor[] teamColors = cloth.GetComponentsInChildren<TeamColor>();
+				for (int k = 0; k < teamColors.Length; k++)
 				{
 					// This selects element 1 of the material array assigned further down, which
 					// puts black in that slot. The array itself is assigned after this line.
-					componentsInChildren9[k].materialID = 1;
-					componentsInChildren9[k].redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
+					teamColors[k].materialID = 1;
+					teamColors[k].redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
 					{
 						color = new Color(0.35f, 0f, 0f)
 					};
-					componentsInChildren9[k].blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
+					teamColors[k].blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
 					{
 						color = new Color(0f, 0f, 0.35f)
 					};
@@ -174,15 +174,15 @@ namespace Expansionary
 			// TeamColor components first, then swaps the mesh and materials.
 			if (cloth == MyPool.GetObject("Headhunter_Shoulder"))
 			{
-				TeamColor[] componentsInChildren11 = cloth.GetComponentsInChildren<TeamColor>();
-				for (int k = 0; k < componentsInChildren11.Length; k++)
+				TeamColor[] teamColors = cloth.GetComponentsInChildren<TeamColor>();
+				for (int k = 0; k < teamColors.Length; k++)
 				{
-					componentsInChildren11[k].materialID = 1;
-					componentsInChildren11[k].redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
+					teamColors[k].materialID = 1;
+					teamColors[k].redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
 					{
 						color = new Color(0.35f, 0f, 0f)
 					};
-					componentsInChildren11[k].blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
+					teamColors[k].blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
 					{
 						color = new Color(0f, 0f, 0.35f)
 					};
@@ -274,15 +274,15 @@ namespace Expansionary
 				{
 					meshRenderer6.materials = materials;
 				}
-				TeamColor[] componentsInChildren12 = cloth.GetComponentsInChildren<TeamColor>();
-				for (int i = 0; i < componentsInChildren12.Length; i++)
+				TeamColor[] teamColors = cloth.GetComponentsInChildren<TeamColor>();
+				for (int i = 0; i < teamColors.Length; i++)
 				{
-					componentsInChildren12[i].materialID = 1;
-					componentsInChildren12[i].redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
+					teamColors[i].materialID = 1;
+					teamColors[i].redMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
 					{
 						color = new Color(0.35f, 0f, 0f)
 					};
-					componentsInChildren12[i].blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
+					teamColors[i].blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal"])
 					{
 						color = new Color(0f, 0f, 0.35f)
 					};
@@ -325,24 +325,24 @@ namespace Expansionary
 			// copy.
 			if (cloth == MyPool.GetObject("Kitsune_Skirt"))
 			{
-				TeamColor[] componentsInChildren14 = cloth.GetComponentsInChildren<TeamColor>();
-				for (int k = 0; k < componentsInChildren14.Length; k++)
+				TeamColor[] teamColors = cloth.GetComponentsInChildren<TeamColor>();
+				for (int k = 0; k < teamColors.Length; k++)
 				{
 					// The stock red and blue team materials are assigned directly rather than as
 					// tinted copies, so they stay shared assets.
-					componentsInChildren14[k].redMaterial = (Material)SLMALoader.SDic["materials"]["0 M_Tabs_Red"];
-					componentsInChildren14[k].blueMaterial = (Material)SLMALoader.SDic["materials"]["0 M_Tabs_Blue"];
+					teamColors[k].redMaterial = (Material)SLMALoader.SDic["materials"]["0 M_Tabs_Red"];
+					teamColors[k].blueMaterial = (Material)SLMALoader.SDic["materials"]["0 M_Tabs_Blue"];
 				}
 				Material[] materials = new Material[]
 				{
 					(Material)SLMALoader.SDic["materials"]["CompleteBlack"],
 					(Material)SLMALoader.SDic["materials"]["Eye"]
 				};
-				SkinnedMeshRenderer[] componentsInChildren15 = cloth.GetComponentsInChildren<SkinnedMeshRenderer>();
-				for (int k = 0; k < componentsInChildren15.Length; k++)
+				SkinnedMeshRenderer[] renderers = cloth.GetComponentsInChildren<SkinnedMeshRenderer>();
+				for (int k = 0; k < renderers.Length; k++)
 				{
-					componentsInChildren15[k].sharedMesh = Utility.LoadBundleGameObject("KitsuneSkirt").gameObject.GetComponentInChildren<MeshFilter>().mesh;
-					componentsInChildren15[k].materials = materials;
+					renderers[k].sharedMesh = Utility.LoadBundleGameObject("KitsuneSkirt").gameObject.GetComponentInChildren<MeshFilter>().mesh;
+					renderers[k].materials = materials;
 				}
 			}
 			// The eye pieces all follow the same pattern. A new pooled eye is registered from the
@@ -549,23 +549,23 @@ namespace Expansionary
 				{
 					meshFilter.mesh = Utility.LoadBundleGameObject("AviraHelmet").gameObject.GetComponentInChildren<MeshFilter>().mesh;
 				}
-				MeshRenderer[] componentsInChildren17 = cloth.GetComponentsInChildren<MeshRenderer>();
-				for (int k = 0; k < componentsInChildren17.Length; k++)
+				MeshRenderer[] renderers = cloth.GetComponentsInChildren<MeshRenderer>();
+				for (int k = 0; k < renderers.Length; k++)
 				{
-					componentsInChildren17[k].materials = materials;
+					renderers[k].materials = materials;
 					// Two TeamColor components are added to the same renderer, one for each glow
 					// slot (2 and 3), so both glows swap colour per team.
-					TeamColor teamColor3 = componentsInChildren17[k].gameObject.AddComponent<TeamColor>();
+					TeamColor teamColor3 = renderers[k].gameObject.AddComponent<TeamColor>();
 					teamColor3.materialID = 2;
 					teamColor3.redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
 					teamColor3.blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
-					TeamColor teamColor4 = componentsInChildren17[k].gameObject.AddComponent<TeamColor>();
+					TeamColor teamColor4 = renderers[k].gameObject.AddComponent<TeamColor>();
 					teamColor4.materialID = 3;
 					teamColor4.redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
 					teamColor4.blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
 					// This is an absolute non-uniform scale that replaces the prefab child's
 					// scale.
-					componentsInChildren17[k].gameObject.transform.localScale = new Vector3(0.5f, 0.6f, 0.7f);
+					renderers[k].gameObject.transform.localScale = new Vector3(0.5f, 0.6f, 0.7f);
 				}
 			}
 			if (cloth == MyPool.GetObject("Avira_Shoulder"))
@@ -576,12 +576,12 @@ namespace Expansionary
 				{
 					meshFilter2.mesh = Utility.LoadBundleGameObject("AviraShoulder").gameObject.GetComponentInChildren<MeshFilter>().mesh;
 				}
-				MeshRenderer[] componentsInChildren18 = cloth.GetComponentsInChildren<MeshRenderer>();
-				for (int k = 0; k < componentsInChildren18.Length; k++)
+				MeshRenderer[] renderers = cloth.GetComponentsInChildren<MeshRenderer>();
+				for (int k = 0; k < renderers.Length; k++)
 				{
 					// A fresh array and a fresh dark Axemetal copy are created for every renderer,
 					// instead of one shared array.
-					componentsInChildren18[k].materials = new Material[]
+					renderers[k].materials = new Material[]
 					{
 						new Material((Material)SLMALoader.SDic["materials"]["Axemetal"])
 						{
@@ -590,17 +590,17 @@ namespace Expansionary
 						(Material)SLMALoader.SDic["materials"]["Axemetal"],
 						(Material)SLMALoader.SDic["materials"]["Glow_Blue"]
 					};
-					Transform transform6 = componentsInChildren18[k].gameObject.transform;
+					Transform transform6 = renderers[k].gameObject.transform;
 					transform6.localScale *= 1.8f;
 				}
 				// Existing TeamColor components keep working and are pointed at slot 2, the glow
 				// at the end of the three-slot array.
-				TeamColor[] componentsInChildren20 = cloth.GetComponentsInChildren<TeamColor>();
-				for (int k = 0; k < componentsInChildren20.Length; k++)
+				TeamColor[] teamColors = cloth.GetComponentsInChildren<TeamColor>();
+				for (int k = 0; k < teamColors.Length; k++)
 				{
-					componentsInChildren20[k].materialID = 2;
-					componentsInChildren20[k].redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
-					componentsInChildren20[k].blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
+					teamColors[k].materialID = 2;
+					teamColors[k].redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
+					teamColors[k].blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
 				}
 			}
 			// The Wendigo head has its EyeSpawner destroyed so that the head shows no eyes.
@@ -659,12 +659,12 @@ namespace Expansionary
 				{
 					meshFilter3.mesh = Utility.LoadBundleGameObject("EvictedHelmet").gameObject.GetComponentInChildren<MeshFilter>().mesh;
 				}
-				MeshRenderer[] componentsInChildren22 = cloth.GetComponentsInChildren<MeshRenderer>();
-				for (int k = 0; k < componentsInChildren22.Length; k++)
+				MeshRenderer[] renderers = cloth.GetComponentsInChildren<MeshRenderer>();
+				for (int k = 0; k < renderers.Length; k++)
 				{
-					componentsInChildren22[k].materials = materials;
+					renderers[k].materials = materials;
 					// An absolute scale of 10 on each child replaces the prefab value.
-					componentsInChildren22[k].gameObject.transform.localScale = new Vector3(10f, 10f, 10f);
+					renderers[k].gameObject.transform.localScale = new Vector3(10f, 10f, 10f);
 				}
 			}
 			// For the Forst helmet, only the materials change. The TeamColor components on the
@@ -861,11 +861,11 @@ namespace Expansionary
 				material15.color = new Color(1.8f, 1.8f, 0.1f, 1.8f);
 				// Both team materials are set to the same riot-shield metal, so the shoes look the
 				// same on either side while TeamColor stays in place.
-				TeamColor[] componentsInChildren49 = cloth.GetComponentsInChildren<TeamColor>();
-				for (int k = 0; k < componentsInChildren49.Length; k++)
+				TeamColor[] teamColors = cloth.GetComponentsInChildren<TeamColor>();
+				for (int k = 0; k < teamColors.Length; k++)
 				{
-					componentsInChildren49[k].redMaterial = (Material)SLMALoader.SDic["materials"]["M_RiotShield001_Metal001"];
-					componentsInChildren49[k].blueMaterial = (Material)SLMALoader.SDic["materials"]["M_RiotShield001_Metal001"];
+					teamColors[k].redMaterial = (Material)SLMALoader.SDic["materials"]["M_RiotShield001_Metal001"];
+					teamColors[k].blueMaterial = (Material)SLMALoader.SDic["materials"]["M_RiotShield001_Metal001"];
 				}
 				Material[] materials = new Material[]
 				{
@@ -967,11 +967,11 @@ namespace Expansionary
 			}
 			if (cloth == MyPool.GetObject("HellglowFedora"))
 			{
-				TeamColor[] componentsInChildren53 = cloth.GetComponentsInChildren<TeamColor>();
-				for (int k = 0; k < componentsInChildren53.Length; k++)
+				TeamColor[] teamColors = cloth.GetComponentsInChildren<TeamColor>();
+				for (int k = 0; k < teamColors.Length; k++)
 				{
-					componentsInChildren53[k].redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_OrangeFantasyGlaive"];
-					componentsInChildren53[k].blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_OrangeFantasyGlaive"];
+					teamColors[k].redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_OrangeFantasyGlaive"];
+					teamColors[k].blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_OrangeFantasyGlaive"];
 				}
 			}
 			// The three snake ammo pieces share this block. It runs before their individual blocks
