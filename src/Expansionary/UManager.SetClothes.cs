@@ -985,15 +985,15 @@ namespace Expansionary
 				cloth.transform.FindChild("CP_Ancient_Arrowtube001").gameObject.AddComponent<MeshRenderer>();
 				foreach (Renderer renderer8 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					List<Material> list = new List<Material>();
+					List<Material> materials = new List<Material>();
 					// For each existing slot, two materials are added, so the result has twice as
 					// many slots as before. For example, one slot becomes tongue, sandals.
-					foreach (Material item in renderer8.materials)
+					foreach (Material slot in renderer8.materials)
 					{
-						list.Add((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
-						list.Add((Material)SLMALoader.SDic["materials"]["Belmelia_sandals_brown"]);
+						materials.Add((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
+						materials.Add((Material)SLMALoader.SDic["materials"]["Belmelia_sandals_brown"]);
 					}
-					renderer8.materials = list.ToArray();
+					renderer8.materials = materials.ToArray();
 				}
 			}
 			// The tube copies the snake child's scale, rotation and position, and then its local y
@@ -1036,14 +1036,14 @@ namespace Expansionary
 				}
 				foreach (Renderer renderer9 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					List<Material> list2 = new List<Material>();
+					List<Material> materials = new List<Material>();
 					// The loop keeps the slot count and replaces every slot with the transparent
 					// ice material.
-					foreach (Material item2 in renderer9.materials)
+					foreach (Material slot in renderer9.materials)
 					{
-						list2.Add((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
+						materials.Add((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
 					}
-					renderer9.materials = list2.ToArray();
+					renderer9.materials = materials.ToArray();
 				}
 				cloth.AddComponent<ChangeSizeMultiplied>().size = 0.025f;
 				cloth.AddComponent<ChangePositionVector>().xscale = 0f;
@@ -1060,14 +1060,14 @@ namespace Expansionary
 				cloth.transform.FindChild("LOD2").GetComponentInChildren<MeshFilter>().mesh = ((GameObject)SLMALoader.SDic["bases"]["VikingBoat"]).gameObject.transform.FindChild("Rigidbodies").gameObject.transform.FindChild("Base").gameObject.transform.FindChild("VikingBoat").gameObject.transform.FindChild("VikingBoat").gameObject.transform.FindChild("LOD0").GetComponentInChildren<MeshFilter>().mesh;
 				foreach (Renderer renderer10 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					List<Material> list3 = new List<Material>();
-					foreach (Material item3 in renderer10.materials)
+					List<Material> materials = new List<Material>();
+					foreach (Material slot in renderer10.materials)
 					{
 						// Every slot is replaced with one wood material, and the slot count is
 						// unchanged.
-						list3.Add((Material)SLMALoader.SDic["materials"]["M_Farmer_Wood002"]);
+						materials.Add((Material)SLMALoader.SDic["materials"]["M_Farmer_Wood002"]);
 					}
-					renderer10.materials = list3.ToArray();
+					renderer10.materials = materials.ToArray();
 				}
 				cloth.AddComponent<ChangeSizeMultiplied>().size = 0.05f;
 				cloth.AddComponent<ChangePositionVector>().xscale = 0f;
@@ -1091,12 +1091,12 @@ namespace Expansionary
 				material17.renderQueue = 3000;
 				foreach (Renderer renderer11 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					List<Material> list4 = new List<Material>();
-					foreach (Material item4 in renderer11.materials)
+					List<Material> materials = new List<Material>();
+					foreach (Material slot in renderer11.materials)
 					{
-						list4.Add(material17);
+						materials.Add(material17);
 					}
-					renderer11.materials = list4.ToArray();
+					renderer11.materials = materials.ToArray();
 				}
 				cloth.AddComponent<ChangeSizeMultiplied>().size = 1.03f;
 				cloth.AddComponent<ChangePositionVector>().xscale = 0.005f;
@@ -1118,12 +1118,12 @@ namespace Expansionary
 				material18.renderQueue = 3000;
 				foreach (Renderer renderer12 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					List<Material> list5 = new List<Material>();
-					foreach (Material item5 in renderer12.materials)
+					List<Material> materials = new List<Material>();
+					foreach (Material slot in renderer12.materials)
 					{
-						list5.Add(material18);
+						materials.Add(material18);
 					}
-					renderer12.materials = list5.ToArray();
+					renderer12.materials = materials.ToArray();
 				}
 				// The multiply assignment scales whatever default size the newly added component
 				// starts with, by 1.1. The Top variant sets 1.03 directly instead.
@@ -1147,12 +1147,12 @@ namespace Expansionary
 				material19.renderQueue = 3000;
 				foreach (Renderer renderer13 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					List<Material> list6 = new List<Material>();
-					foreach (Material item6 in renderer13.materials)
+					List<Material> materials = new List<Material>();
+					foreach (Material slot in renderer13.materials)
 					{
-						list6.Add(material19);
+						materials.Add(material19);
 					}
-					renderer13.materials = list6.ToArray();
+					renderer13.materials = materials.ToArray();
 				}
 				// A negative y size flips the Down cover vertically, and the 340° rotation tilts
 				// it. The other two covers use 10° and 50°.
@@ -1181,15 +1181,15 @@ namespace Expansionary
 				material20.color = new Color(2f, 0.8f, 0f, 2f);
 				foreach (Renderer renderer14 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					List<Material> list7 = new List<Material>();
+					List<Material> materials = new List<Material>();
 					// Each original slot becomes two materials, metal then an orange tint, which
 					// doubles the slot count.
-					foreach (Material item7 in renderer14.materials)
+					foreach (Material slot in renderer14.materials)
 					{
-						list7.Add((Material)SLMALoader.SDic["materials"]["M_Crusader_Helmet001_Metal"]);
-						list7.Add(material20);
+						materials.Add((Material)SLMALoader.SDic["materials"]["M_Crusader_Helmet001_Metal"]);
+						materials.Add(material20);
 					}
-					renderer14.materials = list7.ToArray();
+					renderer14.materials = materials.ToArray();
 				}
 				foreach (Rigidbody rigidbody in cloth.GetComponentsInChildren<Rigidbody>())
 				{
@@ -1208,12 +1208,12 @@ namespace Expansionary
 				material21.renderQueue = 3000;
 				foreach (Renderer renderer15 in cloth.GetComponentsInChildren<Renderer>())
 				{
-					List<Material> list8 = new List<Material>();
-					foreach (Material item8 in renderer15.materials)
+					List<Material> materials = new List<Material>();
+					foreach (Material slot in renderer15.materials)
 					{
-						list8.Add(material21);
+						materials.Add(material21);
 					}
-					renderer15.materials = list8.ToArray();
+					renderer15.materials = materials.ToArray();
 				}
 				cloth.AddComponent<ChangeSizeMultiplied>().size *= 1.15f;
 				cloth.AddComponent<ChangePositionVector>().xscale = 0.005f;
