@@ -109,9 +109,9 @@ namespace Expansionary
 					filters[k].gameObject.AddComponent<ChangePositionVector>().yscale = 0.2f;
 					filters[k].gameObject.GetComponentInChildren<ChangePositionVector>().zscale = 0.04f;
 				}
-				foreach (MeshRenderer meshRenderer2 in cloth.GetComponentsInChildren<MeshRenderer>())
+				foreach (MeshRenderer meshRenderer in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer2.materials = materials;
+					meshRenderer.materials = materials;
 				}
 				TeamColor[] teamColors = cloth.GetComponentsInChildren<TeamColor>();
 				for (int k = 0; k < teamColors.Length; k++)
@@ -164,9 +164,9 @@ namespace Expansionary
 					componentsInChildren[j].gameObject.AddComponent<ChangePositionVector>().yscale = 0.1f;
 					componentsInChildren[j].gameObject.GetComponentInChildren<ChangePositionVector>().zscale = 0.05f;
 				}
-				foreach (MeshRenderer meshRenderer3 in cloth.GetComponentsInChildren<MeshRenderer>())
+				foreach (MeshRenderer meshRenderer in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer3.materials = materials;
+					meshRenderer.materials = materials;
 				}
 				cloth.AddComponent<SetTeamColorOnStart>();
 			}
@@ -196,18 +196,18 @@ namespace Expansionary
 				for (int i = 0; i < componentsInChildren.Length; i++)
 				{
 					componentsInChildren[i].mesh = Utility.LoadBundleGameObject("HunterShoulder").gameObject.GetComponentInChildren<MeshFilter>().mesh;
-					Transform transform2 = componentsInChildren[i].gameObject.transform;
+					Transform transform = componentsInChildren[i].gameObject.transform;
 					// The factor of 40 multiplies the prefab's scale. The bundled shoulder mesh
 					// evidently comes in at a much smaller unit size than the original.
-					transform2.localScale *= 40f;
+					transform.localScale *= 40f;
 					componentsInChildren[i].gameObject.AddComponent<ChangeLRotationXYZ>().xscale = 180f;
 					componentsInChildren[i].gameObject.AddComponent<ChangePositionVector>().xscale = -0.1f;
 					componentsInChildren[i].gameObject.GetComponentInChildren<ChangePositionVector>().yscale = 0.05f;
 					componentsInChildren[i].gameObject.GetComponentInChildren<ChangePositionVector>().zscale = 0.05f;
 				}
-				foreach (MeshRenderer meshRenderer4 in cloth.GetComponentsInChildren<MeshRenderer>())
+				foreach (MeshRenderer meshRenderer in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer4.materials = materials;
+					meshRenderer.materials = materials;
 				}
 				cloth.AddComponent<SetTeamColorOnStart>();
 			}
@@ -572,9 +572,9 @@ namespace Expansionary
 			{
 				// This uses ChangeRotationVector, not ChangeLRotationXYZ as on the other helmets.
 				cloth.AddComponent<ChangeRotationVector>().xscale = -90f;
-				foreach (MeshFilter meshFilter2 in cloth.GetComponentsInChildren<MeshFilter>())
+				foreach (MeshFilter meshFilter in cloth.GetComponentsInChildren<MeshFilter>())
 				{
-					meshFilter2.mesh = Utility.LoadBundleGameObject("AviraShoulder").gameObject.GetComponentInChildren<MeshFilter>().mesh;
+					meshFilter.mesh = Utility.LoadBundleGameObject("AviraShoulder").gameObject.GetComponentInChildren<MeshFilter>().mesh;
 				}
 				MeshRenderer[] renderers = cloth.GetComponentsInChildren<MeshRenderer>();
 				for (int k = 0; k < renderers.Length; k++)
@@ -590,8 +590,8 @@ namespace Expansionary
 						(Material)SLMALoader.SDic["materials"]["Axemetal"],
 						(Material)SLMALoader.SDic["materials"]["Glow_Blue"]
 					};
-					Transform transform6 = renderers[k].gameObject.transform;
-					transform6.localScale *= 1.8f;
+					Transform transform = renderers[k].gameObject.transform;
+					transform.localScale *= 1.8f;
 				}
 				// Existing TeamColor components keep working and are pointed at slot 2, the glow
 				// at the end of the three-slot array.
@@ -655,9 +655,9 @@ namespace Expansionary
 					(Material)SLMALoader.SDic["materials"]["Axemetal"],
 					(Material)SLMALoader.SDic["materials"]["Axemetal"]
 				};
-				foreach (MeshFilter meshFilter3 in cloth.GetComponentsInChildren<MeshFilter>())
+				foreach (MeshFilter meshFilter in cloth.GetComponentsInChildren<MeshFilter>())
 				{
-					meshFilter3.mesh = Utility.LoadBundleGameObject("EvictedHelmet").gameObject.GetComponentInChildren<MeshFilter>().mesh;
+					meshFilter.mesh = Utility.LoadBundleGameObject("EvictedHelmet").gameObject.GetComponentInChildren<MeshFilter>().mesh;
 				}
 				MeshRenderer[] renderers = cloth.GetComponentsInChildren<MeshRenderer>();
 				for (int k = 0; k < renderers.Length; k++)
@@ -677,9 +677,9 @@ namespace Expansionary
 					(Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
 					(Material)SLMALoader.SDic["materials"]["Glow_Ice"]
 				};
-				foreach (MeshRenderer meshRenderer9 in cloth.GetComponentsInChildren<MeshRenderer>())
+				foreach (MeshRenderer meshRenderer in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer9.materials = materials;
+					meshRenderer.materials = materials;
 				}
 			}
 			if (cloth == MyPool.GetObject("Forst_Legguard"))
@@ -713,9 +713,9 @@ namespace Expansionary
 					(Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
 					(Material)SLMALoader.SDic["materials"]["Glow_Ice"]
 				};
-				foreach (MeshRenderer meshRenderer10 in cloth.GetComponentsInChildren<MeshRenderer>())
+				foreach (MeshRenderer meshRenderer in cloth.GetComponentsInChildren<MeshRenderer>())
 				{
-					meshRenderer10.materials = materials;
+					meshRenderer.materials = materials;
 				}
 			}
 			// Only children whose name contains "LOD" get the spinner, and each one spins itself.
@@ -850,9 +850,9 @@ namespace Expansionary
 					(Material)SLMALoader.SDic["materials"]["M_Renaissance_Metal002"],
 					(Material)SLMALoader.SDic["materials"]["M_FootballChestGear_Detail001"]
 				};
-				foreach (Renderer renderer4 in cloth.GetComponentsInChildren<Renderer>())
+				foreach (Renderer renderer in cloth.GetComponentsInChildren<Renderer>())
 				{
-					renderer4.materials = materials;
+					renderer.materials = materials;
 				}
 			}
 			if (cloth == MyPool.GetObject("Punks_Shoes"))
@@ -906,9 +906,9 @@ namespace Expansionary
 					(Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal3"],
 					(Material)SLMALoader.SDic["materials"]["IceArrowIce"]
 				};
-				foreach (Renderer renderer7 in cloth.GetComponentsInChildren<Renderer>())
+				foreach (Renderer renderer in cloth.GetComponentsInChildren<Renderer>())
 				{
-					renderer7.materials = materials;
+					renderer.materials = materials;
 				}
 			}
 			// The four StatueTeam pieces all drop their team tinting and get a GameObjectMapper.
@@ -983,17 +983,17 @@ namespace Expansionary
 				UnityEngine.Object.Destroy(cloth.GetComponentInChildren<SkinnedMeshRenderer>());
 				cloth.transform.FindChild("CP_Ancient_Arrowtube001").gameObject.AddComponent<MeshFilter>().mesh = cloth.transform.FindChild("CP_Ancient_Arrowtube001").gameObject.transform.FindChild("Snake_Without_Armature").GetComponentInChildren<MeshFilter>().mesh;
 				cloth.transform.FindChild("CP_Ancient_Arrowtube001").gameObject.AddComponent<MeshRenderer>();
-				foreach (Renderer renderer8 in cloth.GetComponentsInChildren<Renderer>())
+				foreach (Renderer renderer in cloth.GetComponentsInChildren<Renderer>())
 				{
 					List<Material> materials = new List<Material>();
 					// For each existing slot, two materials are added, so the result has twice as
 					// many slots as before. For example, one slot becomes tongue, sandals.
-					foreach (Material slot in renderer8.materials)
+					foreach (Material slot in renderer.materials)
 					{
 						materials.Add((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
 						materials.Add((Material)SLMALoader.SDic["materials"]["Belmelia_sandals_brown"]);
 					}
-					renderer8.materials = materials.ToArray();
+					renderer.materials = materials.ToArray();
 				}
 			}
 			// The tube copies the snake child's scale, rotation and position, and then its local y
@@ -1030,20 +1030,20 @@ namespace Expansionary
 			// to 0.025.
 			if (cloth == MyPool.GetObject("GlacierStuckGlace"))
 			{
-				foreach (MeshFilter meshFilter4 in cloth.GetComponentsInChildren<MeshFilter>())
+				foreach (MeshFilter meshFilter in cloth.GetComponentsInChildren<MeshFilter>())
 				{
-					meshFilter4.mesh = ((GameObject)SLMALoader.SDic["effects"]["E_ColdSnap"]).GetComponentInChildren<MeshFilter>().mesh;
+					meshFilter.mesh = ((GameObject)SLMALoader.SDic["effects"]["E_ColdSnap"]).GetComponentInChildren<MeshFilter>().mesh;
 				}
-				foreach (Renderer renderer9 in cloth.GetComponentsInChildren<Renderer>())
+				foreach (Renderer renderer in cloth.GetComponentsInChildren<Renderer>())
 				{
 					List<Material> materials = new List<Material>();
 					// The loop keeps the slot count and replaces every slot with the transparent
 					// ice material.
-					foreach (Material slot in renderer9.materials)
+					foreach (Material slot in renderer.materials)
 					{
 						materials.Add((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
 					}
-					renderer9.materials = materials.ToArray();
+					renderer.materials = materials.ToArray();
 				}
 				cloth.AddComponent<ChangeSizeMultiplied>().size = 0.025f;
 				cloth.AddComponent<ChangePositionVector>().xscale = 0f;
@@ -1058,16 +1058,16 @@ namespace Expansionary
 				cloth.transform.FindChild("LOD0").GetComponentInChildren<MeshFilter>().mesh = ((GameObject)SLMALoader.SDic["bases"]["VikingBoat"]).gameObject.transform.FindChild("Rigidbodies").gameObject.transform.FindChild("Base").gameObject.transform.FindChild("VikingBoat").gameObject.transform.FindChild("VikingBoat").gameObject.transform.FindChild("LOD0").GetComponentInChildren<MeshFilter>().mesh;
 				cloth.transform.FindChild("LOD1").GetComponentInChildren<MeshFilter>().mesh = ((GameObject)SLMALoader.SDic["bases"]["VikingBoat"]).gameObject.transform.FindChild("Rigidbodies").gameObject.transform.FindChild("Base").gameObject.transform.FindChild("VikingBoat").gameObject.transform.FindChild("VikingBoat").gameObject.transform.FindChild("LOD0").GetComponentInChildren<MeshFilter>().mesh;
 				cloth.transform.FindChild("LOD2").GetComponentInChildren<MeshFilter>().mesh = ((GameObject)SLMALoader.SDic["bases"]["VikingBoat"]).gameObject.transform.FindChild("Rigidbodies").gameObject.transform.FindChild("Base").gameObject.transform.FindChild("VikingBoat").gameObject.transform.FindChild("VikingBoat").gameObject.transform.FindChild("LOD0").GetComponentInChildren<MeshFilter>().mesh;
-				foreach (Renderer renderer10 in cloth.GetComponentsInChildren<Renderer>())
+				foreach (Renderer renderer in cloth.GetComponentsInChildren<Renderer>())
 				{
 					List<Material> materials = new List<Material>();
-					foreach (Material slot in renderer10.materials)
+					foreach (Material slot in renderer.materials)
 					{
 						// Every slot is replaced with one wood material, and the slot count is
 						// unchanged.
 						materials.Add((Material)SLMALoader.SDic["materials"]["M_Farmer_Wood002"]);
 					}
-					renderer10.materials = materials.ToArray();
+					renderer.materials = materials.ToArray();
 				}
 				cloth.AddComponent<ChangeSizeMultiplied>().size = 0.05f;
 				cloth.AddComponent<ChangePositionVector>().xscale = 0f;
