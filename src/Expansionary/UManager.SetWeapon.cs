@@ -126,15 +126,15 @@ public static partial class UManager
             SLMA.s.DeepCopyOf<WeaponForceAnimation>(weapon.AddComponent<WeaponForceAnimation>(), ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>());
             // The curves are deep-copied into new instances, so edits to them do not reach the
             // shogunSword prefab.
-            var anicurve = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
-            var anicurve2 = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve2, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
+            var rangeCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rangeCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
+            var rigCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rigCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
             // Two steps driven from the feet. The first pulls with -300 at once; the second pushes
             // with 500 after 0.2 s. Both share the same copied curves.
             var spellAni = new SpellAnimation[]{ new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -142,8 +142,8 @@ public static partial class UManager
                     rigAnimationForce = -300f
                 },
                 new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -274,16 +274,16 @@ public static partial class UManager
             // stronger. This needs at least one entry in moves.
             weapon.GetComponentInChildren<DodgeMove>().moves[0].force *= -1.1f;
             foreach (var f in weapon.GetComponentsInChildren<MeshFilter>()) if (f.gameObject.name.Contains("LOD")) {  f.gameObject.SetActive(false); }
-            var anicurve = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
-            var anicurve2 = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve2, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
+            var rangeCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rangeCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
+            var rigCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rigCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
             // Three feet-driven pushes at 0, 0.5 and 1 s with forces 150, 200 and 180. Nothing is
             // added here, so the prefab must already carry a WeaponForceAnimation.
             var spellAni = new SpellAnimation[]{
                 new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -291,8 +291,8 @@ public static partial class UManager
                     rigAnimationForce = 150f
                 },
                 new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -300,8 +300,8 @@ public static partial class UManager
                     rigAnimationForce = 200f
                 },
                 new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -444,14 +444,14 @@ public static partial class UManager
             }
             foreach (var mr in weapon.GetComponentsInChildren<MeshRenderer>()) mr.materials = mats;
             foreach (var col in weapon.GetComponentsInChildren<BoxCollider>()) if (col.gameObject.name.Contains("Cube (3)")) { col.center = new Vector3(0, .3f, 0); col.size = new Vector3(1, 2, 1); }
-            var anicurve = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
-            var anicurve2 = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve2, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
+            var rangeCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rangeCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
+            var rigCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rigCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
             // The lunge forward is 300 at once, then a -100 pull-back after 0.25 s.
             var spellAni = new SpellAnimation[]{ new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -459,8 +459,8 @@ public static partial class UManager
                     rigAnimationForce = 300f
                 },
                 new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -562,10 +562,10 @@ public static partial class UManager
             blat.color = new Color(0, 0, .5f);
             var mat = new Material((Material)SLMALoader.SDic["materials"]["DarkMetal"]);
             mat.color = new Color(.2f, .2f, .2f);
-            // Three slots for the blade pieces, and two (mats2) for the blade object. tlat is the
+            // Three slots for the blade pieces, and two (bladeMats) for the blade object. tlat is the
             // red tint and sits in the team slot.
             var mats = new Material[] {mat, (Material)SLMALoader.SDic["materials"]["CompleteBlack"], tlat};
-            var mats2 = new Material[] {mat, tlat};
+            var bladeMats = new Material[] {mat, tlat};
             foreach (var f in weapon.GetComponentsInChildren<MeshFilter>()) 
                 if (!f.gameObject.name.Contains("Hand") && f.gameObject.name.Contains("LOD")) {
                     // -2 mirrors the blade on every axis and doubles it.
@@ -596,7 +596,7 @@ public static partial class UManager
             h.GetComponentInChildren<MeshFilter>().mesh = Utility.LoadBundleGameObject("McSaw").GetComponentInChildren<MeshFilter>().mesh;
             // This adds a MeshRenderer, so the object must not already have one; Unity refuses a
             // second renderer on the same object.
-            h.AddComponent<MeshRenderer>().materials = mats2;
+            h.AddComponent<MeshRenderer>().materials = bladeMats;
             h.AddComponent<TeamColor>().materialID = 1;
             h.GetComponent<TeamColor>().redMaterial = tlat;
             h.GetComponent<TeamColor>().blueMaterial = blat;
@@ -616,14 +616,14 @@ public static partial class UManager
             shape.radius = 0f;
             shape.radiusSpread = 0f;
             shape.radiusThickness = 0f;
-            var anicurve = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
-            var anicurve2 = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve2, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
+            var rangeCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rangeCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
+            var rigCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rigCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
             // A single torso-driven push of 200.
             var spellAni = new SpellAnimation[]{ new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Torso,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -830,30 +830,30 @@ public static partial class UManager
             range.useSpawnDelayForEveryShot = true;
             range.ObjectToSpawn = SLMA.UPool.MyPool.GetObject("P_BionicSprays");
             // Colour channels above 1 make the barrel material glow bright green.
-            var mat1 = new Material(Shader.Find("Standard")){color = new Color(0.1f, 1.8f, 0.1f, 1.8f)};
-            var mats1 = new Material[] {
+            var glowMat = new Material(Shader.Find("Standard")){color = new Color(0.1f, 1.8f, 0.1f, 1.8f)};
+            var backMats = new Material[] {
                 (Material)SLMALoader.SDic["materials"]["DarkMetal"],
                 (Material)SLMALoader.SDic["materials"]["DarkMetal"],
                 (Material)SLMALoader.SDic["materials"]["DarkMetal"],
                 (Material)SLMALoader.SDic["materials"]["DarkMetal"]
             };
-            var mats2 = new Material[] {(Material)SLMALoader.SDic["materials"]["DarkMetal"], mat1};
-            var mats3 = new Material[] {
+            var barrelMats = new Material[] {(Material)SLMALoader.SDic["materials"]["DarkMetal"], glowMat};
+            var frontMats = new Material[] {
                 (Material)SLMALoader.SDic["materials"]["DarkMetal"],
                 (Material)SLMALoader.SDic["materials"]["DarkMetal"],
                 (Material)SLMALoader.SDic["materials"]["DarkMetal"],
                 (Material)SLMALoader.SDic["materials"]["DarkMetal"]
             };
-            var mats4 = new Material[] {
+            var railingMats = new Material[] {
                 (Material)SLMALoader.SDic["materials"]["DarkMetal"],
                 (Material)SLMALoader.SDic["materials"]["DarkMetal"]
             };
-            // Each named part of W_MGL32 gets its own array. Only the barrel (mats2) takes the
+            // Each named part of W_MGL32 gets its own array. Only the barrel (barrelMats) takes the
             // glowing slot.
-            foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Back").GetComponentsInChildren<MeshRenderer>()) mr.materials = mats1;
-            foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Barrel").GetComponentsInChildren<MeshRenderer>()) mr.materials = mats2;
-            foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Front").GetComponentsInChildren<MeshRenderer>()) mr.materials = mats3;
-            foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Railing").GetComponentsInChildren<MeshRenderer>()) mr.materials = mats4;
+            foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Back").GetComponentsInChildren<MeshRenderer>()) mr.materials = backMats;
+            foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Barrel").GetComponentsInChildren<MeshRenderer>()) mr.materials = barrelMats;
+            foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Front").GetComponentsInChildren<MeshRenderer>()) mr.materials = frontMats;
+            foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Railing").GetComponentsInChildren<MeshRenderer>()) mr.materials = railingMats;
             var ouch = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
             ouch.color = new Color(0.1f, 1.2f, 0.1f, 0.5f);
             // The second particle system is turned off before the loop. The loop below still
@@ -887,13 +887,13 @@ public static partial class UManager
             weapon.GetComponentInChildren<ForcePoint>().gameObject.AddComponent<ShootPosition>();
             var mats = new Material[] {(Material)SLMALoader.SDic["materials"]["DarkMetal"], (Material)SLMALoader.SDic["materials"]["Glow_Blue"]};
             foreach (var mr in weapon.GetComponentsInChildren<MeshRenderer>()) mr.materials = mats;
-            var anicurve = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
-            var anicurve2 = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve2, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
+            var rangeCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rangeCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
+            var rigCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rigCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
             var spellAni = new SpellAnimation[]{ new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -1043,13 +1043,13 @@ public static partial class UManager
             weapon.GetComponentInChildren<CollisionWeapon>().hitFasterAfterDealDamage = true;
             weapon.AddComponent<SwingSummon>().objectToSpawn = SLMA.UPool.MyPool.GetObject("E_Ragnarok_Thunder");
             SLMA.s.DeepCopyOf<WeaponForceAnimation>(weapon.AddComponent<WeaponForceAnimation>(), ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>());
-            var anicurve = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
-            var anicurve2 = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve2, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
+            var rangeCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rangeCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
+            var rigCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rigCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
             var spellAni = new SpellAnimation[]{ new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -1057,8 +1057,8 @@ public static partial class UManager
                     rigAnimationForce = 300f
                 },
                 new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -1083,13 +1083,13 @@ public static partial class UManager
             weapon.GetComponentInChildren<CollisionWeapon>().damage = 160f;
             weapon.GetComponentInChildren<CollisionWeapon>().hitFasterAfterDealDamage = true;
             SLMA.s.DeepCopyOf<WeaponForceAnimation>(weapon.AddComponent<WeaponForceAnimation>(), ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>());
-            var anicurve = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
-            var anicurve2 = new AnimationCurve();
-            SLMA.s.DeepCopyOf<AnimationCurve>(anicurve2, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
+            var rangeCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rangeCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rangeMultiplierCurve);
+            var rigCurve = new AnimationCurve();
+            SLMA.s.DeepCopyOf<AnimationCurve>(rigCurve, ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>().animations[0].rigAnimationCurve);
             var spellAni = new SpellAnimation[]{ new SpellAnimation() {
-                    rangeMultiplierCurve = anicurve,
-                    rigAnimationCurve = anicurve2,
+                    rangeMultiplierCurve = rangeCurve,
+                    rigAnimationCurve = rigCurve,
                     animationRig = SpellAnimation.AnimationRig.Feet,
                     setDirectionContinious = true,
                     animationDirection = RangeWeapon.SpawnRotation.WithPlayer,
@@ -1347,14 +1347,14 @@ public static partial class UManager
             spin.transform.FindChild("Cube (5)").gameObject.GetComponentInChildren<BoxCollider>().size = new Vector3(1, 3, 3);
             spin.GetComponentInChildren<MeshFilter>().gameObject.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
             spin.GetComponentInChildren<MeshFilter>().mesh = ((GameObject)SLMALoader.SDic["weapons"]["Gladius"]).transform.FindChild("CP_Ancient_Sword001 1").gameObject.GetComponentInChildren<MeshFilter>().mesh;
-            var mats2 = new Material[] {(Material)SLMALoader.SDic["materials"]["M_Western_metal004"], (Material)SLMALoader.SDic["materials"]["Metal2"], blue, (Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"]};
-            spin.GetComponentInChildren<MeshRenderer>().materials = mats2;
+            var spinMats = new Material[] {(Material)SLMALoader.SDic["materials"]["M_Western_metal004"], (Material)SLMALoader.SDic["materials"]["Metal2"], blue, (Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"]};
+            spin.GetComponentInChildren<MeshRenderer>().materials = spinMats;
             // Removing Rotate stops the spinning part from turning on its own.
             Object.Destroy(spin.GetComponentInChildren<Rotate>());
-            var mats3 = new Material[] {(Material)SLMALoader.SDic["materials"]["Metal2"], (Material)SLMALoader.SDic["materials"]["Metal2"], (Material)SLMALoader.SDic["materials"]["Metal2"]};
+            var swordMats = new Material[] {(Material)SLMALoader.SDic["materials"]["Metal2"], (Material)SLMALoader.SDic["materials"]["Metal2"], (Material)SLMALoader.SDic["materials"]["Metal2"]};
             var x = weapon.transform.FindChild("P").gameObject.transform.FindChild("CP_Pirate_Sword001").gameObject;
             x.SetActive(true);
-            x.GetComponentInChildren<MeshRenderer>().materials = mats3;
+            x.GetComponentInChildren<MeshRenderer>().materials = swordMats;
         }
         // Shield block. curveForce × 0 and a 10 s cooldown mean it barely swings. Transparent
         // Standard setup, as on the rapier.
@@ -1437,10 +1437,10 @@ public static partial class UManager
             foreach (var mr in weapon.transform.FindChild("CP_Crusader_Flail").gameObject.GetComponentsInChildren<Renderer>()) mr.materials = mats;
             foreach (var iceRend in weapon.transform.FindChild("Ball").gameObject.GetComponentsInChildren<Renderer>()) 
             {
-                var mats2 = new List<Material>();
+                var iceMats = new List<Material>();
                 // Every slot on the ball becomes ice, and the slot count is kept.
-                foreach (var mat in iceRend.materials) mats2.Add((Material)SLMALoader.SDic["materials"]["IceArrowIce"]);
-                iceRend.materials = mats2.ToArray();
+                foreach (var mat in iceRend.materials) iceMats.Add((Material)SLMALoader.SDic["materials"]["IceArrowIce"]);
+                iceRend.materials = iceMats.ToArray();
             }
         }
         // Sword block. ×15 range and an infinite parry threshold. Exp_TrailedEnergy goes to
@@ -2031,11 +2031,11 @@ public static partial class UManager
         if(weapon == SLMA.UPool.MyPool.GetObject("ForgedGiant_Handlock"))
         {
             weapon.transform.localScale *= 3.5f;
-            var r = weapon.GetComponentInChildren<Rigidbody>();
-            r.useGravity = false;
-            r.mass = 30;
+            var body = weapon.GetComponentInChildren<Rigidbody>();
+            body.useGravity = false;
+            body.mass = 30;
             var mats = new Material[] {(Material)SLMALoader.SDic["materials"]["Axemetal2_Halloween"], (Material)SLMALoader.SDic["materials"]["Glow_Blue"], (Material)SLMALoader.SDic["materials"]["CatapultMetal"]};
-            foreach (var r2 in weapon.GetComponentsInChildren<MeshRenderer>()) r2.materials = mats;
+            foreach (var mr in weapon.GetComponentsInChildren<MeshRenderer>()) mr.materials = mats;
         }
         // Shield block. Every box collider gets a ShieldSponge, and TeamColor is removed before
         // recolouring.
@@ -2332,12 +2332,12 @@ public static partial class UManager
                 t.lightProbeUsage = UnityEngine.Rendering.LightProbeUsage.BlendProbes;
                 t.motionVectorGenerationMode = MotionVectorGenerationMode.Object;
             }
-            var mw = weapon.AddComponent<MeleeWeaponSpawn>();
-            mw.objectToSpawn = (GameObject)SLMALoader.SDic["explosions"]["E_PickaxeExplo"];
-            mw.pos = MeleeWeaponSpawn.Pos.Bottom;
-            var mw2 = weapon.AddComponent<MeleeWeaponSpawn>();
-            mw2.objectToSpawn = (GameObject)SLMALoader.SDic["explosions"]["E_BallAndChain"];
-            mw2.pos = MeleeWeaponSpawn.Pos.Bottom;
+            var pickaxeSpawn = weapon.AddComponent<MeleeWeaponSpawn>();
+            pickaxeSpawn.objectToSpawn = (GameObject)SLMALoader.SDic["explosions"]["E_PickaxeExplo"];
+            pickaxeSpawn.pos = MeleeWeaponSpawn.Pos.Bottom;
+            var chainSpawn = weapon.AddComponent<MeleeWeaponSpawn>();
+            chainSpawn.objectToSpawn = (GameObject)SLMALoader.SDic["explosions"]["E_BallAndChain"];
+            chainSpawn.pos = MeleeWeaponSpawn.Pos.Bottom;
         }
         // Punch block. selfDamageMultiplier is -6, and every hit spawns a healing anomaly.
         if(weapon == SLMA.UPool.MyPool.GetObject("Foul_Punch"))
