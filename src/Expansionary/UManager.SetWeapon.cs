@@ -118,9 +118,9 @@ public static partial class UManager
             }
             // One semi-transparent dark material is built once and shared by every particle
             // renderer below.
-            var idalColor = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
-            idalColor.color = new Color(0.1f, 0.1f, 0.1f, 0.5f);
-            foreach (var psr in weapon.GetComponentsInChildren<ParticleSystemRenderer>()) psr.material = idalColor;
+            var particleMat = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
+            particleMat.color = new Color(0.1f, 0.1f, 0.1f, 0.5f);
+            foreach (var psr in weapon.GetComponentsInChildren<ParticleSystemRenderer>()) psr.material = particleMat;
             // Adds a WeaponForceAnimation that copies the one on the shogunSword prefab. Its
             // animations are replaced further down.
             SLMA.s.DeepCopyOf<WeaponForceAnimation>(weapon.AddComponent<WeaponForceAnimation>(), ((GameObject)SLMALoader.SDic["weapons"]["shogunSword"]).GetComponentInChildren<WeaponForceAnimation>());
@@ -357,9 +357,9 @@ public static partial class UManager
             // spawns two effects per hit.
             foreach (var c in weapon.GetComponentsInChildren<CollisionWeapon>())
             {
-                var mwdummy = c.gameObject.AddComponent<MeleeWeaponSpawn>();
-                mwdummy.objectToSpawn = SLMA.UPool.MyPool.GetObject("E_GreatHammer");
-                mwdummy.pos = MeleeWeaponSpawn.Pos.Bottom;
+                var spawn = c.gameObject.AddComponent<MeleeWeaponSpawn>();
+                spawn.objectToSpawn = SLMA.UPool.MyPool.GetObject("E_GreatHammer");
+                spawn.pos = MeleeWeaponSpawn.Pos.Bottom;
             }
         }
         // Sword block. The force point is moved 5 units up the blade to match the longer mesh.
@@ -471,14 +471,14 @@ public static partial class UManager
             // Setup for the Standard shader in Transparent mode: _Mode 3, alpha blending, and
             // render queue 3000, which is the transparent queue. Without these the 0.7 alpha would
             // have no effect. The blue component of 2 is above 1, which gives an over-bright tint.
-            var tdmat = new Material(Shader.Find("Standard"));
-            tdmat.color = new Color(0, 1, 2, 0.7f);
-            tdmat.SetOverrideTag("RenderType", "Transparent");
-            tdmat.SetFloat("_Mode", 3f);
-            tdmat.SetInt("_SrcBlend", (int)UnityEngine.Rendering.BlendMode.SrcAlpha);
-            tdmat.SetInt("_DstBlend", (int)UnityEngine.Rendering.BlendMode.OneMinusSrcAlpha);
-            tdmat.EnableKeyword("_ALPHABLEND_ON");
-            tdmat.renderQueue = 3000;
+            var trailMat = new Material(Shader.Find("Standard"));
+            trailMat.color = new Color(0, 1, 2, 0.7f);
+            trailMat.SetOverrideTag("RenderType", "Transparent");
+            trailMat.SetFloat("_Mode", 3f);
+            trailMat.SetInt("_SrcBlend", (int)UnityEngine.Rendering.BlendMode.SrcAlpha);
+            trailMat.SetInt("_DstBlend", (int)UnityEngine.Rendering.BlendMode.OneMinusSrcAlpha);
+            trailMat.EnableKeyword("_ALPHABLEND_ON");
+            trailMat.renderQueue = 3000;
             // Trail width peaks at 0.35 at a quarter of the swing.
             var ani = new AnimationCurve();
             ani.AddKey(0, 0); 
@@ -486,7 +486,7 @@ public static partial class UManager
             ani.AddKey(1, 0); 
             var lt = weapon.AddComponent<SwingTrail>();
             lt.meleeWeapon = melee;
-            lt.swingMaterial = tdmat;
+            lt.swingMaterial = trailMat;
             lt.animationCurve = ani;
             // Needs an existing WeaponForceAnimation, because none is added in this block.
             weapon.GetComponentInChildren<WeaponForceAnimation>().immunityTime = 2f;
@@ -556,16 +556,16 @@ public static partial class UManager
             weapon.GetComponentInChildren<CollisionWeapon>().ignoreTeamMates = false;
             weapon.GetComponentInChildren<CollisionWeapon>().teamDamage = 0.2f;
             weapon.AddComponent<MeleeWeaponAddEffect>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_Mutilation").GetComponentInChildren<MutilationEffect>();
-            var tlat = new Material(Shader.Find("Standard"));
-            tlat.color = new Color(.5f, 0, 0);
-            var blat = new Material(Shader.Find("Standard"));
-            blat.color = new Color(0, 0, .5f);
+            var redMat = new Material(Shader.Find("Standard"));
+            redMat.color = new Color(.5f, 0, 0);
+            var blueMat = new Material(Shader.Find("Standard"));
+            blueMat.color = new Color(0, 0, .5f);
             var mat = new Material((Material)SLMALoader.SDic["materials"]["DarkMetal"]);
             mat.color = new Color(.2f, .2f, .2f);
-            // Three slots for the blade pieces, and two (bladeMats) for the blade object. tlat is the
+            // Three slots for the blade pieces, and two (bladeMats) for the blade object. redMat is the
             // red tint and sits in the team slot.
-            var mats = new Material[] {mat, (Material)SLMALoader.SDic["materials"]["CompleteBlack"], tlat};
-            var bladeMats = new Material[] {mat, tlat};
+            var mats = new Material[] {mat, (Material)SLMALoader.SDic["materials"]["CompleteBlack"], redMat};
+            var bladeMats = new Material[] {mat, redMat};
             foreach (var f in weapon.GetComponentsInChildren<MeshFilter>()) 
                 if (!f.gameObject.name.Contains("Hand") && f.gameObject.name.Contains("LOD")) {
                     // -2 mirrors the blade on every axis and doubles it.
@@ -574,14 +574,14 @@ public static partial class UManager
                     f.gameObject.AddComponent<ChangeLRotationXYZ>().zscale = 270;
                     f.mesh = Utility.LoadBundleGameObject("SawBlade").GetComponentInChildren<MeshFilter>().mesh;
                 }
-            // Every renderer gets a TeamColor on slot 2, where tlat sits in the array, so the blue
-            // team shows blat there.
+            // Every renderer gets a TeamColor on slot 2, where redMat sits in the array, so the blue
+            // team shows blueMat there.
             foreach (var mr in weapon.GetComponentsInChildren<MeshRenderer>()) {
                 mr.materials = mats;
                 var teamColor = mr.gameObject.AddComponent<TeamColor>();
                 teamColor.materialID = 2;
-                teamColor.redMaterial = tlat;
-                teamColor.blueMaterial = blat;
+                teamColor.redMaterial = redMat;
+                teamColor.blueMaterial = blueMat;
             }
             // The second box collider's object becomes the spinning blade. Its offsets, spin and
             // collider size follow.
@@ -598,8 +598,8 @@ public static partial class UManager
             // second renderer on the same object.
             h.AddComponent<MeshRenderer>().materials = bladeMats;
             h.AddComponent<TeamColor>().materialID = 1;
-            h.GetComponent<TeamColor>().redMaterial = tlat;
-            h.GetComponent<TeamColor>().blueMaterial = blat;
+            h.GetComponent<TeamColor>().redMaterial = redMat;
+            h.GetComponent<TeamColor>().blueMaterial = blueMat;
             // AddComponent<ParticleSystem> also brings in a ParticleSystemRenderer. Lifetime 0.5
             // and speed 0.1 keep the dark puffs close to the blade.
             var smoke = new GameObject("Smoke");
@@ -634,10 +634,10 @@ public static partial class UManager
             weapon.GetComponentInChildren<WeaponForceAnimation>().animations = spellAni;
             // Black colour with zero emission turns the fire material into dark smoke. Only the
             // first particle renderer gets it.
-            var sm = new Material((Material)SLMALoader.SDic["materials"]["fire3"]);
-            sm.color = new Color(0, 0, 0);
-            sm.SetColor("_EmissionColor", new Color(0f, 0f, 0f));
-            weapon.GetComponentInChildren<ParticleSystemRenderer>().material = sm;
+            var smokeMat = new Material((Material)SLMALoader.SDic["materials"]["fire3"]);
+            smokeMat.color = new Color(0, 0, 0);
+            smokeMat.SetColor("_EmissionColor", new Color(0f, 0f, 0f));
+            weapon.GetComponentInChildren<ParticleSystemRenderer>().material = smokeMat;
         }
         // Scale is set, not multiplied: half width and height, 70% depth.
         if(weapon == SLMA.UPool.MyPool.GetObject("Goblin_Small_Spear")) weapon.transform.localScale = new Vector3(0.5f, 0.5f, 0.7f);
@@ -708,15 +708,15 @@ public static partial class UManager
             weapon.GetComponentInChildren<CollisionWeapon>().impactMultiplier *= 4.4f;
             weapon.GetComponentInChildren<CollisionWeapon>().screenShakeMultiplier *= 4f;
             weapon.GetComponentInChildren<HandRight>().gameObject.transform.position = weapon.GetComponentInChildren<HandLeft>().gameObject.transform.position;
-            var ouch = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
-            ouch.color = new Color(0.1f, 1.2f, 0.1f, 0.5f);
+            var greenIce = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
+            greenIce.color = new Color(0.1f, 1.2f, 0.1f, 0.5f);
             foreach (var f in weapon.GetComponentsInChildren<MeshFilter>()) if (!f.gameObject.name.Contains("Hand") && f.gameObject.name.Contains("LOD")) {
                 // A scale of -0.15 mirrors and shrinks the anchor mesh.
                 f.gameObject.transform.localScale *= -0.15f;
                 f.mesh = Utility.LoadBundleGameObject("Anchor").GetComponentInChildren<MeshFilter>().mesh;
                 f.gameObject.AddComponent<ChangePositionVector>().yscale = -0.4f;
             }
-            var mats = new Material[] {(Material)SLMALoader.SDic["materials"]["CompleteBlack"], (Material)SLMALoader.SDic["materials"]["DarkMetal"], ouch};
+            var mats = new Material[] {(Material)SLMALoader.SDic["materials"]["CompleteBlack"], (Material)SLMALoader.SDic["materials"]["DarkMetal"], greenIce};
             foreach (var mr in weapon.GetComponentsInChildren<MeshRenderer>()) mr.materials = mats;
             // The whole SpawnObject child is destroyed. This throws if the prefab has none.
             Object.Destroy(weapon.GetComponentInChildren<SpawnObject>().gameObject);
@@ -854,8 +854,8 @@ public static partial class UManager
             foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Barrel").GetComponentsInChildren<MeshRenderer>()) mr.materials = barrelMats;
             foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Front").GetComponentsInChildren<MeshRenderer>()) mr.materials = frontMats;
             foreach (var mr in weapon.transform.FindChild("W_MGL32").gameObject.transform.FindChild("W_MGL32_Railing").GetComponentsInChildren<MeshRenderer>()) mr.materials = railingMats;
-            var ouch = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
-            ouch.color = new Color(0.1f, 1.2f, 0.1f, 0.5f);
+            var greenIce = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
+            greenIce.color = new Color(0.1f, 1.2f, 0.1f, 0.5f);
             // The second particle system is turned off before the loop. The loop below still
             // resizes it, since GetComponentsInChildren includes inactive children.
             weapon.GetComponentsInChildren<ParticleSystem>()[1].gameObject.SetActive(false);
@@ -865,7 +865,7 @@ public static partial class UManager
                 ps.startSpeed = 7;
                 ps.gravityModifier = .5f;
             }
-            foreach (var psr in weapon.GetComponentsInChildren<ParticleSystemRenderer>()) psr.material = ouch;
+            foreach (var psr in weapon.GetComponentsInChildren<ParticleSystemRenderer>()) psr.material = greenIce;
         }
         // Scythe block. It keeps its melee swing and adds a separate RangeWeapon that throws
         // souls.
@@ -1209,18 +1209,18 @@ public static partial class UManager
             weapon.GetComponentInChildren<ParticleSystem>().startColor = Color.black;
             weapon.GetComponentInChildren<TrailRenderer>().time = 2f;
             // A single black colour key makes the gradient solid black along the whole trail.
-            var g = new Gradient();
-            var ck = new GradientColorKey[]{new GradientColorKey() {color = Color.black}};
-            g.colorKeys = ck;
-            weapon.GetComponentInChildren<TrailRenderer>().colorGradient = g;
+            var gradient = new Gradient();
+            var colorKeys = new GradientColorKey[]{new GradientColorKey() {color = Color.black}};
+            gradient.colorKeys = colorKeys;
+            weapon.GetComponentInChildren<TrailRenderer>().colorGradient = gradient;
             weapon.GetComponentInChildren<TrailRenderer>().startColor = Color.black;
             weapon.GetComponentInChildren<TrailRenderer>().endColor = Color.black;
             weapon.GetComponentInChildren<TrailRenderer>().widthMultiplier = 0.2f;
             weapon.GetComponentInChildren<TrailRenderer>().material = Utility.LoadBundleMaterial("WearySoulMaterial");
             // A single key at width 1 gives a constant width, scaled by widthMultiplier 0.2.
-            var wc = new AnimationCurve();
-            wc.AddKey(0f, 1f);
-            weapon.GetComponentInChildren<TrailRenderer>().widthCurve = wc;
+            var widthCurve = new AnimationCurve();
+            widthCurve.AddKey(0f, 1f);
+            weapon.GetComponentInChildren<TrailRenderer>().widthCurve = widthCurve;
             // selfDamageMultiplier is set to infinity.
             weapon.GetComponentInChildren<CollisionWeapon>().selfDamageMultiplier = Mathf.Infinity;
             weapon.GetComponentInChildren<WarMachineSounds>().gameObject.SetActive(false);
@@ -1422,9 +1422,9 @@ public static partial class UManager
                 // Damage is raised by 15% on every CollisionWeapon, not only the first.
                 c.damage *= 1.15f;
                 c.screenShakeMultiplier *= 1.5f;
-                var mwdummy = c.gameObject.AddComponent<MeleeWeaponSpawn>();
-                mwdummy.objectToSpawn = (GameObject)SLMALoader.SDic["explosions"]["E_PickaxeExplo"];
-                mwdummy.pos = MeleeWeaponSpawn.Pos.Bottom;
+                var spawn = c.gameObject.AddComponent<MeleeWeaponSpawn>();
+                spawn.objectToSpawn = (GameObject)SLMALoader.SDic["explosions"]["E_PickaxeExplo"];
+                spawn.pos = MeleeWeaponSpawn.Pos.Bottom;
             }
             foreach (var c in weapon.GetComponentsInChildren<CollisionSound>()) c.SoundEffectRef = "Tribal Hits/Mammoth";
             var tcs = weapon.GetComponentsInChildren<TeamColor>();
@@ -1685,22 +1685,22 @@ public static partial class UManager
             melee.GetComponentInChildren<CollisionWeapon>().hitFasterAfterDealDamage = true;
             melee.GetComponentInChildren<CollisionSound>().SoundEffectRef = "Fantasy Dark Hits/EvilTank";
             weapon.GetComponentInChildren<EvilBossSwing>().spawnedObj = SLMA.UPool.MyPool.GetObject("Exp_VulcanoEruption");
-            var vmat = new Material((Material)SLMALoader.SDic["materials"]["Turnado 1"]);
+            var lavaMat = new Material((Material)SLMALoader.SDic["materials"]["Turnado 1"]);
             // Colour channels above 1 give the lava an over-bright glow.
-            vmat.color = new Color(4, 1, 1, 1.8f);
+            lavaMat.color = new Color(4, 1, 1, 1.8f);
             foreach (var renderer in weapon.GetComponentsInChildren<Renderer>()) 
             {
                 var mats = new List<Material>();
                 foreach (var mat in renderer.materials) 
                 {
                     mats.Add((Material)SLMALoader.SDic["materials"]["CP_Viking_Metal003"]);
-                    mats.Add(vmat);
+                    mats.Add(lavaMat);
                 }
                 renderer.materials = mats.ToArray();
             }
             foreach (var renderer in weapon.GetComponentsInChildren<TrailRenderer>()) 
             {
-                renderer.material = vmat;
+                renderer.material = lavaMat;
                 renderer.time = 10;
             }
             // The scale shrink comes after the material work. It is a plain multiply, so the order
@@ -1939,13 +1939,13 @@ public static partial class UManager
             melee.curveForce *= 1.1f;
             melee.internalCooldown = 2f;
             melee.SoundRef = "Effects/ExplosionIceGiant";
-            var mst = weapon.AddComponent<MeleeWeaponStick>();
-            mst.hardStick = true;
-            mst.time = 10;
-            mst.walkBackwardsWhenStuck = true;
-            var ssd = weapon.GetComponentInChildren<ForcePoint>().gameObject.AddComponent<StickPosition>();
-            ssd.radius = 6;
-            ssd.lockRotation = true;
+            var stick = weapon.AddComponent<MeleeWeaponStick>();
+            stick.hardStick = true;
+            stick.time = 10;
+            stick.walkBackwardsWhenStuck = true;
+            var stickPos = weapon.GetComponentInChildren<ForcePoint>().gameObject.AddComponent<StickPosition>();
+            stickPos.radius = 6;
+            stickPos.lockRotation = true;
             weapon.GetComponentInChildren<Holdable>().ignoreDissarm = true;
             weapon.GetComponentInChildren<CollisionWeapon>().damage *= 1.4f;
             // A negative teamDamage is set for team mates.
