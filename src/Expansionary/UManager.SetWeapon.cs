@@ -512,14 +512,14 @@ public static partial class UManager
             weapon.GetComponentInChildren<MeleeWeaponSpawn>().objectToSpawn = SLMA.UPool.MyPool.GetObject("E_GroundPunchs");
             // A 0.8% scale-up on the collider objects. This also scales any meshes or children on
             // those same objects.
-            foreach (var o in weapon.GetComponentsInChildren<Collider>()) o.transform.localScale *= 1.008f;
+            foreach (var col in weapon.GetComponentsInChildren<Collider>()) col.transform.localScale *= 1.008f;
         }
         // The sphere collider is destroyed and the particles switched off, so the thrower shows no
         // held projectile.
         if(weapon == SLMA.UPool.MyPool.GetObject("Throws_RandomPunch"))
         {
             Object.Destroy(weapon.GetComponentInChildren<SphereCollider>());
-            foreach (var o in weapon.GetComponentsInChildren<ParticleSystem>()) o.gameObject.SetActive(false);
+            foreach (var ps in weapon.GetComponentsInChildren<ParticleSystem>()) ps.gameObject.SetActive(false);
             range.ObjectToSpawn = SLMA.UPool.MyPool.GetObject("P_SeveredPunches");
             weapon.transform.localScale *= 1.2f;
             // Thirteen punches per volley, each spread up to 40 and jittered by up to 10 units in
@@ -585,25 +585,25 @@ public static partial class UManager
             }
             // The second box collider's object becomes the spinning blade. Its offsets, spin and
             // collider size follow.
-            var h = weapon.GetComponentsInChildren<BoxCollider>()[1].gameObject;
-            h.transform.localScale = new Vector3(1.5f, 1.5f, 0.75f);
-            h.AddComponent<ChangePositionVector>().xscale = 0;
-            h.GetComponentInChildren<ChangePositionVector>().yscale = 0.7f;
-            h.GetComponentInChildren<ChangePositionVector>().zscale = -0.03f;
-            h.AddComponent<ChangeLRotationXYZ>().yscale = 90f;
-            h.AddComponent<SawBladeFunction>().spinAmount = 120f;
-            h.GetComponentInChildren<BoxCollider>().size = new Vector3(0.5f, 0.5f, 0.2f);
-            h.GetComponentInChildren<MeshFilter>().mesh = Utility.LoadBundleGameObject("McSaw").GetComponentInChildren<MeshFilter>().mesh;
+            var blade = weapon.GetComponentsInChildren<BoxCollider>()[1].gameObject;
+            blade.transform.localScale = new Vector3(1.5f, 1.5f, 0.75f);
+            blade.AddComponent<ChangePositionVector>().xscale = 0;
+            blade.GetComponentInChildren<ChangePositionVector>().yscale = 0.7f;
+            blade.GetComponentInChildren<ChangePositionVector>().zscale = -0.03f;
+            blade.AddComponent<ChangeLRotationXYZ>().yscale = 90f;
+            blade.AddComponent<SawBladeFunction>().spinAmount = 120f;
+            blade.GetComponentInChildren<BoxCollider>().size = new Vector3(0.5f, 0.5f, 0.2f);
+            blade.GetComponentInChildren<MeshFilter>().mesh = Utility.LoadBundleGameObject("McSaw").GetComponentInChildren<MeshFilter>().mesh;
             // This adds a MeshRenderer, so the object must not already have one; Unity refuses a
             // second renderer on the same object.
-            h.AddComponent<MeshRenderer>().materials = bladeMats;
-            h.AddComponent<TeamColor>().materialID = 1;
-            h.GetComponent<TeamColor>().redMaterial = redMat;
-            h.GetComponent<TeamColor>().blueMaterial = blueMat;
+            blade.AddComponent<MeshRenderer>().materials = bladeMats;
+            blade.AddComponent<TeamColor>().materialID = 1;
+            blade.GetComponent<TeamColor>().redMaterial = redMat;
+            blade.GetComponent<TeamColor>().blueMaterial = blueMat;
             // AddComponent<ParticleSystem> also brings in a ParticleSystemRenderer. Lifetime 0.5
             // and speed 0.1 keep the dark puffs close to the blade.
             var smoke = new GameObject("Smoke");
-            smoke.transform.SetParent(h.transform, false);
+            smoke.transform.SetParent(blade.transform, false);
             var particleSystem = smoke.AddComponent<ParticleSystem>();
             particleSystem.startColor = new Color(0f, 0f, 0f, 0.8f);
             particleSystem.gravityModifier = -0.1f;
@@ -793,7 +793,7 @@ public static partial class UManager
                 f.gameObject.transform.localScale *= -0.03f;
             }
             foreach (var mr in weapon.GetComponentsInChildren<MeshRenderer>()) mr.materials = mats;
-            foreach(var s in weapon.GetComponentsInChildren<SurfaceBlock>()) Object.Destroy(s);
+            foreach(var block in weapon.GetComponentsInChildren<SurfaceBlock>()) Object.Destroy(block);
             Object.Destroy(weapon.GetComponentInChildren<BlockMove>());
         }
         // Scroll block. ObjectToSpawn and SoundRef are cleared, so MapFunctionality carries the
@@ -1249,7 +1249,7 @@ public static partial class UManager
             melee.SoundRef = "Fantasy Dark Hits/EvilTank";
             weapon.GetComponentInChildren<CollisionSound>().SoundEffectRef = "Fantasy Dark Hits/EvilTank";
             weapon.AddComponent<MeleeWeaponAddEffect>().EffectPrefab = SLMA.UPool.MyPool.GetObject("Eff_LosingLeg").GetComponentInChildren<UnitEffectBase>();
-            foreach (var t in weapon.GetComponentsInChildren<TeamColor>()) Object.Destroy(t);
+            foreach (var tc in weapon.GetComponentsInChildren<TeamColor>()) Object.Destroy(tc);
             var trap = weapon.transform.FindChild("W_BoxingGloves002").gameObject;
             // Adding a MeshFilter and MeshRenderer only works if W_BoxingGloves002 has neither of
             // those already.
@@ -1259,14 +1259,14 @@ public static partial class UManager
             trap.transform.localScale = new Vector3(1f, 1f, 1f);
             // Every MeshFilter gets the trap mesh. LOD objects are also moved down, flipped on y
             // and animated by ChompyChomp.
-            foreach (var renderer in weapon.GetComponentsInChildren<MeshFilter>()) 
+            foreach (var mf in weapon.GetComponentsInChildren<MeshFilter>()) 
             {
-                renderer.mesh = ((GameObject)SLMALoader.SDic["clothes"]["BearTrapHat001"]).GetComponentInChildren<MeshFilter>().mesh;
-                if (renderer.gameObject.name.Contains("LOD")) 
+                mf.mesh = ((GameObject)SLMALoader.SDic["clothes"]["BearTrapHat001"]).GetComponentInChildren<MeshFilter>().mesh;
+                if (mf.gameObject.name.Contains("LOD")) 
                 {
-                    renderer.gameObject.transform.localPosition = new Vector3(0f, -0.3f, 0f);
-                    renderer.gameObject.transform.localScale = new Vector3(1f, -1f, 1f);
-                    renderer.gameObject.AddComponent<ChompyChomp>().objectToSpin = renderer.gameObject;
+                    mf.gameObject.transform.localPosition = new Vector3(0f, -0.3f, 0f);
+                    mf.gameObject.transform.localScale = new Vector3(1f, -1f, 1f);
+                    mf.gameObject.AddComponent<ChompyChomp>().objectToSpin = mf.gameObject;
                 }
             }
             foreach (var renderer in weapon.GetComponentsInChildren<MeshRenderer>()) renderer.materials = ((GameObject)SLMALoader.SDic["clothes"]["BearTrapHat001"]).GetComponentInChildren<MeshRenderer>().materials;
@@ -1330,7 +1330,7 @@ public static partial class UManager
             weapon.GetComponentInChildren<DistanceBasedAmmo>().RangedAmmo = SLMA.UPool.MyPool.GetObject("P_Ionized_Plasma");
             weapon.GetComponentInChildren<DistanceBasedAmmo>().MeleeAmmo = SLMA.UPool.MyPool.GetObject("P_Ionized_Flames");
             weapon.GetComponentInChildren<MeleeWeaponMultiplierPoint>().multiplier = 2f;
-            foreach (var t in weapon.GetComponentsInChildren<TeamColor>()) Object.Destroy(t);
+            foreach (var tc in weapon.GetComponentsInChildren<TeamColor>()) Object.Destroy(tc);
             var mats = new Material[] {(Material)SLMALoader.SDic["materials"]["Metal2"], (Material)SLMALoader.SDic["materials"]["grey4"], (Material)SLMALoader.SDic["materials"]["M_Crusader_Knight_Metal_Executioner"], 
             (Material)SLMALoader.SDic["materials"]["Metal2"], (Material)SLMALoader.SDic["materials"]["M_BrowningM2_Metal004"], (Material)SLMALoader.SDic["materials"]["Metal2"]};
             foreach (var renderer in weapon.GetComponentsInChildren<MeshRenderer>()) renderer.materials = mats;
@@ -1352,9 +1352,9 @@ public static partial class UManager
             // Removing Rotate stops the spinning part from turning on its own.
             Object.Destroy(spin.GetComponentInChildren<Rotate>());
             var swordMats = new Material[] {(Material)SLMALoader.SDic["materials"]["Metal2"], (Material)SLMALoader.SDic["materials"]["Metal2"], (Material)SLMALoader.SDic["materials"]["Metal2"]};
-            var x = weapon.transform.FindChild("P").gameObject.transform.FindChild("CP_Pirate_Sword001").gameObject;
-            x.SetActive(true);
-            x.GetComponentInChildren<MeshRenderer>().materials = swordMats;
+            var sword = weapon.transform.FindChild("P").gameObject.transform.FindChild("CP_Pirate_Sword001").gameObject;
+            sword.SetActive(true);
+            sword.GetComponentInChildren<MeshRenderer>().materials = swordMats;
         }
         // Shield block. curveForce × 0 and a 10 s cooldown mean it barely swings. Transparent
         // Standard setup, as on the rapier.
@@ -1426,7 +1426,7 @@ public static partial class UManager
                 spawn.objectToSpawn = (GameObject)SLMALoader.SDic["explosions"]["E_PickaxeExplo"];
                 spawn.pos = MeleeWeaponSpawn.Pos.Bottom;
             }
-            foreach (var c in weapon.GetComponentsInChildren<CollisionSound>()) c.SoundEffectRef = "Tribal Hits/Mammoth";
+            foreach (var sound in weapon.GetComponentsInChildren<CollisionSound>()) sound.SoundEffectRef = "Tribal Hits/Mammoth";
             var tcs = weapon.GetComponentsInChildren<TeamColor>();
             for (var i = 0; i < tcs.Length; i++)
             {
@@ -1673,7 +1673,7 @@ public static partial class UManager
             melee.curveForce *= 1.5f;
             melee.canDealDamageOutSideOfSwing = true;
             weapon.GetComponentInChildren<MeleeWeaponSpawn>().objectToSpawn = SLMA.UPool.MyPool.GetObject("E_GiantGlacierPunch");
-            foreach (var o in weapon.GetComponentsInChildren<Collider>()) o.transform.localScale *= 1.008f;
+            foreach (var col in weapon.GetComponentsInChildren<Collider>()) col.transform.localScale *= 1.008f;
         }
         // Volcanic sword block. Each slot becomes two (metal plus lava), doubling the slot count.
         if(weapon == SLMA.UPool.MyPool.GetObject("VulcanicSword"))
@@ -1725,7 +1725,7 @@ public static partial class UManager
             range.delayPerSpawn = 0.5f;
             range.useSpawnDelayForEveryShot = true;
             // Code animations run at 10% speed.
-            foreach(var a in weapon.GetComponentsInChildren<CodeAnimation>()) a.animationSpeed *= 0.1f;
+            foreach(var anim in weapon.GetComponentsInChildren<CodeAnimation>()) anim.animationSpeed *= 0.1f;
             var mats = new Material[] {(Material)SLMALoader.SDic["materials"]["M_Ancient_Ballista_Wood001"], (Material)SLMALoader.SDic["materials"]["M_Viking_Axe003_Wood"],
             (Material)SLMALoader.SDic["materials"]["M_Ancient_Wood001"], (Material)SLMALoader.SDic["materials"]["M_Renaissance_Palette_Wood"]};
             foreach (var r in weapon.GetComponentsInChildren<MeshRenderer>()) r.materials = mats;
@@ -2049,8 +2049,8 @@ public static partial class UManager
             weapon.GetComponentInChildren<CollisionWeapon>().damage *= 1.1f;
             weapon.GetComponentInChildren<CollisionWeapon>().onImpactForce *= 1.1f;
             weapon.GetComponentInChildren<CollisionWeapon>().impactMultiplier *= 1.1f;
-            foreach (var f in weapon.GetComponentsInChildren<BoxCollider>()) {f.gameObject.AddComponent<ShieldSponge>();}
-            foreach (var o in weapon.GetComponentsInChildren<TeamColor>()) Object.Destroy(o);
+            foreach (var col in weapon.GetComponentsInChildren<BoxCollider>()) {col.gameObject.AddComponent<ShieldSponge>();}
+            foreach (var tc in weapon.GetComponentsInChildren<TeamColor>()) Object.Destroy(tc);
             foreach (var r in weapon.GetComponentsInChildren<Renderer>()) 
             {
                 for (var i = 0; i < r.materials.Length; i++)
@@ -2108,7 +2108,7 @@ public static partial class UManager
             melee.canDealDamageOutSideOfSwing = true;
             weapon.GetComponentInChildren<CollisionWeapon>().damage = 200f;
             weapon.GetComponentInChildren<CollisionWeapon>().ignoreTeamMates = true;
-            foreach (var o in weapon.GetComponentsInChildren<TeamColor>()) Object.Destroy(o);
+            foreach (var tc in weapon.GetComponentsInChildren<TeamColor>()) Object.Destroy(tc);
             foreach (var r in weapon.GetComponentsInChildren<Renderer>()) 
             {
                 for (var i = 0; i < r.materials.Length; i++)
@@ -2294,7 +2294,7 @@ public static partial class UManager
                 }
                 r.materials = mats.ToArray();
             }
-            foreach (var a in weapon.GetComponentsInChildren<CodeAnimation>()) a.animationSpeed *= 2;
+            foreach (var anim in weapon.GetComponentsInChildren<CodeAnimation>()) anim.animationSpeed *= 2;
         }
         // Shovel block. It is moved 0.36 forward, and two explosions are spawned per hit.
         if(weapon == SLMA.UPool.MyPool.GetObject("Excavation_Shovel"))
@@ -2355,7 +2355,7 @@ public static partial class UManager
             var mw = weapon.AddComponent<MeleeWeaponSpawn>();
             mw.objectToSpawn = SLMA.UPool.MyPool.GetObject("E_AnomalyHeal");
             mw.pos = MeleeWeaponSpawn.Pos.Bottom;
-            foreach (var s in weapon.GetComponentsInChildren<SphereCollider>()) s.radius = 1.5f;
+            foreach (var sphere in weapon.GetComponentsInChildren<SphereCollider>()) sphere.radius = 1.5f;
         }
         // Sword block. Each material slot expands into four. The particles live 10 s, capped at
         // 200.
@@ -2383,13 +2383,13 @@ public static partial class UManager
                 }
                 renderer.materials = mats.ToArray();
             }
-            foreach (var d in weapon.GetComponentsInChildren<ParticleSystem>())
+            foreach (var ps in weapon.GetComponentsInChildren<ParticleSystem>())
             {
-                d.startLifetime = 10;
-                d.startSpeed = 2;
-                d.maxParticles = 200;
-                d.gravityModifier = 0;
-                d.gameObject.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+                ps.startLifetime = 10;
+                ps.startSpeed = 2;
+                ps.maxParticles = 200;
+                ps.gravityModifier = 0;
+                ps.gameObject.transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
             }
             foreach (var psr in weapon.GetComponentsInChildren<ParticleSystemRenderer>()) psr.material = (Material)SLMALoader.SDic["materials"]["ColorParticle"];
         }
@@ -2406,7 +2406,7 @@ public static partial class UManager
             weapon.GetComponentInChildren<CollisionWeapon>().onImpactForce = 0.1f;
             weapon.GetComponentInChildren<CollisionWeapon>().impactMultiplier = 0.1f;
             weapon.GetComponentInChildren<CollisionWeapon>().ignoreTeamMates = true;
-            foreach (var o in weapon.GetComponentsInChildren<TeamColor>()) Object.Destroy(o);
+            foreach (var tc in weapon.GetComponentsInChildren<TeamColor>()) Object.Destroy(tc);
             foreach (var f in weapon.GetComponentsInChildren<MeshFilter>()) 
                 if (!f.gameObject.name.Contains("Hand") && f.gameObject.name.Contains("LOD")) 
                 {
