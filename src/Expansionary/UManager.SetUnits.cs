@@ -31,21 +31,21 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
 
-                Transform Jarrod = unit.gameObject.transform.Find("Rigidbodies/Mesh/Armature");
+                Transform armature = unit.gameObject.transform.Find("Rigidbodies/Mesh/Armature");
                 Vector3 small = Vector3.one * 0.8f;
                 Vector3 long2 = new Vector3(1, 0.8f, 0.8f);
                 Vector3 broad = new Vector3(0.8f, 1, 0.8f);
-                Jarrod.Find("M_Neck").localScale = small;
-                Jarrod.Find("M_Hip").localScale = long2;
-                Jarrod.Find("M_Torso").localScale = broad;
-                Jarrod.Find("M_Arm_Left").localScale = small;
-                Jarrod.Find("M_Arm_Right").localScale = small;
-                Jarrod.Find("M_Elbow_Left").localScale = long2;
-                Jarrod.Find("M_Elbow_Right").localScale = long2;
-                Jarrod.Find("M_Leg_Left").localScale = small;
-                Jarrod.Find("M_Leg_Right").localScale = small;
-                Jarrod.Find("M_Knee_Left").localScale = broad;
-                Jarrod.Find("M_Knee_Right").localScale = broad;
+                armature.Find("M_Neck").localScale = small;
+                armature.Find("M_Hip").localScale = long2;
+                armature.Find("M_Torso").localScale = broad;
+                armature.Find("M_Arm_Left").localScale = small;
+                armature.Find("M_Arm_Right").localScale = small;
+                armature.Find("M_Elbow_Left").localScale = long2;
+                armature.Find("M_Elbow_Right").localScale = long2;
+                armature.Find("M_Leg_Left").localScale = small;
+                armature.Find("M_Leg_Right").localScale = small;
+                armature.Find("M_Knee_Left").localScale = broad;
+                armature.Find("M_Knee_Right").localScale = broad;
                 foreach (TeamColor col in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
                     // The materials are cloned before they are recoloured. Setting color on the
@@ -650,18 +650,18 @@ namespace Expansionary
 
                 // This uses the same bone names as the block that scales by 0.8. Any renamed bone
                 // makes FindChild return null and throws.
-                Transform joe = unit.gameObject.gameObject.transform.FindChild("Rigidbodies").transform.FindChild("Mesh").transform.FindChild("Armature").transform;
-                joe.FindChild("M_Neck").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
-                joe.FindChild("M_Hip").transform.localScale = new Vector3(0.8f, 0.6f, 0.7f);
-                joe.FindChild("M_Torso").transform.localScale = new Vector3(0.6f, 1f, 0.6f);
-                joe.FindChild("M_Arm_Left").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
-                joe.FindChild("M_Arm_Right").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
-                joe.FindChild("M_Elbow_Left").transform.localScale = new Vector3(1, 0.6f, 0.6f);
-                joe.FindChild("M_Elbow_Right").transform.localScale = new Vector3(1, 0.6f, 0.6f);
-                joe.FindChild("M_Leg_Left").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
-                joe.FindChild("M_Leg_Right").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
-                joe.FindChild("M_Knee_Left").transform.localScale = new Vector3(0.6f, 1, 0.6f);
-                joe.FindChild("M_Knee_Right").transform.localScale = new Vector3(0.6f, 1, 0.6f);
+                Transform armature = unit.gameObject.gameObject.transform.FindChild("Rigidbodies").transform.FindChild("Mesh").transform.FindChild("Armature").transform;
+                armature.FindChild("M_Neck").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+                armature.FindChild("M_Hip").transform.localScale = new Vector3(0.8f, 0.6f, 0.7f);
+                armature.FindChild("M_Torso").transform.localScale = new Vector3(0.6f, 1f, 0.6f);
+                armature.FindChild("M_Arm_Left").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+                armature.FindChild("M_Arm_Right").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+                armature.FindChild("M_Elbow_Left").transform.localScale = new Vector3(1, 0.6f, 0.6f);
+                armature.FindChild("M_Elbow_Right").transform.localScale = new Vector3(1, 0.6f, 0.6f);
+                armature.FindChild("M_Leg_Left").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+                armature.FindChild("M_Leg_Right").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+                armature.FindChild("M_Knee_Left").transform.localScale = new Vector3(0.6f, 1, 0.6f);
+                armature.FindChild("M_Knee_Right").transform.localScale = new Vector3(0.6f, 1, 0.6f);
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().gameObject.transform.localScale *= 0.6f;
@@ -1260,13 +1260,13 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["M_Ancient_Medusa_Snake"];
                 unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["M_Ancient_Medusa_Snake"];
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                Material Wtf = new Material((Material)SLMALoader.SDic["materials"]["M_Apple001_Leaf"]);
+                Material skin = new Material((Material)SLMALoader.SDic["materials"]["M_Apple001_Leaf"]);
                 foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
                     foreach (Material material in renderer.materials)
                     {
-                        list.Add(Wtf);
+                        list.Add(skin);
                     }
                     renderer.materials = list.ToArray();
                 }
@@ -1395,25 +1395,25 @@ namespace Expansionary
                     TC[i].blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                 }
 
-                foreach (Renderer kow in unit.gameObject.GetComponentsInChildren<Renderer>())
+                foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
-                    Material[] tjmaterials = kow.materials;
-                    for (int n = 0; n < tjmaterials.Length; n++)
+                    Material[] materials = renderer.materials;
+                    for (int n = 0; n < materials.Length; n++)
                     {
-                        tjmaterials[n] = (Material)SLMALoader.SDic["materials"]["M_Crusader_Metal001"];
+                        materials[n] = (Material)SLMALoader.SDic["materials"]["M_Crusader_Metal001"];
                     }
                 }
 
                 // Renderer.materials returns a copy, so a changed array takes effect only after it
                 // is assigned back, as this loop does.
-                foreach (Renderer Wow in unit.gameObject.GetComponentsInChildren<Renderer>())
+                foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
-                    foreach (Material I in Wow.materials)
+                    foreach (Material material in renderer.materials)
                     {
                         list.Add((Material)SLMALoader.SDic["materials"]["M_Crusader_Metal001"]);
                     }
-                    Wow.materials = list.ToArray();
+                    renderer.materials = list.ToArray();
                 }
             }
 
@@ -1438,13 +1438,13 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Wilnyl_sandals_brown"];
                 unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Wilnyl_sandals_brown"];
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                Material Wtf = new Material((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
+                Material skin = new Material((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
                 foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
                     foreach (Material material in renderer.materials)
                     {
-                        list.Add(Wtf);
+                        list.Add(skin);
                     }
                     renderer.materials = list.ToArray();
                 }
@@ -1468,13 +1468,13 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Wilnyl_sandals_brown"];
                 unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Wilnyl_sandals_brown"];
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                Material Wtf = new Material((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
+                Material skin = new Material((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
                 foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
                     foreach (Material material in renderer.materials)
                     {
-                        list.Add(Wtf);
+                        list.Add(skin);
                     }
                     renderer.materials = list.ToArray();
                 }
@@ -2012,15 +2012,15 @@ namespace Expansionary
                 // Setting both kill flags ties the horse and rider together, so each dies with the
                 // other.
                 unit.gameObject.GetComponentInChildren<MountPos>().killRiderIfVehicleDies = true;
-                Material Kek1 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"])
+                Material body = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"])
                 {
                     color = new Color(0.3f, 0.13f, 0.13f, 0.7f)
                 };
-                Material Kek2 = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"])
+                Material eyeBall = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"])
                 {
                     color = new Color(0f, 0f, 0f, 0.6f)
                 };
-                Material KekEye = new Material(Shader.Find("Standard"))
+                Material pupil = new Material(Shader.Find("Standard"))
                 {
                     color = new Color(2f, 2f, 2f)
                 };
@@ -2029,15 +2029,15 @@ namespace Expansionary
                     List<Material> list = new List<Material>();
                     foreach (Material materiall in rendererr.materials)
                     {
-                        list.Add(Kek1);
+                        list.Add(body);
                     }
                     rendererr.materials = list.ToArray();
                 }
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("HeadlessHorse_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].transform.localScale = new Vector3(0.078f, 0.005f, 0.055f);
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].transform.localScale = new Vector3(0.048f, 0.002f, 0.025f);
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = Kek2;
-                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = KekEye;
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = eyeBall;
+                Clint_Eye.GetComponentsInChildren<MeshRenderer>()[1].material = pupil;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().randomizeEyes = false;
             }
@@ -2060,14 +2060,14 @@ namespace Expansionary
 
                 // This overwrites every material, including the TeamColor choice set just above,
                 // until TeamColor reapplies it.
-                foreach (Renderer Wtf in unit.gameObject.GetComponentsInChildren<Renderer>())
+                foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
-                    foreach (Material material in Wtf.materials)
+                    foreach (Material material in renderer.materials)
                     {
                         list.Add((Material)SLMALoader.SDic["materials"]["M_Ancient_Medusa_Snake"]);
                     }
-                    Wtf.materials = list.ToArray();
+                    renderer.materials = list.ToArray();
                 }
             }
 
