@@ -826,10 +826,10 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
                 // Hiding every skinned mesh makes the unit invisible while its physics stay
                 // active.
-                SkinnedMeshRenderer[] SMI = unit.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
-                for (int i = 0; i < SMI.Length; i++)
+                SkinnedMeshRenderer[] skinnedRenderers = unit.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
+                for (int i = 0; i < skinnedRenderers.Length; i++)
                 {
-                    SMI[i].enabled = false;
+                    skinnedRenderers[i].enabled = false;
                 }
 
             }
@@ -975,11 +975,11 @@ namespace Expansionary
                 SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
                 // This collects every trail under the unit, including any the prefab already had,
                 // and gives them all the shared material and 1.5 times their time.
-                TrailRenderer[] TRI = unit.gameObject.GetComponentsInChildren<TrailRenderer>();
-                for (int i = 0; i < TRI.Length; i++)
+                TrailRenderer[] trails = unit.gameObject.GetComponentsInChildren<TrailRenderer>();
+                for (int i = 0; i < trails.Length; i++)
                 {
-                    TRI[i].material = Trail;
-                    TRI[i].time = TRI[i].time * 1.5f;
+                    trails[i].material = Trail;
+                    trails[i].time = trails[i].time * 1.5f;
                 }
 
             }
@@ -992,10 +992,10 @@ namespace Expansionary
                 unit.gameObject.AddComponent<NeverShowHealthBar>();
                 unit.gameObject.AddComponent<KillAfterSeconds>().seconds = 0.2f;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                SkinnedMeshRenderer[] SMI = unit.gameObject.GetComponent<Unit>().gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
-                for (int i = 0; i < SMI.Length; i++)
+                SkinnedMeshRenderer[] skinnedRenderers = unit.gameObject.GetComponent<Unit>().gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
+                for (int i = 0; i < skinnedRenderers.Length; i++)
                 {
-                    SMI[i].enabled = false;
+                    skinnedRenderers[i].enabled = false;
                 }
             }
 
@@ -1208,14 +1208,14 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["IceArrowIce"];
 
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
-                foreach (Renderer rendererr in unit.gameObject.GetComponentsInChildren<Renderer>())
+                foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
-                    foreach (Material materiall in rendererr.materials)
+                    foreach (Material material in renderer.materials)
                     {
                         list.Add(Glacier1);
                     }
-                    rendererr.materials = list.ToArray();
+                    renderer.materials = list.ToArray();
                 }
             }
 
@@ -1319,10 +1319,10 @@ namespace Expansionary
                 unit.gameObject.AddComponent<NeverShowHealthBar>();
                 // This summoned sword removes itself after 40 seconds.
                 unit.gameObject.AddComponent<KillAfterSeconds>().seconds = 40f;
-                SkinnedMeshRenderer[] SMI = unit.gameObject.GetComponent<Unit>().gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
-                for (int i = 0; i < SMI.Length; i++)
+                SkinnedMeshRenderer[] skinnedRenderers = unit.gameObject.GetComponent<Unit>().gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
+                for (int i = 0; i < skinnedRenderers.Length; i++)
                 {
-                    SMI[i].enabled = false;
+                    skinnedRenderers[i].enabled = false;
                 }
             }
 
@@ -1351,19 +1351,19 @@ namespace Expansionary
 
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().gameObject.SetActive(false);
-                TeamColor[] TCI = unit.gameObject.GetComponentsInChildren<TeamColor>();
-                for (int i = 0; i < TCI.Length; i++)
+                TeamColor[] teamColors = unit.gameObject.GetComponentsInChildren<TeamColor>();
+                for (int i = 0; i < teamColors.Length; i++)
                 {
                     // The materials are looked up by the key "Hidden/BlitCopy".
-                    TCI[i].redMaterial = (Material)SLMALoader.SDic["materials"]["Hidden/BlitCopy"];
-                    TCI[i].blueMaterial = (Material)SLMALoader.SDic["materials"]["Hidden/BlitCopy"];
+                    teamColors[i].redMaterial = (Material)SLMALoader.SDic["materials"]["Hidden/BlitCopy"];
+                    teamColors[i].blueMaterial = (Material)SLMALoader.SDic["materials"]["Hidden/BlitCopy"];
                 }
 
                 // All colliders are disabled, so the unit does not collide physically.
-                Collider[] CI = unit.gameObject.GetComponentsInChildren<Collider>();
-                for (int i = 0; i < CI.Length; i++)
+                Collider[] colliders = unit.gameObject.GetComponentsInChildren<Collider>();
+                for (int i = 0; i < colliders.Length; i++)
                 {
-                    CI[i].enabled = false;
+                    colliders[i].enabled = false;
                 }
 
                 SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.leftHand.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
@@ -1374,11 +1374,11 @@ namespace Expansionary
                 SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.footRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
                 SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legLeft.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
                 SLMA.s.DeepCopyOf<TrailRenderer>(unit.data.legRight.gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                TrailRenderer[] TRI = unit.gameObject.GetComponentsInChildren<TrailRenderer>();
-                for (int i = 0; i < TRI.Length; i++)
+                TrailRenderer[] trails = unit.gameObject.GetComponentsInChildren<TrailRenderer>();
+                for (int i = 0; i < trails.Length; i++)
                 {
-                    TRI[i].material = UManager.Utility.LoadBundleMaterial("WearySoulMaterial");
-                    TRI[i].time = TRI[i].time * 1.3f;
+                    trails[i].material = UManager.Utility.LoadBundleMaterial("WearySoulMaterial");
+                    trails[i].time = trails[i].time * 1.3f;
                 }
             }
 
@@ -1388,11 +1388,11 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
 
                 // Both team sides use glow materials.
-                TeamColor[] TC = unit.gameObject.GetComponentsInChildren<TeamColor>();
-                for (int i = 0; i < TC.Length; i++)
+                TeamColor[] teamColors = unit.gameObject.GetComponentsInChildren<TeamColor>();
+                for (int i = 0; i < teamColors.Length; i++)
                 {
-                    TC[i].redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
-                    TC[i].blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
+                    teamColors[i].redMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Red"];
+                    teamColors[i].blueMaterial = (Material)SLMALoader.SDic["materials"]["Glow_Blue"];
                 }
 
                 foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
@@ -1572,14 +1572,14 @@ namespace Expansionary
                 unit.gameObject.gameObject.transform.localScale *= 1.35f;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
 
-                foreach (Renderer rendererr in unit.gameObject.GetComponentsInChildren<Renderer>())
+                foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
-                    foreach (Material materiall in rendererr.materials)
+                    foreach (Material material in renderer.materials)
                     {
                         list.Add((Material)SLMALoader.SDic["materials"]["M_Pirate_Metal_Gold"]);
                     }
-                    rendererr.materials = list.ToArray();
+                    renderer.materials = list.ToArray();
                 }
 
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("Midas_Base_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
@@ -1654,10 +1654,10 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
                 unit.gameObject.AddComponent<KillAfterSeconds>().seconds = 60f;
-                SkinnedMeshRenderer[] SMI = unit.gameObject.GetComponent<Unit>().gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
-                for (int i = 0; i < SMI.Length; i++)
+                SkinnedMeshRenderer[] skinnedRenderers = unit.gameObject.GetComponent<Unit>().gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
+                for (int i = 0; i < skinnedRenderers.Length; i++)
                 {
-                    SMI[i].enabled = false;
+                    skinnedRenderers[i].enabled = false;
                 }
             }
 
@@ -1722,14 +1722,14 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
 
-                Collider[] CI = unit.gameObject.GetComponentsInChildren<Collider>();
-                for (int i = 0; i < CI.Length; i++)
+                Collider[] colliders = unit.gameObject.GetComponentsInChildren<Collider>();
+                for (int i = 0; i < colliders.Length; i++)
                 {
                     // Only colliders whose parent name contains "Hip" are turned off. This needs
                     // every collider to have a parent.
-                    if (CI[i].gameObject.transform.parent.gameObject.name.Contains("Hip"))
+                    if (colliders[i].gameObject.transform.parent.gameObject.name.Contains("Hip"))
                     {
-                        CI[i].enabled = false;
+                        colliders[i].enabled = false;
                     }
                 }
 
@@ -1789,12 +1789,12 @@ namespace Expansionary
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clint_Eye;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
 
-                Collider[] CI = unit.gameObject.GetComponentsInChildren<Collider>();
-                for (int i = 0; i < CI.Length; i++)
+                Collider[] colliders = unit.gameObject.GetComponentsInChildren<Collider>();
+                for (int i = 0; i < colliders.Length; i++)
                 {
-                    if (CI[i].gameObject.transform.parent.gameObject.name.Contains("Hip"))
+                    if (colliders[i].gameObject.transform.parent.gameObject.name.Contains("Hip"))
                     {
-                        CI[i].enabled = false;
+                        colliders[i].enabled = false;
                     }
                 }
 
@@ -1920,11 +1920,11 @@ namespace Expansionary
                     // Particle speed is tripled and the emitter object is scaled by 1.6.
                     PS.gameObject.transform.localScale *= 1.6f;
                 }
-                ParticleSystemRenderer[] PSIJ = unit.gameObject.GetComponentsInChildren<ParticleSystemRenderer>();
-                for (int i = 0; i < PSIJ.Length; i++)
+                ParticleSystemRenderer[] particleRenderers = unit.gameObject.GetComponentsInChildren<ParticleSystemRenderer>();
+                for (int i = 0; i < particleRenderers.Length; i++)
                 {
-                    PSIJ[i].material = Aura;
-                    PSIJ[i].trailMaterial = Aura;
+                    particleRenderers[i].material = Aura;
+                    particleRenderers[i].trailMaterial = Aura;
                 }
 
                 unit.gameObject.AddComponent<OnDeathExplosion>().explosion = SLMA.UPool.MyPool.GetObject("E_DruidLastHurrah");
@@ -1959,22 +1959,22 @@ namespace Expansionary
                 // The unit is removed after 1.5 seconds, and its colliders are disabled, so it is
                 // only a brief visual.
                 unit.gameObject.AddComponent<RemoveAfterSeconds>().seconds = 1.5f;
-                Collider[] CI = unit.gameObject.GetComponentsInChildren<Collider>();
-                for (int i = 0; i < CI.Length; i++)
+                Collider[] colliders = unit.gameObject.GetComponentsInChildren<Collider>();
+                for (int i = 0; i < colliders.Length; i++)
                 {
-                    CI[i].gameObject.AddComponent<AddonExpansionary.ProjPassBody>();
-                    CI[i].enabled = false;
+                    colliders[i].gameObject.AddComponent<AddonExpansionary.ProjPassBody>();
+                    colliders[i].enabled = false;
                 }
                 Material Wall = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
                 Wall.color = new Color(0.5f, 0.5f, 1f, 0.5f);
-                foreach (Renderer rendererr in unit.gameObject.GetComponentsInChildren<Renderer>())
+                foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
-                    foreach (Material materiall in rendererr.materials)
+                    foreach (Material material in renderer.materials)
                     {
                         list.Add(Wall);
                     }
-                    rendererr.materials = list.ToArray();
+                    renderer.materials = list.ToArray();
                 }
             }
 
@@ -2024,14 +2024,14 @@ namespace Expansionary
                 {
                     color = new Color(2f, 2f, 2f)
                 };
-                foreach (Renderer rendererr in unit.gameObject.GetComponentsInChildren<Renderer>())
+                foreach (Renderer renderer in unit.gameObject.GetComponentsInChildren<Renderer>())
                 {
                     List<Material> list = new List<Material>();
-                    foreach (Material materiall in rendererr.materials)
+                    foreach (Material material in renderer.materials)
                     {
                         list.Add(body);
                     }
-                    rendererr.materials = list.ToArray();
+                    renderer.materials = list.ToArray();
                 }
                 GameObject Clint_Eye = SLMA.UPool.MyPool.AddObject("HeadlessHorse_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
                 Clint_Eye.GetComponentsInChildren<MeshRenderer>()[0].transform.localScale = new Vector3(0.078f, 0.005f, 0.055f);
