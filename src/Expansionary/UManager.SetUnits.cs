@@ -46,14 +46,14 @@ namespace Expansionary
                 armature.Find("M_Leg_Right").localScale = small;
                 armature.Find("M_Knee_Left").localScale = broad;
                 armature.Find("M_Knee_Right").localScale = broad;
-                foreach (TeamColor col in unit.gameObject.GetComponentsInChildren<TeamColor>())
+                foreach (TeamColor teamColor in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
                     // The materials are cloned before they are recoloured. Setting color on the
                     // shared material itself would tint every other unit that uses it.
-                    col.redMaterial = new Material(col.redMaterial);
-                    col.blueMaterial = new Material(col.blueMaterial);
-                    col.redMaterial.color = new Color(0.5f, 0.3f, 0.3f);
-                    col.blueMaterial.color = new Color(0.3f, 0.3f, 0.5f);
+                    teamColor.redMaterial = new Material(teamColor.redMaterial);
+                    teamColor.blueMaterial = new Material(teamColor.blueMaterial);
+                    teamColor.redMaterial.color = new Color(0.5f, 0.3f, 0.3f);
+                    teamColor.blueMaterial.color = new Color(0.3f, 0.3f, 0.5f);
                 }
             }
 
@@ -84,7 +84,7 @@ namespace Expansionary
                 }
                 // The order of this array must match the submesh order of the "Submarine" bundle
                 // mesh assigned below. Entry n renders submesh n.
-                Material[] array = new Material[]
+                Material[] materials = new Material[]
                     {
                         new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(0f, 0f, 0f) },
                         new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(0.1f, 0.1f, 0.1f) },
@@ -92,13 +92,13 @@ namespace Expansionary
 
                         (Material)SLMALoader.SDic["materials"]["Glow"],
                     };
-                foreach (TeamColor col in unit.gameObject.GetComponentsInChildren<TeamColor>())
+                foreach (TeamColor teamColor in unit.gameObject.GetComponentsInChildren<TeamColor>())
                 {
                     // Index 2 points at the third slot, which in the array above is the black
                     // Axemetal copy. TeamColor replaces that slot with the red or blue material.
-                    col.materialID = 2;
-                    col.redMaterial = new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(1f, 0f, 0f, 0.5f) };
-                    col.blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(0f, 0f, 1f, 0.5f) };
+                    teamColor.materialID = 2;
+                    teamColor.redMaterial = new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(1f, 0f, 0f, 0.5f) };
+                    teamColor.blueMaterial = new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]) { color = new Color(0f, 0f, 1f, 0.5f) };
                 }
 
 
@@ -115,7 +115,7 @@ namespace Expansionary
                         // the LocalRotationVector3 that was just added on the previous line.
                         MFMainSub___.gameObject.GetComponentInChildren<LocalRotationVector3>().yscale = 180f;
                         MFMainSub___.gameObject.AddComponent<ChangePositionVector>().yscale = -0.3f;
-                        MFMainSub___.gameObject.GetComponentInChildren<MeshRenderer>().materials = array;
+                        MFMainSub___.gameObject.GetComponentInChildren<MeshRenderer>().materials = materials;
                         // The mesh is swapped after the material array is set. Both must agree on
                         // submesh count, otherwise extra materials go unused or submeshes go
                         // unrendered.
@@ -167,7 +167,7 @@ namespace Expansionary
 
                 // These four shared materials are assigned without cloning, so any later change to
                 // them would affect every user of the same key.
-                Material[] array =
+                Material[] materials =
                     {
                         (Material)SLMALoader.SDic["materials"]["Axemetal"],
                         (Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
@@ -188,7 +188,7 @@ namespace Expansionary
                         // This is the ChangePositionVector added one line above, so y is 0.04 and
                         // z is 0.3.
                         MFMainHound___.gameObject.GetComponentInChildren<ChangePositionVector>().zscale = 0.3f;
-                        MFMainHound___.gameObject.GetComponentInChildren<MeshRenderer>().materials = array;
+                        MFMainHound___.gameObject.GetComponentInChildren<MeshRenderer>().materials = materials;
                         MFMainHound___.mesh = UManager.Utility.LoadBundleGameObject("Airhound").gameObject.GetComponentInChildren<MeshFilter>().mesh;
                     }
                 }
@@ -249,14 +249,14 @@ namespace Expansionary
                 Smoke.SetColor("_EmissionColor", new Color(0, 0, 0));
                 // The wheel array has three slots and the body array has four. Each must match the
                 // submesh count of the bundle mesh its renderer receives further down.
-                Material[] a = new Material[]
+                Material[] wheelMaterials = new Material[]
                     {
                         Motor,
                         Wheels,
                         (Material)SLMALoader.SDic["materials"]["TABS_Red"],
 
                     };
-                Material[] a2 = new Material[]
+                Material[] bodyMaterials = new Material[]
                     {
                         Motor,
                         Wheels,
@@ -307,8 +307,8 @@ namespace Expansionary
                     particleSystemV.GetComponent<ParticleSystemRenderer>().material = Smoke;
                     if (MRV.gameObject.name.Contains("_Wheel_"))
                     {
-                        MRV.materials = a;
-                        // Wheels had no TeamColor, so one is added. Slot 2 of array "a" is then
+                        MRV.materials = wheelMaterials;
+                        // Wheels had no TeamColor, so one is added. Slot 2 of array "wheelMaterials" is then
                         // swapped per team.
                         TeamColor TC = MRV.gameObject.AddComponent<TeamColor>();
                         TC.materialID = 2;
@@ -321,7 +321,7 @@ namespace Expansionary
                     }
                     if (MRV.gameObject.name.Contains("_Body_"))
                     {
-                        MRV.materials = a2;
+                        MRV.materials = bodyMaterials;
                         // This reuses the body's existing TeamColor for slot 2. A second TeamColor
                         // added below handles slot 3, so the one object drives two team slots.
                         TeamColor TC = MRV.gameObject.GetComponentInChildren<TeamColor>();
@@ -420,27 +420,27 @@ namespace Expansionary
                 // The eye prefab is registered in the pool under a fixed key. If this runs again
                 // for another unit of the same type, the same key is added again. What the pool
                 // does with a repeated key is decided by UPool.
-                GameObject Clow_Eye = SLMA.UPool.MyPool.AddObject("TimeQueen_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
-                Clow_Eye.GetComponentInChildren<GooglyEye>().drag = 0f;
-                Clow_Eye.GetComponentInChildren<GooglyEye>().spring = 0f;
+                GameObject eye = SLMA.UPool.MyPool.AddObject("TimeQueen_Eye", unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject, true, HideFlags.DontSave, null, 0, false);
+                eye.GetComponentInChildren<GooglyEye>().drag = 0f;
+                eye.GetComponentInChildren<GooglyEye>().spring = 0f;
                 // Multiplying by zero clears the velocity vector while keeping its type.
-                Clow_Eye.GetComponentInChildren<GooglyEye>().velocity *= 0f;
-                Clow_Eye.GetComponentInChildren<GooglyEye>().inheritedMovement = 0f;
+                eye.GetComponentInChildren<GooglyEye>().velocity *= 0f;
+                eye.GetComponentInChildren<GooglyEye>().inheritedMovement = 0f;
                 // MeshRenderer index 0 and index 1 depend on the child order of the eye prefab. A
                 // reordered prefab would swap which part gets which material.
-                Clow_Eye.GetComponentsInChildren<MeshRenderer>()[0].material = IceEye;
-                Clow_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = IceRed;
-                Clow_Eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = IceBlue;
+                eye.GetComponentsInChildren<MeshRenderer>()[0].material = IceEye;
+                eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.AddComponent<TeamColor>().redMaterial = IceRed;
+                eye.GetComponentsInChildren<MeshRenderer>()[1].gameObject.GetComponent<TeamColor>().blueMaterial = IceBlue;
                 // A 270-degree turn about the y axis on both parts keeps their relative alignment
                 // while turning the whole eye.
-                Clow_Eye.GetComponentsInChildren<MeshRenderer>()[0].transform.Rotate(0f, 270f, 0f);
-                Clow_Eye.GetComponentsInChildren<MeshRenderer>()[1].transform.Rotate(0f, 270f, 0f);
+                eye.GetComponentsInChildren<MeshRenderer>()[0].transform.Rotate(0f, 270f, 0f);
+                eye.GetComponentsInChildren<MeshRenderer>()[1].transform.Rotate(0f, 270f, 0f);
 
                 // A z scale of 0.001 flattens the eyes almost to a plane.
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().gameObject.transform.localScale = new Vector3(1, 1, 0.001f);
                 // This must run after the eye is configured, because the spawner instantiates from
                 // this object later.
-                unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = Clow_Eye;
+                unit.gameObject.GetComponentInChildren<EyeSpawner>().eyeObject = eye;
 
 
                 Material IceRed1 = new Material((Material)SLMALoader.SDic["materials"]["IceArrowIce"]);
@@ -479,7 +479,7 @@ namespace Expansionary
 
                 // There are two identical entries, one per submesh of the "F22" mesh assigned
                 // below.
-                Material[] array =
+                Material[] materials =
                     {
                         (Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
                         (Material)SLMALoader.SDic["materials"]["CatapultMetal_Halloween"],
@@ -507,7 +507,7 @@ namespace Expansionary
                         MFMainSub___.gameObject.GetComponentInChildren<TeamColor>().blueMaterial = Flame2;
                         MFMainSub___.gameObject.AddComponent<LocalRotationVector3>().xscale = 270f;
                         MFMainSub___.mesh = UManager.Utility.LoadBundleGameObject("F22").gameObject.GetComponentInChildren<MeshFilter>().mesh;
-                        MFMainSub___.gameObject.GetComponentInChildren<MeshRenderer>().materials = array;
+                        MFMainSub___.gameObject.GetComponentInChildren<MeshRenderer>().materials = materials;
                     }
                 }
 
