@@ -27,9 +27,9 @@ namespace Expansionary
                 move.GetComponentInChildren<GoToBodyPart>().playOnStart = true;
                 // Removing every Unparent keeps the wing pieces under the move's hierarchy, so the
                 // scale and body-part following set above keep applying to them.
-                foreach (Unparent Clean in move.GetComponentsInChildren<Unparent>())
+                foreach (Unparent unparent in move.GetComponentsInChildren<Unparent>())
                 {
-                    GameObject.Destroy(Clean);
+                    GameObject.Destroy(unparent);
                 }
                 // Each renderer slot gets a fresh copy of the transparent ice material with colour
                 // (0,0,0,0). With alpha 0 the wings are invisible while their physics still act.
@@ -71,11 +71,11 @@ namespace Expansionary
             }
             if (move == SLMA.UPool.MyPool.GetObject("Move_Heaven_or_Hell"))
             {
-                var hohmad = move.AddComponent<AddonExpansionary.HeavenOrHellMechanic>();
+                var mechanic = move.AddComponent<AddonExpansionary.HeavenOrHellMechanic>();
                 // Both colours are partly transparent: heaven uses white at alpha 0.35, hell uses
                 // dark red at alpha 0.5.
-                hohmad.heavenlyColor = new UnitColorInstance { colorName = "heavenlyColor", color = new Color(1, 1, 1, 0.35f) };
-                hohmad.hellishColor = new UnitColorInstance { colorName = "hellishColor", color = new Color(0.25f, 0f, 0f, 0.5f) };
+                mechanic.heavenlyColor = new UnitColorInstance { colorName = "heavenlyColor", color = new Color(1, 1, 1, 0.35f) };
+                mechanic.hellishColor = new UnitColorInstance { colorName = "hellishColor", color = new Color(0.25f, 0f, 0f, 0.5f) };
             }
             if (move == SLMA.UPool.MyPool.GetObject("Move_Hunter_Mark"))
             {
@@ -273,8 +273,8 @@ namespace Expansionary
                 }
                 // The material is shared by every "Fire" particle system. Changing it at runtime
                 // changes them all.
-                var extz = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
-                extz.color = new Color(0, 0, 0, 0.8f);
+                var smoke = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
+                smoke.color = new Color(0, 0, 0, 0.8f);
                 foreach (ParticleSystem psys in move.GetComponentsInChildren<ParticleSystem>())
                 {
                     if (psys.gameObject.name.Contains("Fire"))
@@ -288,7 +288,7 @@ namespace Expansionary
                         psys.gameObject.AddComponent<AddonExpansionary.DisableColorOverLifeTime>();
                         psys.simulationSpace = ParticleSystemSimulationSpace.World;
                         psys.gameObject.AddComponent<AddonExpansionary.ParticleEmmisionRateChanger>().rate = 60f;
-                        psys.gameObject.GetComponentInChildren<ParticleSystemRenderer>().material = extz;
+                        psys.gameObject.GetComponentInChildren<ParticleSystemRenderer>().material = smoke;
 
                     }
                     if (psys.gameObject.name.Contains("Tentacle"))
@@ -337,16 +337,16 @@ namespace Expansionary
                     mf.mesh = Utility.LoadBundleGameObject("Coffin").GetComponentInChildren<MeshFilter>().mesh;
                     mf.gameObject.AddComponent<MeshCollider>().sharedMesh = mf.mesh;
                 }
-                MeshRenderer[] Mrtr = move.GetComponentsInChildren<MeshRenderer>();
-                for (int i = 0; i < Mrtr.Length; i++)
+                MeshRenderer[] renderers = move.GetComponentsInChildren<MeshRenderer>();
+                for (int i = 0; i < renderers.Length; i++)
                 {
-                    Mrtr[i].enabled = true;
-                    Mrtr[i].materials = mat;
+                    renderers[i].enabled = true;
+                    renderers[i].materials = mat;
                     // The cyan light colour (0,2,3) goes above 1. The same over-range colour is
                     // used as the particle start colour so glow and light match.
-                    Mrtr[i].gameObject.AddComponent<Light>().range = 5f;
-                    Mrtr[i].gameObject.GetComponentInChildren<Light>().intensity = 3f;
-                    Mrtr[i].gameObject.GetComponentInChildren<Light>().color = new Color(0, 2, 3);
+                    renderers[i].gameObject.AddComponent<Light>().range = 5f;
+                    renderers[i].gameObject.GetComponentInChildren<Light>().intensity = 3f;
+                    renderers[i].gameObject.GetComponentInChildren<Light>().color = new Color(0, 2, 3);
                 }
                 foreach (ParticleSystem p in move.GetComponentsInChildren<ParticleSystem>())
                 {
@@ -367,14 +367,14 @@ namespace Expansionary
                 {
                     w.speed = 0.2f;
                 }
-                foreach (Renderer s in move.GetComponentsInChildren<Renderer>())
+                foreach (Renderer renderer in move.GetComponentsInChildren<Renderer>())
                 {
-                    var sm = new List<Material>();
-                    foreach (Material material in s.materials)
+                    var materials = new List<Material>();
+                    foreach (Material material in renderer.materials)
                     {
-                        sm.Add((Material)SLMALoader.SDic["materials"]["CatapultMetal2"]);
+                        materials.Add((Material)SLMALoader.SDic["materials"]["CatapultMetal2"]);
                     }
-                    s.materials = sm.ToArray();
+                    renderer.materials = materials.ToArray();
                 }
                 move.GetComponentInChildren<Wings>().flightForce *= 0.8f;
                 move.GetComponentInChildren<Wings>().heightVariance = 0.3f;
@@ -438,13 +438,13 @@ namespace Expansionary
                     // per filter, so the order inside the loop does not matter.
                     mf.mesh = ((GameObject)SLMALoader.SDic["clothes"]["PumpkinHead001"]).GetComponentInChildren<MeshFilter>().mesh;
                 }
-                MeshRenderer[] mRen = move.GetComponentsInChildren<MeshRenderer>();
-                for (int i = 0; i < mRen.Length; i++)
+                MeshRenderer[] renderers = move.GetComponentsInChildren<MeshRenderer>();
+                for (int i = 0; i < renderers.Length; i++)
                 {
-                    mRen[i].enabled = true;
-                    mRen[i].gameObject.AddComponent<Light>().range = 2f;
-                    mRen[i].gameObject.GetComponentInChildren<Light>().intensity = 1f;
-                    mRen[i].gameObject.GetComponentInChildren<Light>().color = new Color(0.7f, 0f, 0.7f);
+                    renderers[i].enabled = true;
+                    renderers[i].gameObject.AddComponent<Light>().range = 2f;
+                    renderers[i].gameObject.GetComponentInChildren<Light>().intensity = 1f;
+                    renderers[i].gameObject.GetComponentInChildren<Light>().color = new Color(0.7f, 0f, 0.7f);
                 }
                 // Multiplying force by 0.4 and drag by 1.1 makes the pumpkin lag behind the head.
                 // A force of 100 becomes 40.
@@ -749,14 +749,14 @@ namespace Expansionary
             }
             if (move == SLMA.UPool.MyPool.GetObject("Move_ElderEntityAuraFog"))
             {
-                var soulForge = new Material(Shader.Find("Standard"));
-                s.DeepCopyOf(soulForge, move.GetComponentInChildren<ParticleSystemRenderer>().material);
-                soulForge.color = new Color(2, 2, 2, 0.02f);
+                var fog = new Material(Shader.Find("Standard"));
+                s.DeepCopyOf(fog, move.GetComponentInChildren<ParticleSystemRenderer>().material);
+                fog.color = new Color(2, 2, 2, 0.02f);
                 move.GetComponentInChildren<ParticleSystem>().startColor = new Color(2, 2, 2, 0.08f);
                 move.GetComponentInChildren<ParticleSystem>().startLifetime = 0.5f;
                 move.GetComponentInChildren<ParticleSystem>().startSize = 7.5f;
                 move.GetComponentInChildren<ParticleSystem>().maxParticles = 120;
-                move.GetComponentInChildren<ParticleSystemRenderer>().material = soulForge;
+                move.GetComponentInChildren<ParticleSystemRenderer>().material = fog;
                 move.AddComponent<AddonExpansionary.ParticleShapeBoxChanger>().xvalue = 1f;
                 move.GetComponentInChildren<AddonExpansionary.ParticleShapeBoxChanger>().yvalue = 1f;
                 move.GetComponentInChildren<AddonExpansionary.ParticleShapeBoxChanger>().zvalue = 1f;
@@ -1236,8 +1236,8 @@ namespace Expansionary
             if (move == SLMA.UPool.MyPool.GetObject("Move_IceAge"))
             {
                 move.GetComponentInChildren<SpawnObject>().objectToSpawn = SLMA.UPool.MyPool.GetObject("Exp_IceAge");
-                var iceages = new Material(Shader.Find("Standard"));
-                iceages = new Material((Material)SLMALoader.SDic["materials"]["EmberBrighter_Blue"]);
+                var ice = new Material(Shader.Find("Standard"));
+                ice = new Material((Material)SLMALoader.SDic["materials"]["EmberBrighter_Blue"]);
                 foreach (ParticleSystem ps in move.GetComponentsInChildren<ParticleSystem>())
                 {
                     ps.gameObject.transform.localScale *= 3f;
@@ -1245,8 +1245,8 @@ namespace Expansionary
                 UnityEngine.ParticleSystemRenderer[] particles = move.GetComponentsInChildren<UnityEngine.ParticleSystemRenderer>();
                 for (int i = 0; i < particles.Length; i++)
                 {
-                    particles[i].material = iceages;
-                    particles[i].trailMaterial = iceages;
+                    particles[i].material = ice;
+                    particles[i].trailMaterial = ice;
                 }
             }
             if (move == SLMA.UPool.MyPool.GetObject("Move_StormBreath"))
@@ -1301,9 +1301,9 @@ namespace Expansionary
                 MsnowGiant3.SetInt("_DstBlend", 10);
                 MsnowGiant3.EnableKeyword("_ALPHABLEND_ON");
                 MsnowGiant3.renderQueue = 3000;
-                foreach (UVAnimation mat in move.transform.FindChild("Turnado").gameObject.transform.FindChild("TurnadoEffect").gameObject.GetComponentsInChildren<UVAnimation>())
+                foreach (UVAnimation uv in move.transform.FindChild("Turnado").gameObject.transform.FindChild("TurnadoEffect").gameObject.GetComponentsInChildren<UVAnimation>())
                 {
-                    mat.offsetPerFrame = new Vector2(0.01f, 0f);
+                    uv.offsetPerFrame = new Vector2(0.01f, 0f);
                 }
                 move.transform.FindChild("Turnado").gameObject.transform.FindChild("TurnadoEffect").gameObject.transform.GetChild(0).gameObject.transform.localScale *= 2f;
                 move.transform.FindChild("Turnado").gameObject.transform.FindChild("TurnadoEffect").gameObject.transform.GetChild(1).gameObject.transform.localScale *= 2f;
@@ -1346,22 +1346,22 @@ namespace Expansionary
                 trueDeathExplode.color = new Color(0f, 0f, 0f);
                 // A new empty GameObject is created and filled by deep copy from the current spawn
                 // object. The spawner then points to this object instead of the pooled one.
-                GameObject trueDeatjExplodeObject = new GameObject();
-                s.DeepCopyOf(trueDeatjExplodeObject, move.GetComponentInChildren<SpawnObject>().objectToSpawn);
-                foreach (ParticleSystem ps in trueDeatjExplodeObject.GetComponentsInChildren<ParticleSystem>())
+                GameObject explosion = new GameObject();
+                s.DeepCopyOf(explosion, move.GetComponentInChildren<SpawnObject>().objectToSpawn);
+                foreach (ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>())
                 {
                     ps.startColor = new Color(0f, 0f, 0f);
                     ps.startSpeed = ps.startSpeed * 0.5f;
                     ps.startLifetime = ps.startLifetime * 3f;
                     ps.gameObject.transform.localScale *= 3f;
                 }
-                UnityEngine.ParticleSystemRenderer[] particles = trueDeatjExplodeObject.GetComponentsInChildren<UnityEngine.ParticleSystemRenderer>();
+                UnityEngine.ParticleSystemRenderer[] particles = explosion.GetComponentsInChildren<UnityEngine.ParticleSystemRenderer>();
                 for (int i = 0; i < particles.Length; i++)
                 {
                     particles[i].material = trueDeathExplode;
                     particles[i].trailMaterial = trueDeathExplode;
                 }
-                move.GetComponentInChildren<SpawnObject>().objectToSpawn = trueDeatjExplodeObject;
+                move.GetComponentInChildren<SpawnObject>().objectToSpawn = explosion;
             }
             if (move == SLMA.UPool.MyPool.GetObject("Move_Heal_Mourn"))
             {
