@@ -29,8 +29,8 @@ namespace Expansionary
                 // The TryGetComponent guard stops a second ClusterMechanique being added if this
                 // prefab is prepared more than once. Its fields are only filled in on the first
                 // add.
-                ClusterMechanique tob = null;
-                if (!proj.TryGetComponent<ClusterMechanique>(out tob))
+                ClusterMechanique cluster = null;
+                if (!proj.TryGetComponent<ClusterMechanique>(out cluster))
                 {
                     ClusterMechanique mechanique = proj.AddComponent<ClusterMechanique>();
                     // The SLMALoader.SDic lookups index by category and then by asset name. An
@@ -78,8 +78,8 @@ namespace Expansionary
                 // The ProjectileHit passed in is destroyed for this prefab, so nothing below
                 // touches projhit.
                 UnityEngine.Object.Destroy(projhit);
-                ClickAndDragProjectile tob = null;
-                if (!proj.TryGetComponent<ClickAndDragProjectile>(out tob))
+                ClickAndDragProjectile clickAndDrag = null;
+                if (!proj.TryGetComponent<ClickAndDragProjectile>(out clickAndDrag))
                     proj.AddComponent<ClickAndDragProjectile>().explosion = (GameObject)SLMALoader.SDic["explosions"]["E_PickaxeExplo"];
                 // The tracker's multipliers sit inside the guard, so force and prediction are
                 // scaled by 10 only once. For example, a default force f becomes 10f on the first
@@ -98,7 +98,7 @@ namespace Expansionary
                     proj.GetComponentInChildren<MeshFilter>().gameObject.AddComponent<LocalRotationVector3>().zscale = 90;
                 // This array is built once and handed to every particle renderer below, so they
                 // all point at the same Material instance.
-                Material[] markus = new Material[] { new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"]) { color = new Color(0.5f, 0.3f, 0.3f) } };
+                Material[] particleMaterials = new Material[] { new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"]) { color = new Color(0.5f, 0.3f, 0.3f) } };
                 foreach (MeshFilter meshy in proj.GetComponentsInChildren<MeshFilter>())
                 {
                     // Every MeshFilter child is scaled to 16 and given the hand mesh.
@@ -119,10 +119,10 @@ namespace Expansionary
                 proj.GetComponentInChildren<MoveTransform>().gravity = 0f;
                 foreach (ParticleSystem particle in proj.GetComponentsInChildren<ParticleSystem>())
                     particle.startColor = new Color(0.5f, 0.3f, 0.3f);
-                foreach (ParticleSystemRenderer oi in proj.GetComponentsInChildren<ParticleSystemRenderer>())
+                foreach (ParticleSystemRenderer particleRenderer in proj.GetComponentsInChildren<ParticleSystemRenderer>())
                 {
-                    oi.materials = markus;
-                    oi.trailMaterial = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"]) { color = new Color(0.5f, 0.3f, 0.3f) };
+                    particleRenderer.materials = particleMaterials;
+                    particleRenderer.trailMaterial = new Material((Material)SLMALoader.SDic["materials"]["EmissiveParticleBall"]) { color = new Color(0.5f, 0.3f, 0.3f) };
                 }
                 foreach (Explosion explosion in proj.GetComponentsInChildren<Explosion>())
                 {
@@ -143,13 +143,13 @@ namespace Expansionary
                 // The alpha of 0.95 keeps the bubble slightly see-through on the transparent ice
                 // material.
                 Material[] bubbleMaterials = new Material[] { new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]) { color = new Color(0, 0, 0, 0.95f) } };
-                BubbleSlowBurst bca = null;
-                if (!proj.TryGetComponent<BubbleSlowBurst>(out bca))
+                BubbleSlowBurst burst = null;
+                if (!proj.TryGetComponent<BubbleSlowBurst>(out burst))
                     proj.AddComponent<BubbleSlowBurst>().explosion = UPool.MyPool.GetObject("E_BubbleBurst");
                 foreach (MeshFilter mesh in proj.GetComponentsInChildren<MeshFilter>())
                     mesh.mesh = UManager.Utility.PrimitiveHelper.GetPrimitiveMesh(PrimitiveType.Sphere);
-                foreach (MeshRenderer mesh1 in proj.GetComponentsInChildren<MeshRenderer>())
-                    mesh1.materials = bubbleMaterials;
+                foreach (MeshRenderer renderer in proj.GetComponentsInChildren<MeshRenderer>())
+                    renderer.materials = bubbleMaterials;
                 proj.GetComponentInChildren<RemoveAfterSeconds>().shrink = true;
                 proj.GetComponentInChildren<ProjectileSound>().SoundRef = "Effects/GhostScreamLift";
                 foreach (ParticleSystem particle in proj.GetComponentsInChildren<ParticleSystem>())
@@ -167,8 +167,8 @@ namespace Expansionary
                 // Multiplying by 0 collapses the scale to zero, which hides the projectile. Any
                 // later "*=" on this scale also stays at zero.
                 proj.transform.localScale *= 0;
-                HangEntanglement whyareyouhere = null;
-                if (!proj.TryGetComponent<HangEntanglement>(out whyareyouhere))
+                HangEntanglement entanglement = null;
+                if (!proj.TryGetComponent<HangEntanglement>(out entanglement))
                     proj.AddComponent<HangEntanglement>().objectToSpawn = (GameObject)SLMALoader.SDic["effects"]["15_E_Lasso"];
             }
             if (proj == UPool.MyPool.GetObject("P_SeveredPunches"))
@@ -218,10 +218,10 @@ namespace Expansionary
                 proj.GetComponentInChildren<ParticleTeamColor>().blueColor = new Color(0, 0, 0.4f, 0.8f);
                 proj.GetComponentInChildren<ParticleTeamColor>().useMaterial = true;
                 proj.GetComponentInChildren<ParticleTeamColor>().useColor = true;
-                Material red1 = new Material((Material)SLMALoader.SDic["materials"]["TABS_Red"]);
-                Material blue1 = new Material((Material)SLMALoader.SDic["materials"]["TABS_Blue"]);
-                red1.color = new Color(0.5f, 0.3f, 0.3f);
-                blue1.color = new Color(0.3f, 0.3f, 0.5f);
+                Material redHandMat = new Material((Material)SLMALoader.SDic["materials"]["TABS_Red"]);
+                Material blueHandMat = new Material((Material)SLMALoader.SDic["materials"]["TABS_Blue"]);
+                redHandMat.color = new Color(0.5f, 0.3f, 0.3f);
+                blueHandMat.color = new Color(0.3f, 0.3f, 0.5f);
                 // Each MeshFilter gets a new LocalRotationVector3 and CustomTeamColoring on every
                 // call, since neither add is guarded.
                 foreach (MeshFilter meshyy in proj.GetComponentsInChildren<MeshFilter>())
@@ -229,10 +229,10 @@ namespace Expansionary
                     meshyy.mesh = UManager.Utility.LoadBundleGameObject("WobblithHand").GetComponentInChildren<MeshFilter>().mesh;
                     meshyy.gameObject.transform.localScale = new Vector3(50, 50, 50);
                     meshyy.gameObject.AddComponent<LocalRotationVector3>().xscale = 270;
-                    meshyy.gameObject.AddComponent<CustomTeamColoring>().redMat = red1;
+                    meshyy.gameObject.AddComponent<CustomTeamColoring>().redMat = redHandMat;
                     // GetComponent finds the CustomTeamColoring added on the line above, on the
                     // same object.
-                    meshyy.gameObject.GetComponent<CustomTeamColoring>().blueMat = blue1;
+                    meshyy.gameObject.GetComponent<CustomTeamColoring>().blueMat = blueHandMat;
                 }
             }
             if (proj == UPool.MyPool.GetObject("P_HermitStick"))
@@ -258,7 +258,7 @@ namespace Expansionary
             {
                 // A green channel of 2 goes above 1, which makes the colour brighter than plain
                 // green under emissive or HDR rendering.
-                Material bruh = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]) { color = new Color(0.1f, 2f, 0.1f, 0.7f) };
+                Material sprayMat = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]) { color = new Color(0.1f, 2f, 0.1f, 0.7f) };
                 projhit.damage = 60f;
                 projhit.SoundRef = "Effects/Poof";
                 // The hit effect is taken from the pooled "Eff_BionicalChemics" object as its
@@ -267,7 +267,7 @@ namespace Expansionary
                 // Only the first MeshFilter is replaced and scaled; any others keep their mesh.
                 proj.GetComponentInChildren<MeshFilter>().mesh = UManager.Utility.PrimitiveHelper.GetPrimitiveMesh(PrimitiveType.Sphere);
                 proj.GetComponentInChildren<MeshFilter>().gameObject.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
-                proj.GetComponentInChildren<MeshRenderer>().material = bruh;
+                proj.GetComponentInChildren<MeshRenderer>().material = sprayMat;
                 foreach(ParticleSystem par in proj.GetComponentsInChildren<ParticleSystem>())
                 {
                     par.startSize = 0.3f;
@@ -277,9 +277,9 @@ namespace Expansionary
                 }
                 foreach (ParticleSystemRenderer par in proj.GetComponentsInChildren<ParticleSystemRenderer>())
                 {
-                    // Particles and their trails share the one bruh material.
-                    par.material = bruh;
-                    par.trailMaterial = bruh;
+                    // Particles and their trails share the one sprayMat material.
+                    par.material = sprayMat;
+                    par.trailMaterial = sprayMat;
                 }
                     
             }
@@ -296,19 +296,19 @@ namespace Expansionary
                 // from "Eff_SoulFire".
                 proj.GetComponentInChildren<AddObjectEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_SoulFire").GetComponentInChildren<PotionEffect>();
                 proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().EffectPrefab = UPool.MyPool.GetObject("Eff_SoulFire").GetComponentInChildren<PotionEffect>();
-                Material bruh = new Material((Material)SLMALoader.SDic["materials"]["1 M_Tabs_Blue"]) { color = new Color(0.1f, 2f, 3f, 0.78f) };
+                Material soulMat = new Material((Material)SLMALoader.SDic["materials"]["1 M_Tabs_Blue"]) { color = new Color(0.1f, 2f, 3f, 0.78f) };
                 // Changing the shader after copying keeps the copied colour. The lines below then
                 // put the Standard shader into its transparent mode.
-                bruh.shader = Shader.Find("Standard");
-                bruh.SetOverrideTag("RenderType", "Transparent");
+                soulMat.shader = Shader.Find("Standard");
+                soulMat.SetOverrideTag("RenderType", "Transparent");
                 // _Mode 3 is the Standard shader's Transparent mode. Blend 5 and 10 are SrcAlpha
                 // and OneMinusSrcAlpha, and queue 3000 is Unity's transparent queue. All four
                 // settings, plus the keyword, are needed together for the alpha to show.
-                bruh.SetFloat("_Mode", 3f);
-                bruh.SetInt("_SrcBlend", 5);
-                bruh.SetInt("_DstBlend", 10);
-                bruh.EnableKeyword("_ALPHABLEND_ON");
-                bruh.renderQueue = 3000;
+                soulMat.SetFloat("_Mode", 3f);
+                soulMat.SetInt("_SrcBlend", 5);
+                soulMat.SetInt("_DstBlend", 10);
+                soulMat.EnableKeyword("_ALPHABLEND_ON");
+                soulMat.renderQueue = 3000;
                 foreach (ParticleSystem par in proj.GetComponentsInChildren<ParticleSystem>())
                 {
                     par.startSpeed = 0f;
@@ -319,7 +319,7 @@ namespace Expansionary
                     par.startColor = new Color(0.1f, 2f, 3f, 0.78f);
                 }
                 foreach (ParticleSystemRenderer par in proj.GetComponentsInChildren<ParticleSystemRenderer>())
-                    par.material = bruh;
+                    par.material = soulMat;
             }
             if (proj == UPool.MyPool.GetObject("P_Prayesth"))
             {
@@ -340,14 +340,14 @@ namespace Expansionary
                 proj.GetComponentInChildren<ProjectileHitAddEffectWithSize>().EffectPrefab = UPool.MyPool.GetObject("Eff_BloodSuck").GetComponentInChildren<UnitEffectBase>();
                 // This uses the same transparent Standard setup as the soul throw: mode 3,
                 // SrcAlpha and OneMinusSrcAlpha blending, and queue 3000.
-                Material bruh = new Material((Material)SLMALoader.SDic["materials"]["1 M_Tabs_Red"]) { color = new Color(0.3f, 0.11f, 0.11f, 0.98f) };
-                bruh.shader = Shader.Find("Standard");
-                bruh.SetOverrideTag("RenderType", "Transparent");
-                bruh.SetFloat("_Mode", 3f);
-                bruh.SetInt("_SrcBlend", 5);
-                bruh.SetInt("_DstBlend", 10);
-                bruh.EnableKeyword("_ALPHABLEND_ON");
-                bruh.renderQueue = 3000;
+                Material bloodMat = new Material((Material)SLMALoader.SDic["materials"]["1 M_Tabs_Red"]) { color = new Color(0.3f, 0.11f, 0.11f, 0.98f) };
+                bloodMat.shader = Shader.Find("Standard");
+                bloodMat.SetOverrideTag("RenderType", "Transparent");
+                bloodMat.SetFloat("_Mode", 3f);
+                bloodMat.SetInt("_SrcBlend", 5);
+                bloodMat.SetInt("_DstBlend", 10);
+                bloodMat.EnableKeyword("_ALPHABLEND_ON");
+                bloodMat.renderQueue = 3000;
                 foreach (ParticleSystem par in proj.GetComponentsInChildren<ParticleSystem>())
                 {
                     par.startSpeed = 0f;
@@ -356,7 +356,7 @@ namespace Expansionary
                     par.startColor = new Color(0.3f, 0.11f, 0.11f, 0.98f);
                 }
                 foreach (ParticleSystemRenderer par in proj.GetComponentsInChildren<ParticleSystemRenderer>())
-                    par.material = bruh;
+                    par.material = bloodMat;
                 TrackProjCustomized bloodTracker = null;
                 if (!proj.TryGetComponent<TrackProjCustomized>(out bloodTracker))
                 {
@@ -368,10 +368,10 @@ namespace Expansionary
             }
             if (proj == UPool.MyPool.GetObject("P_KineticRay"))
             {
-                ProjectileHitAddEffect hehe = null;
+                ProjectileHitAddEffect hitEffect = null;
                 // The random-force effect is added only when the prefab has no
                 // ProjectileHitAddEffect yet. An existing one keeps its own EffectPrefab.
-                if (!proj.TryGetComponent<ProjectileHitAddEffect>(out hehe))
+                if (!proj.TryGetComponent<ProjectileHitAddEffect>(out hitEffect))
                     proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_RandomForces").GetComponentInChildren<AddonExpansionary.MageForceEffectBase>();
                 projhit.ignoreTeamMates = true;
                 projhit.SoundRef = "Effects/FanBlow";
@@ -437,8 +437,8 @@ namespace Expansionary
                 // Only the root's ProjectileRotate is removed. GetComponent does not search
                 // children.
                 UnityEngine.Object.Destroy(proj.GetComponent<ProjectileRotate>());
-                TeleportProjectile myu = null;
-                if (!proj.TryGetComponent<TeleportProjectile>(out myu))
+                TeleportProjectile teleport = null;
+                if (!proj.TryGetComponent<TeleportProjectile>(out teleport))
                     proj.AddComponent<TeleportProjectile>();
                 proj.transform.localScale *= 1.2f;
                 projhit.ignoreTeamMates = false;
@@ -483,8 +483,8 @@ namespace Expansionary
                 // The guard keeps the 16× homing force from stacking on repeated calls.
                 if (!proj.TryGetComponent<TrackProjCustomized>(out bulletTracker))
                     proj.AddComponent<TrackProjCustomized>().force *= 16f;
-                ProjectileBounce dodl = null;
-                if (!proj.TryGetComponent<ProjectileBounce>(out dodl))
+                ProjectileBounce bounce = null;
+                if (!proj.TryGetComponent<ProjectileBounce>(out bounce))
                 {
                     proj.AddComponent<ProjectileBounce>().minVel = 4f;
                     // ProjectileRotate and the bounce limits are set only when the bounce
@@ -604,14 +604,14 @@ namespace Expansionary
                 proj.gameObject.GetComponentInChildren<UnitSpawner>().unitBlueprint = (UnitBlueprint)SLMATool.SLMADic["Snakewestern"];
                 proj.GetComponentInChildren<TeamColor>().redMaterial = (Material)SLMALoader.SDic["materials"]["Wilnyl_sandals_brown"];
                 proj.GetComponentInChildren<TeamColor>().blueMaterial = (Material)SLMALoader.SDic["materials"]["Wilnyl_sandals_brown"];
-                Material Hmmm = new Material((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
+                Material tongueMat = new Material((Material)SLMALoader.SDic["materials"]["M_SnakeHat_Tongue"]);
                 foreach(MeshRenderer o in proj.GetComponentsInChildren<MeshRenderer>())
                 {
                     // Every material slot is replaced by the one tongue material, so the slot
                     // count is kept.
                     List<Material> tongueMaterials = new List<Material>();
-                    foreach(Material pp in o.materials)
-                        tongueMaterials.Add(Hmmm);
+                    foreach(Material slot in o.materials)
+                        tongueMaterials.Add(tongueMat);
                     o.materials = tongueMaterials.ToArray();
                 }
                 // These paths index children by position and need the first child to have at least
@@ -669,11 +669,11 @@ namespace Expansionary
                 // Multiplying by 0 removes knockback; damage is set outright to 200.
                 projhit.force *= 0f;
                 projhit.damage = 200f;
-                PierceCrease hu = null;
-                if (!proj.TryGetComponent<PierceCrease>(out hu))
+                PierceCrease pierce = null;
+                if (!proj.TryGetComponent<PierceCrease>(out pierce))
                     proj.AddComponent<PierceCrease>();
-                ParticleSizeBasedDamage hia = null;
-                if (!proj.TryGetComponent<ParticleSizeBasedDamage>(out hia))
+                ParticleSizeBasedDamage sizeDamage = null;
+                if (!proj.TryGetComponent<ParticleSizeBasedDamage>(out sizeDamage))
                     proj.AddComponent<ParticleSizeBasedDamage>();
                 RotationSpeedy rotationSpeedy = null;
                 // The spin and the changes to particle system 4 apply only when no RotationSpeedy
@@ -734,13 +734,13 @@ namespace Expansionary
                 // This hides the object holding the first MeshRenderer, along with its children.
                 proj.GetComponentInChildren<MeshRenderer>().gameObject.SetActive(false);
                 proj.GetComponentInChildren<ProjectileSound>().SoundRef = "Effects/Explosion";
-                ProjectileHitAddEffect whyareyouallhere = null;
-                if (!proj.TryGetComponent<ProjectileHitAddEffect>(out whyareyouallhere))
+                ProjectileHitAddEffect hitEffect = null;
+                if (!proj.TryGetComponent<ProjectileHitAddEffect>(out hitEffect))
                     proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_BeeBooBeep").GetComponentInChildren<DamageOverTimeEffect>();
-                AddObjectEffect whyareyouallhere2 = null;
+                AddObjectEffect noteEffect = null;
                 // The note effect also goes on the object holding the first Explosion, guarded
                 // separately from the root's hit effect.
-                if (!proj.GetComponentInChildren<Explosion>().gameObject.TryGetComponent<AddObjectEffect>(out whyareyouallhere2))
+                if (!proj.GetComponentInChildren<Explosion>().gameObject.TryGetComponent<AddObjectEffect>(out noteEffect))
                     proj.GetComponentInChildren<Explosion>().gameObject.AddComponent<AddObjectEffect>().EffectPrefab = UPool.MyPool.GetObject("Eff_BeeBooBeep").GetComponentInChildren<DamageOverTimeEffect>();
                 Material label = new Material((Material)SLMALoader.SDic["materials"]["Note"]);
                 // The alpha of 2 is above 1.
@@ -775,8 +775,8 @@ namespace Expansionary
                 // already.
                 if (!proj.TryGetComponent<ProjectileHitAddEffect>(out hitEffect))
                     proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = ((GameObject)SLMALoader.SDic["effects"]["2_E_CandleFirePush"]).GetComponentInChildren<UnitEffectBase>();
-                Outline litt = null;
-                if (!proj.TryGetComponent<Outline>(out litt))
+                Outline outline = null;
+                if (!proj.TryGetComponent<Outline>(out outline))
                 {
                     // The outline settings are applied only when the Outline is first added.
                     proj.AddComponent<Outline>().OutlineColor = new Color(0f, 1f, 2f, 2f);
@@ -795,15 +795,15 @@ namespace Expansionary
                 // The negative y in the scale mirrors the mesh vertically.
                 Vector3 scale = new Vector3(0.075f, -0.075f, 0.075f);
                 Vector3 pos = new Vector3(0f, 0.8f, 0f);
-                Material bruh = new Material(Shader.Find("Standard"));
-                bruh.color = new Color(0.6f, 0.95f, 0.95f, 0.2f);
-                bruh.SetOverrideTag("RenderType", "Transparent");
-                bruh.SetFloat("_Mode", 3f);
-                bruh.SetInt("_SrcBlend", 5);
-                bruh.SetInt("_DstBlend", 10);
-                bruh.EnableKeyword("_ALPHABLEND_ON");
+                Material trailMat = new Material(Shader.Find("Standard"));
+                trailMat.color = new Color(0.6f, 0.95f, 0.95f, 0.2f);
+                trailMat.SetOverrideTag("RenderType", "Transparent");
+                trailMat.SetFloat("_Mode", 3f);
+                trailMat.SetInt("_SrcBlend", 5);
+                trailMat.SetInt("_DstBlend", 10);
+                trailMat.EnableKeyword("_ALPHABLEND_ON");
                 // This gives a transparent Standard material at alpha 0.2 for the trails.
-                bruh.renderQueue = 3000;
+                trailMat.renderQueue = 3000;
                 Material[] materials = new Material[] { (Material)SLMALoader.SDic["materials"]["M_Ancient_Ballista_Metal005"], (Material)SLMALoader.SDic["materials"]["Glow_Blue"], (Material)SLMALoader.SDic["materials"]["M_Ancient_Ballista_Metal005"] };
                 // All renderers share one material array, so slot 1 is the blue glow on every
                 // renderer.
@@ -811,22 +811,22 @@ namespace Expansionary
                     o.materials = materials;
                 // This path requires "Anim" and "cp_swordcaster_sword002" as nested direct
                 // children, or Find returns null.
-                foreach (MeshFilter oo in proj.transform.FindChild("Anim").gameObject.transform.FindChild("cp_swordcaster_sword002").gameObject.GetComponentsInChildren<MeshFilter>())
+                foreach (MeshFilter sword in proj.transform.FindChild("Anim").gameObject.transform.FindChild("cp_swordcaster_sword002").gameObject.GetComponentsInChildren<MeshFilter>())
                 {
-                    oo.mesh = ((GameObject)SLMALoader.SDic["weapons"]["KingSword"]).transform.FindChild("CP_Crusader_King_Sword").gameObject.transform.FindChild("LOD0").gameObject.GetComponentInChildren<MeshFilter>().mesh;
-                    oo.gameObject.transform.localScale = scale;
-                    oo.gameObject.transform.localPosition = pos;
+                    sword.mesh = ((GameObject)SLMALoader.SDic["weapons"]["KingSword"]).transform.FindChild("CP_Crusader_King_Sword").gameObject.transform.FindChild("LOD0").gameObject.GetComponentInChildren<MeshFilter>().mesh;
+                    sword.gameObject.transform.localScale = scale;
+                    sword.gameObject.transform.localPosition = pos;
                 }
                 // Three trails are copied from the boxer weapon's trail: on the root, on "Anim",
                 // and on the sword. The loop below then restyles all of them.
                 SLMA.s.DeepCopyOf<TrailRenderer>(proj.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
                 SLMA.s.DeepCopyOf<TrailRenderer>(proj.transform.FindChild("Anim").gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
                 SLMA.s.DeepCopyOf<TrailRenderer>(proj.transform.FindChild("Anim").gameObject.transform.FindChild("cp_swordcaster_sword002").gameObject.AddComponent<TrailRenderer>(), ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                foreach (TrailRenderer oooof in proj.GetComponentsInChildren<TrailRenderer>())
+                foreach (TrailRenderer trail in proj.GetComponentsInChildren<TrailRenderer>())
                 {
-                    oooof.material = bruh;
+                    trail.material = trailMat;
                     // Width is multiplied, so a copied multiplier of 1 becomes 2.1.
-                    oooof.widthMultiplier *= 2.1f;
+                    trail.widthMultiplier *= 2.1f;
                 }
             }
             if (proj == UPool.MyPool.GetObject("P_ElvenBouncyFruit"))
@@ -845,19 +845,19 @@ namespace Expansionary
                     for (int i = 0; i < fruitMaterials.Length; i++)
                         fruitMaterials[i].color = new Color(0.4f, 0.4f, 0.2f);
                 }
-                foreach (RemoveAfterSeconds oo in proj.GetComponentsInChildren<RemoveAfterSeconds>())
+                foreach (RemoveAfterSeconds remover in proj.GetComponentsInChildren<RemoveAfterSeconds>())
                 {
                     // Setting 10 and then multiplying gives a lifetime of 100 seconds.
-                    oo.seconds = 10;
-                    oo.seconds *= 10;
-                    oo.extraRandom *= 10;
+                    remover.seconds = 10;
+                    remover.seconds *= 10;
+                    remover.extraRandom *= 10;
                 }
-                foreach (ProjectileBounce oop in proj.GetComponentsInChildren<ProjectileBounce>())
+                foreach (ProjectileBounce bounce in proj.GetComponentsInChildren<ProjectileBounce>())
                 {
                     // Bounce limits and minimum velocity are scaled from their prefab values.
-                    oop.maxBounce *= 2.5f;
-                    oop.minBounce *= 1.5f;
-                    oop.minVel *= 2.5f;
+                    bounce.maxBounce *= 2.5f;
+                    bounce.minBounce *= 1.5f;
+                    bounce.minVel *= 2.5f;
                 }
             }
             if (proj == UPool.MyPool.GetObject("P_AcidDroplet"))
@@ -878,18 +878,18 @@ namespace Expansionary
             if (proj == UPool.MyPool.GetObject("P_RumblingBomb"))
             {
                 proj.transform.localScale *= 5f;
-                foreach (RemoveAfterSeconds oo in proj.GetComponentsInChildren<RemoveAfterSeconds>())
+                foreach (RemoveAfterSeconds remover in proj.GetComponentsInChildren<RemoveAfterSeconds>())
                 {
                     // 100 multiplied by 100 gives a lifetime of 10000 seconds.
-                    oo.seconds = 100;
-                    oo.seconds *= 100;
-                    oo.extraRandom *= 100;
+                    remover.seconds = 100;
+                    remover.seconds *= 100;
+                    remover.extraRandom *= 100;
                 }
-                foreach (ProjectileBounce oop in proj.GetComponentsInChildren<ProjectileBounce>())
+                foreach (ProjectileBounce bounce in proj.GetComponentsInChildren<ProjectileBounce>())
                 {
-                    oop.maxBounce *= 2;
-                    oop.minBounce *= 1.3f;
-                    oop.minVel *= 1.2f;
+                    bounce.maxBounce *= 2;
+                    bounce.minBounce *= 1.3f;
+                    bounce.minVel *= 1.2f;
                 }
                 // This loop covers projhit and any other ProjectileHit in the hierarchy.
                 foreach (ProjectileHit project in proj.GetComponentsInChildren<ProjectileHit>())
@@ -910,9 +910,9 @@ namespace Expansionary
                     for (int i = 0; i < arrowMaterials.Length; i++)
                         arrowMaterials[i].color = new Color(0.2f, 0.5f, 0.2f);
                 }
-                ProjectileHitAddEffect gghhh = null;
+                ProjectileHitAddEffect hitEffect = null;
                 // The blowdart effect is added only if no ProjectileHitAddEffect exists yet.
-                if (!proj.TryGetComponent<ProjectileHitAddEffect>(out gghhh))
+                if (!proj.TryGetComponent<ProjectileHitAddEffect>(out hitEffect))
                     proj.AddComponent<ProjectileHitAddEffect>().EffectPrefab = ((GameObject)SLMALoader.SDic["effects"]["E_Blowdart"]).GetComponentInChildren<UnitEffectBase>();
             }
             if (proj == UPool.MyPool.GetObject("P_Hellfox_Bullet"))
@@ -953,20 +953,20 @@ namespace Expansionary
                 UnityEngine.Object.Destroy(proj.GetComponentInChildren<AudioSource>());
                 UnityEngine.Object.Destroy(proj.GetComponentInChildren<PullStick>());
                 UnityEngine.Object.Destroy(proj.GetComponentInChildren<HarpoonLoop>());
-                GrappleStick grap = null;
-                if (!proj.TryGetComponent<GrappleStick>(out grap))
+                GrappleStick grapple = null;
+                if (!proj.TryGetComponent<GrappleStick>(out grapple))
                     proj.AddComponent<GrappleStick>();
                 proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 5f;
-                foreach (MeshFilter ohwtf in proj.GetComponentsInChildren<MeshFilter>())
+                foreach (MeshFilter hook in proj.GetComponentsInChildren<MeshFilter>())
                 {
                     // Each MeshFilter takes the skewer's mesh, and that object's first renderer
                     // takes the skewer's materials.
-                    ohwtf.mesh = ((GameObject)SLMALoader.SDic["projectiles"]["P_Skewer"]).GetComponentInChildren<MeshFilter>().mesh;
-                    ohwtf.gameObject.GetComponentInChildren<MeshRenderer>().materials = ((GameObject)SLMALoader.SDic["projectiles"]["P_Skewer"]).GetComponentInChildren<MeshRenderer>().materials;
-                    ohwtf.gameObject.transform.localScale = new Vector3(0.05f, 0.05f, 0.05f);
-                    ohwtf.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.1f);
-                    ohwtf.gameObject.AddComponent<LocalRotationVector3>().zscale = 90f;
-                    ohwtf.gameObject.GetComponentInChildren<LocalRotationVector3>().yscale = -90f;
+                    hook.mesh = ((GameObject)SLMALoader.SDic["projectiles"]["P_Skewer"]).GetComponentInChildren<MeshFilter>().mesh;
+                    hook.gameObject.GetComponentInChildren<MeshRenderer>().materials = ((GameObject)SLMALoader.SDic["projectiles"]["P_Skewer"]).GetComponentInChildren<MeshRenderer>().materials;
+                    hook.gameObject.transform.localScale = new Vector3(0.05f, 0.05f, 0.05f);
+                    hook.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.1f);
+                    hook.gameObject.AddComponent<LocalRotationVector3>().zscale = 90f;
+                    hook.gameObject.GetComponentInChildren<LocalRotationVector3>().yscale = -90f;
                 }
             }
             if (proj == UPool.MyPool.GetObject("P_FishingHook"))
