@@ -596,8 +596,8 @@ namespace Expansionary
                 explosion.GetComponentInChildren<Explosion>().radius = 5.5f;
                 explosion.GetComponentInChildren<Explosion>().ignoreTeamMates = true;
                 explosion.GetComponentInChildren<Explosion>().onlyTeamMates = false;
-                Material graynjummy = new Material((Material)SLMALoader.SDic["materials"]["AddativeParticleBall"]);
-                graynjummy.color = new Color(0.9f, 0.9f, 0.9f);
+                Material grayMat = new Material((Material)SLMALoader.SDic["materials"]["AddativeParticleBall"]);
+                grayMat.color = new Color(0.9f, 0.9f, 0.9f);
                 foreach(ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>())
                 {
                     ps.startSize = 0.1f;
@@ -610,7 +610,7 @@ namespace Expansionary
                 {
                     // Stretch render mode draws the particles as streaks along their motion.
                     pssr[i].renderMode = ParticleSystemRenderMode.Stretch;
-                    pssr[i].material = graynjummy;
+                    pssr[i].material = grayMat;
                 }
             }
             if (explosion == SLMA.UPool.MyPool.GetObject("E_GuardianMagicShield"))
@@ -947,8 +947,8 @@ namespace Expansionary
                 explosion.GetComponentInChildren<Explosion>().force = -40f;
                 explosion.GetComponentInChildren<Explosion>().ignoreTeamMates = true;
                 explosion.GetComponentInChildren<Explosion>().radius = 6.1f;
-                Material greeniidoeidj = new Material((Material)SLMALoader.SDic["materials"]["AddativeParticleBall"]);
-                greeniidoeidj.color = new Color(0.4f, 1.1f, 0.4f);
+                Material greenMat = new Material((Material)SLMALoader.SDic["materials"]["AddativeParticleBall"]);
+                greenMat.color = new Color(0.4f, 1.1f, 0.4f);
                 foreach(ParticleSystem ps in explosion.GetComponentsInChildren<ParticleSystem>())
                 {
                     ps.startSize = 1f;
@@ -958,7 +958,7 @@ namespace Expansionary
                 for(int i = 0; i < pssr.Length; i++)
                 {
                     pssr[i].renderMode = ParticleSystemRenderMode.Stretch;
-                    pssr[i].material = greeniidoeidj;
+                    pssr[i].material = greenMat;
                 }
             }
             if (explosion == SLMA.UPool.MyPool.GetObject("Exp_SoulDeathPray"))
@@ -1218,7 +1218,7 @@ namespace Expansionary
                 foreach (DelayEvent de in explosion.GetComponentsInChildren<DelayEvent>()) de.delay = 0f;
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Halloween Attack Vocals/SkeletonWarrior";
                 explosion.GetComponentInChildren<AddScreensShake>().amount = 5f;
-                Material glowgow = new Material((Material)SLMALoader.SDic["materials"]["Glow_OrangeFantasyGlaive"]);
+                Material glowMat = new Material((Material)SLMALoader.SDic["materials"]["Glow_OrangeFantasyGlaive"]);
                 ParticleSystem[] pss = explosion.GetComponentsInChildren<ParticleSystem>();
                 ParticleSystemRenderer[] pssr = explosion.GetComponentsInChildren<ParticleSystemRenderer>();
                 for (int i = 0; i < pss.Length; i++)
@@ -1232,8 +1232,8 @@ namespace Expansionary
                     // Reading .material makes a copy of the renderer's old material just to colour
                     // it, and the next line replaces it, so this tint is never seen.
                     pssr[i].material.color = new Color(3f, 3f, 3f, 3f);
-                    pssr[i].material = glowgow;
-                    pssr[i].trailMaterial = glowgow;
+                    pssr[i].material = glowMat;
+                    pssr[i].trailMaterial = glowMat;
                 }
             }
             if (explosion == SLMA.UPool.MyPool.GetObject("E_SlashSlash"))
@@ -1366,22 +1366,22 @@ namespace Expansionary
                 explosion.GetComponentInChildren<Explosion>().ignoreTeamMates = true;
                 explosion.GetComponentInChildren<PlaySoundEffect>().SoundRef = "Effects/BatTransform";
                 explosion.GetComponentInChildren<AddScreensShake>().shakeDirection = AddScreensShake.ShakeDirection.Vertical;
-                Material trentin = new Material((Material)SLMALoader.SDic["materials"]["ExpotionSwirl"]);
-                trentin.SetOverrideTag("RenderType", "Transparent");
-                trentin.color = new Color(1f, 0.2f, 1f, 0.89f);
-                trentin.shader = Shader.Find("Standard");
-                trentin.EnableKeyword("_ALPHABLEND_ON");
-                trentin.SetInt("_DstBlend", (int)UnityEngine.Rendering.BlendMode.OneMinusSrcAlpha);
-                trentin.SetInt("_SrcBlend", (int)UnityEngine.Rendering.BlendMode.SrcAlpha);
-                trentin.SetFloat("_Mode", 3f);
-                trentin.renderQueue = 3000;
+                Material swirlMat = new Material((Material)SLMALoader.SDic["materials"]["ExpotionSwirl"]);
+                swirlMat.SetOverrideTag("RenderType", "Transparent");
+                swirlMat.color = new Color(1f, 0.2f, 1f, 0.89f);
+                swirlMat.shader = Shader.Find("Standard");
+                swirlMat.EnableKeyword("_ALPHABLEND_ON");
+                swirlMat.SetInt("_DstBlend", (int)UnityEngine.Rendering.BlendMode.OneMinusSrcAlpha);
+                swirlMat.SetInt("_SrcBlend", (int)UnityEngine.Rendering.BlendMode.SrcAlpha);
+                swirlMat.SetFloat("_Mode", 3f);
+                swirlMat.renderQueue = 3000;
                 ParticleSystem[] pss = explosion.GetComponentsInChildren<ParticleSystem>();
                 for(int i = 0; i < pss.Length; i++)
                 {
                     pss[i].startColor = new Color(1f, 0.2f, 1f);
                     pss[i].gravityModifier = 0.8f;
                 }
-                foreach (ParticleSystemRenderer pssr in explosion.GetComponentsInChildren<ParticleSystemRenderer>()) pssr.material = trentin;
+                foreach (ParticleSystemRenderer pssr in explosion.GetComponentsInChildren<ParticleSystemRenderer>()) pssr.material = swirlMat;
             }
             if (explosion == SLMA.UPool.MyPool.GetObject("E_FieryWayang"))
             {
@@ -1414,15 +1414,15 @@ namespace Expansionary
                 // strikes once.
                 SpellSequenceInstance[] ssi = new SpellSequenceInstance[] { explosion.GetComponentInChildren<SpellSequence>().instances[0] };
                 explosion.GetComponentInChildren<SpellSequence>().instances = ssi;
-                Material bluejirj = new Material((Material)SLMALoader.SDic["materials"]["ColorParticle 2"]);
-                bluejirj.shader = Shader.Find("Standard");
-                bluejirj.color = new Color(4f, 4f, 0f);
-                bluejirj.SetOverrideTag("RenderType", "Transparent");
-                bluejirj.SetFloat("_Mode", 3);
-                bluejirj.SetInt("_SrcBlend", (int)UnityEngine.Rendering.BlendMode.SrcAlpha);
-                bluejirj.SetInt("_DstBlend", (int)UnityEngine.Rendering.BlendMode.OneMinusSrcAlpha);
-                bluejirj.EnableKeyword("_ALPHABLEND_ON");
-                bluejirj.renderQueue = 3000;
+                Material yellowMat = new Material((Material)SLMALoader.SDic["materials"]["ColorParticle 2"]);
+                yellowMat.shader = Shader.Find("Standard");
+                yellowMat.color = new Color(4f, 4f, 0f);
+                yellowMat.SetOverrideTag("RenderType", "Transparent");
+                yellowMat.SetFloat("_Mode", 3);
+                yellowMat.SetInt("_SrcBlend", (int)UnityEngine.Rendering.BlendMode.SrcAlpha);
+                yellowMat.SetInt("_DstBlend", (int)UnityEngine.Rendering.BlendMode.OneMinusSrcAlpha);
+                yellowMat.EnableKeyword("_ALPHABLEND_ON");
+                yellowMat.renderQueue = 3000;
                 explosion.transform.GetChild(0).transform.GetChild(0).GetComponentInChildren<ParticleSystemRenderer>().material = (Material)SLMALoader.SDic["materials"]["EmberBrighter"];
                 foreach (ParticleSystem ps in explosion.transform.GetChild(0).transform.GetChild(0).GetComponentsInChildren<ParticleSystem>())
                 {
@@ -1440,7 +1440,7 @@ namespace Expansionary
                 {
                     // Horizontal billboard lays the Big particles flat facing up.
                     pssr[i].renderMode = ParticleSystemRenderMode.HorizontalBillboard;
-                    pssr[i].material = bluejirj;
+                    pssr[i].material = yellowMat;
                 }
             }
             comment = "==================================================== Air Potion =====================================================";
@@ -1532,9 +1532,9 @@ namespace Expansionary
                 coldThing.EnableKeyword("_ALPHABLEND_ON");
                 coldThing.renderQueue = 3000;
                 // Assigning a one-element array leaves that renderer with a single material.
-                Material[] boba = new Material[] { coldThing };
+                Material[] coldMaterials = new Material[] { coldThing };
                 explosion.GetComponentsInChildren<ParticleSystemRenderer>()[0].enabled = false;
-                explosion.GetComponentsInChildren<ParticleSystemRenderer>()[1].materials = boba;
+                explosion.GetComponentsInChildren<ParticleSystemRenderer>()[1].materials = coldMaterials;
                 explosion.GetComponentInChildren<ParticleSystem>().emissionRate = 100f;
             }
             comment = "==================================================== Tree Potion =====================================================";
