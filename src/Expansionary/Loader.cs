@@ -138,12 +138,12 @@ namespace Expansionary
             }
             // Blueprints are edited only after every prefab pass, so a blueprint reads weapons and
             // units that are already changed.
-            UnitBlueprint[] array2 = Resources.FindObjectsOfTypeAll<UnitBlueprint>();
-            for (int l = 0; l < array2.Length; l++)
+            UnitBlueprint[] blueprints = Resources.FindObjectsOfTypeAll<UnitBlueprint>();
+            for (int l = 0; l < blueprints.Length; l++)
             {
-                if (debug) Debug.Log("Blueprint currently debugged : " + array2[l].Entity.Name);
-                UManager.SetBlueprint(array2[l], cd);
-                array2[l].Validate();
+                if (debug) Debug.Log("Blueprint currently debugged : " + blueprints[l].Entity.Name);
+                UManager.SetBlueprint(blueprints[l], cd);
+                blueprints[l].Validate();
             }
             // The refresh re-reads workshop blueprints after the built-in ones have changed.
             ServiceLocator.GetService<CustomContentLoaderModIO>().QuickRefresh(WorkshopContentType.Blueprint);
@@ -156,19 +156,19 @@ namespace Expansionary
             {
                 // Each Water keeps its original component, and a modifier is added next to it with
                 // the same settings copied over.
-                Water[] array = root.GetComponentsInChildren<Water>();
-                for (int i = 0; i < array.Length; i++)
+                Water[] waters = root.GetComponentsInChildren<Water>();
+                for (int i = 0; i < waters.Length; i++)
                 {
-					ExpansionaryWaterModifier expansionaryWater = array[i].gameObject.AddComponent<ExpansionaryWaterModifier>();
+					ExpansionaryWaterModifier expansionaryWater = waters[i].gameObject.AddComponent<ExpansionaryWaterModifier>();
 
-                    expansionaryWater.deadForce = array[i].deadForce;
-                    expansionaryWater.force = array[i].force;
+                    expansionaryWater.deadForce = waters[i].deadForce;
+                    expansionaryWater.force = waters[i].force;
                     // The modifier's healOverTime takes the value of the source's damageOverTime.
-                    expansionaryWater.healOverTime = array[i].damageOverTime;
-                    expansionaryWater.offet = array[i].waterSinkOffset;
-                    expansionaryWater.streamForce = array[i].streamForce;
+                    expansionaryWater.healOverTime = waters[i].damageOverTime;
+                    expansionaryWater.offet = waters[i].waterSinkOffset;
+                    expansionaryWater.streamForce = waters[i].streamForce;
                     // m_killMask is private on Water, so it is read by reflection.
-                    expansionaryWater.m_killMask = (LayerMask)SLMA.s.GetField<Water>(array[i], "m_killMask");
+                    expansionaryWater.m_killMask = (LayerMask)SLMA.s.GetField<Water>(waters[i], "m_killMask");
                 }
             }
             // The map changes below apply only to this one scene, and only to root objects whose
