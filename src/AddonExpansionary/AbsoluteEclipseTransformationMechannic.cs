@@ -37,16 +37,16 @@ namespace AddonExpansionary
 					{
 						// Every material is copied and blackened one at a time, so shared
 						// materials on other units keep their colour.
-						Material[] array = new Material[0];
+						Material[] blackMaterials = new Material[0];
 						foreach (Material original in component.materials)
 						{
-							Array.Resize<Material>(ref array, array.Length + 1);
-							array[array.Length - 1] = new Material(original)
+							Array.Resize<Material>(ref blackMaterials, blackMaterials.Length + 1);
+							blackMaterials[blackMaterials.Length - 1] = new Material(original)
 							{
 								color = new Color(0f, 0f, 0f)
 							};
 						}
-						component.materials = array;
+						component.materials = blackMaterials;
 					}
 					foreach (TeamColor teamColor in this.unit.gameObject.GetComponentsInChildren<TeamColor>())
 					{
@@ -74,14 +74,14 @@ namespace AddonExpansionary
 				if (this.spawnCounter >= 0.2f)
 				{
 					this.spawnCounter = 0f;
-					GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.explosion, this.unit.data.head.position, Quaternion.identity, null);
-					gameObject2.transform.localScale *= UnityEngine.Random.Range(1f, 3f);
-					foreach (Explosion explosion in gameObject2.GetComponentsInChildren<Explosion>())
+					GameObject blast = UnityEngine.Object.Instantiate<GameObject>(this.explosion, this.unit.data.head.position, Quaternion.identity, null);
+					blast.transform.localScale *= UnityEngine.Random.Range(1f, 3f);
+					foreach (Explosion explosion in blast.GetComponentsInChildren<Explosion>())
 					{
 						// Explosions ignore teammates so the transformation damages only enemies.
 						explosion.ignoreTeamMates = true;
 					}
-					TeamHolder.AddTeamHolder(gameObject2, this.unit, this.unit.gameObject.GetComponentInChildren<TeamHolder>());
+					TeamHolder.AddTeamHolder(blast, this.unit, this.unit.gameObject.GetComponentInChildren<TeamHolder>());
 				}
 				if (ScreenShake.Instance)
 				{

@@ -46,8 +46,8 @@ namespace AddonExpansionary
                 if (Vector3.Distance(base.transform.position, this.unit.data.mainRig.position) < 1.5f && this.dragging)
                 {
                     ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/TombStoneImpact", 3f, base.transform.position, SoundEffectVariations.MaterialType.None, base.gameObject.transform, 0.8f);
-                    GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.explosion, base.gameObject.transform.position, Quaternion.identity, null);
-                    TeamHolder.AddTeamHolder(gameObject2, this.unit, base.gameObject.GetComponentInChildren<TeamHolder>());
+                    GameObject blast = UnityEngine.Object.Instantiate<GameObject>(this.explosion, base.gameObject.transform.position, Quaternion.identity, null);
+                    TeamHolder.AddTeamHolder(blast, this.unit, base.gameObject.GetComponentInChildren<TeamHolder>());
                     Destroy(base.gameObject);
                 }
             }

@@ -32,22 +32,22 @@ namespace AddonExpansionary
                     int num = UnityEngine.Random.Range(25, 32);
                     for (int i = 0; i < num; i++)
                     {
-                        GameObject gameObject2 = this.Shoot(list[0]);
-                        gameObject2.transform.localScale *= 0.8f;
-                        gameObject2.AddComponent<TrackProjCustomized>().timer = 1f;
-                        gameObject2.GetComponentInChildren<SpellTarget>().rig = list[0].data.mainRig;
-                        gameObject2.AddComponent<TeamHolder>().team = this.unit.Team;
-                        gameObject2.GetComponentInChildren<MeshRenderer>().material = new Material(Shader.Find("Standard"))
+                        GameObject shot = this.Shoot(list[0]);
+                        shot.transform.localScale *= 0.8f;
+                        shot.AddComponent<TrackProjCustomized>().timer = 1f;
+                        shot.GetComponentInChildren<SpellTarget>().rig = list[0].data.mainRig;
+                        shot.AddComponent<TeamHolder>().team = this.unit.Team;
+                        shot.GetComponentInChildren<MeshRenderer>().material = new Material(Shader.Find("Standard"))
                         {
                             color = new Color(0.2f, 0.2f, 0.2f)
                         };
-                        ProjectileHit projectileHit = gameObject2.GetComponentInChildren<ProjectileHit>();
+                        ProjectileHit projectileHit = shot.GetComponentInChildren<ProjectileHit>();
                         projectileHit.damage = 100f;
                         projectileHit.force = 1f;
                         projectileHit.shakeAmount = 1f;
                         // Unlike the parent shell, these shots skip team mates.
                         projectileHit.ignoreTeamMates = true;
-                        foreach (MeshRenderer meshRenderer in gameObject2.GetComponentsInChildren<MeshRenderer>())
+                        foreach (MeshRenderer meshRenderer in shot.GetComponentsInChildren<MeshRenderer>())
                         {
                             meshRenderer.materials = new Material[]
                             {
@@ -59,13 +59,13 @@ namespace AddonExpansionary
                         }
                         ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("UI/DequipItem", 2f, base.transform.position, SoundEffectVariations.MaterialType.None, base.gameObject.transform, 0.8f);
                         // One explosion per sub-shot, plus one after the loop.
-                        GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(this.explosion, base.transform.position, Quaternion.identity);
-                        TeamHolder.AddTeamHolder(gameObject3, base.gameObject);
+                        GameObject shotBlast = UnityEngine.Object.Instantiate<GameObject>(this.explosion, base.transform.position, Quaternion.identity);
+                        TeamHolder.AddTeamHolder(shotBlast, base.gameObject);
                     }
-                    GameObject gameObject4 = UnityEngine.Object.Instantiate<GameObject>(this.spark, base.transform.position, Quaternion.identity);
-                    TeamHolder.AddTeamHolder(gameObject4, base.gameObject);
-                    GameObject gameObject5 = UnityEngine.Object.Instantiate<GameObject>(this.explosion, base.transform.position, Quaternion.identity);
-                    TeamHolder.AddTeamHolder(gameObject5, base.gameObject);
+                    GameObject endSpark = UnityEngine.Object.Instantiate<GameObject>(this.spark, base.transform.position, Quaternion.identity);
+                    TeamHolder.AddTeamHolder(endSpark, base.gameObject);
+                    GameObject endBlast = UnityEngine.Object.Instantiate<GameObject>(this.explosion, base.transform.position, Quaternion.identity);
+                    TeamHolder.AddTeamHolder(endBlast, base.gameObject);
                     Destroy(base.gameObject);
                 }
             }
