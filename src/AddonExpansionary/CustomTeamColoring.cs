@@ -70,16 +70,16 @@ namespace AddonExpansionary
         private void Start()
         {
             TeamHolder componentInParent = base.GetComponentInParent<TeamHolder>();
-            Unit componentInParent2 = base.GetComponentInParent<Unit>();
+            Unit parentUnit = base.GetComponentInParent<Unit>();
             // TeamHolder takes priority over Unit; if neither is found the team stays at its
             // default.
             if (componentInParent)
             {
                 SetTeam(componentInParent.team);
             }
-            else if (componentInParent2)
+            else if (parentUnit)
             {
-                SetTeam(componentInParent2.Team);
+                SetTeam(parentUnit.Team);
             }
             m_flipColorsSetting.OnValueChanged += new Action<int>(this.UpdateTeamColors);
         }

@@ -56,8 +56,8 @@ public class DiscombobulateEffect : UnitEffectBase
 				footSupport.slippery = physicMaterial;
 			}
 		}
-		GooglyEye[] componentsInChildren2 = unit.gameObject.GetComponentsInChildren<GooglyEye>();
-		foreach (GooglyEye googlyEye in componentsInChildren2)
+		GooglyEye[] eyes = unit.gameObject.GetComponentsInChildren<GooglyEye>();
+		foreach (GooglyEye googlyEye in eyes)
 		{
 			googlyEye.SetState(GooglyEye.EyeState.WideShut);
 		}

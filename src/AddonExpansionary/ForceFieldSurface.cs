@@ -20,9 +20,9 @@ public class ForceFieldSurface : ProjectileSurfaceEffect
 		}
 		projectile.transform.localScale *= 0.5f;
 		MoveTransform componentInChildren = projectile.GetComponentInChildren<MoveTransform>();
-		TeamHolder componentInChildren2 = projectile.GetComponentInChildren<TeamHolder>();
-		ProjectileHit componentInChildren3 = projectile.GetComponentInChildren<ProjectileHit>();
-		RaycastTrail componentInChildren4 = projectile.GetComponentInChildren<RaycastTrail>();
+		TeamHolder teamHolder = projectile.GetComponentInChildren<TeamHolder>();
+		ProjectileHit projectileHit = projectile.GetComponentInChildren<ProjectileHit>();
+		RaycastTrail raycastTrail = projectile.GetComponentInChildren<RaycastTrail>();
 		Renderer[] componentsInChildren = projectile.GetComponentsInChildren<Renderer>();
 		foreach (Renderer renderer in componentsInChildren)
 		{
@@ -39,21 +39,21 @@ public class ForceFieldSurface : ProjectileSurfaceEffect
 			// Reversing velocity sends the projectile straight back along its path.
 			componentInChildren.velocity *= -1f;
 		}
-		if ((bool)componentInChildren2)
+		if ((bool)teamHolder)
 		{
 			// Switching the team, and allowing hits on the original unit, let the reflected shot
 			// damage its shooter.
-			componentInChildren2.SwitchTeam();
+			teamHolder.SwitchTeam();
 		}
-		if ((bool)componentInChildren3)
+		if ((bool)projectileHit)
 		{
-			componentInChildren3.canHitOrgUnit = true;
+			projectileHit.canHitOrgUnit = true;
 		}
-		if ((bool)componentInChildren4)
+		if ((bool)raycastTrail)
 		{
 			// Skipping two frames of raycasts keeps the trail from re-hitting the field
 			// immediately.
-			componentInChildren4.ignoredFrames = 2;
+			raycastTrail.ignoredFrames = 2;
 		}
 		UnityEngine.Object.Instantiate(SLMALoader.SDic["explosions"]["E_CrescentExplosion"] as GameObject, projectile.transform.position, Quaternion.identity);
 		// Each hit shrinks all axes by 0.1 while any axis exceeds 0.5, so the field stops
