@@ -88,8 +88,8 @@ namespace AddonExpansionary
                             this.unit.data.allRigs.AllRigs[allRigIndex].position = Vector3.MoveTowards(this.unit.data.allRigs.AllRigs[allRigIndex].position, new Vector3(this.targetPos.x, this.targetPos.y + 1f, this.targetPos.z), this.speed * Time.deltaTime);
                             this.unit.data.allRigs.AllRigs[allRigIndex].isKinematic = true;
                         }
-                        foreach (Renderer componentsInChild in this.unit.gameObject.GetComponentsInChildren<Renderer>())
-                            componentsInChild.enabled = false;
+                        foreach (Renderer renderer in this.unit.gameObject.GetComponentsInChildren<Renderer>())
+                            renderer.enabled = false;
                         // A camouflage effect spawns at most every 0.15 seconds while hidden.
                         if (this.counter >= 0.150000005960464)
                         {
@@ -98,19 +98,19 @@ namespace AddonExpansionary
                         }
                         // Colliders are off while hidden, so the unit cannot be hit or collide
                         // until it gets within range.
-                        foreach (Collider componentsInChild in this.unit.gameObject.GetComponentsInChildren<Collider>())
-                            componentsInChild.enabled = false;
+                        foreach (Collider collider in this.unit.gameObject.GetComponentsInChildren<Collider>())
+                            collider.enabled = false;
                     }
                     else
                     {
                         // Within range, this restores physics, renderers and colliders every
                         // frame.
-                        for (int index1 = 0; index1 < this.unit.data.allRigs.AllRigs.Length; ++index1)
-                            this.unit.data.allRigs.AllRigs[index1].isKinematic = false;
-                        foreach (Renderer componentsInChild in this.unit.gameObject.GetComponentsInChildren<Renderer>())
-                            componentsInChild.enabled = true;
-                        foreach (Collider componentsInChild in this.unit.gameObject.GetComponentsInChildren<Collider>())
-                            componentsInChild.enabled = true;
+                        for (int rigIndex = 0; rigIndex < this.unit.data.allRigs.AllRigs.Length; ++rigIndex)
+                            this.unit.data.allRigs.AllRigs[rigIndex].isKinematic = false;
+                        foreach (Renderer renderer in this.unit.gameObject.GetComponentsInChildren<Renderer>())
+                            renderer.enabled = true;
+                        foreach (Collider collider in this.unit.gameObject.GetComponentsInChildren<Collider>())
+                            collider.enabled = true;
                     }
                 }
             }

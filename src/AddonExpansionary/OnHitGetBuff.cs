@@ -34,11 +34,11 @@ namespace AddonExpansionary
             {
                 if (unit.data.health < previousHealth)
                 {
-                    foreach (CollisionWeapon componentsInChild in unit.gameObject.GetComponentsInChildren<CollisionWeapon>())
+                    foreach (CollisionWeapon weapon in unit.gameObject.GetComponentsInChildren<CollisionWeapon>())
                     {
-                        componentsInChild.damage += componentsInChild.damage * multiplier;
-                        componentsInChild.onImpactForce += componentsInChild.onImpactForce * multiplier;
-                        componentsInChild.impactMultiplier += componentsInChild.impactMultiplier * multiplier;
+                        weapon.damage += weapon.damage * multiplier;
+                        weapon.onImpactForce += weapon.onImpactForce * multiplier;
+                        weapon.impactMultiplier += weapon.impactMultiplier * multiplier;
                     }
                     ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("UI/EquipWeapon", 2f, unit.data.mainRig.position, SoundEffectVariations.MaterialType.Mixed, null, 0.5f);
                     // Stores the new health so the next hit compares against it.

@@ -30,14 +30,14 @@ namespace AddonExpansionary
             // hue wraps around instead of growing without bound.
             Color.RGBToHSV(this.rainbowColor, out this.hue, out this.sat, out this.bri);
             this.rainbowColor = Color.HSVToRGB(this.hue + Time.deltaTime * 0.25f, this.sat, this.bri);
-            foreach (ParticleSystemRenderer componentsInChild in this.GetComponentsInChildren<ParticleSystemRenderer>())
+            foreach (ParticleSystemRenderer particleRenderer in this.GetComponentsInChildren<ParticleSystemRenderer>())
             {
                 // Accessing material creates a per-renderer instance, so other objects that share
                 // the material are not tinted.
-                componentsInChild.material.color = this.rainbowColor;
-                if (componentsInChild.trailMaterial != null)
-                    componentsInChild.trailMaterial.color = this.rainbowColor;
-                componentsInChild.materials[0].color = this.rainbowColor;
+                particleRenderer.material.color = this.rainbowColor;
+                if (particleRenderer.trailMaterial != null)
+                    particleRenderer.trailMaterial.color = this.rainbowColor;
+                particleRenderer.materials[0].color = this.rainbowColor;
             }
         }
     }

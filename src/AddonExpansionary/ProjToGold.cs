@@ -17,13 +17,13 @@ namespace AddonExpansionary
         public override bool DoEffect(HitData hit, GameObject projectile)
         {
             projectile.GetComponentInChildren<Renderer>();
-            foreach (Renderer componentsInChild in projectile.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer in projectile.GetComponentsInChildren<Renderer>())
             {
                 List<Material> materialList = new List<Material>();
                 // Keeps the slot count the same, with each slot replaced by the gold material.
-                foreach (Material material in componentsInChild.materials)
+                foreach (Material material in renderer.materials)
                     materialList.Add((Material)SLMALoader.SDic["materials"]["M_artemisgold001"]);
-                componentsInChild.materials = materialList.ToArray();
+                renderer.materials = materialList.ToArray();
             }
             if (projectile.TryGetComponent<RemoveAfterSeconds>(out RemoveAfterSeconds _))
                 projectile.GetComponentInChildren<RemoveAfterSeconds>().seconds *= 10f;
