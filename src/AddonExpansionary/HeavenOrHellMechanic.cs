@@ -53,9 +53,9 @@ namespace AddonExpansionary
 				{
 					this.colorHandler.SetColor(this.heavenlyColor, 0f);
 					ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/Poof", 2.5f, this.unit.data.mainRig.position, SoundEffectVariations.MaterialType.Default, base.gameObject.transform, 0.6f);
-					foreach (CollisionWeapon collisionWeapon2 in this.unit.gameObject.GetComponentsInChildren<CollisionWeapon>())
+					foreach (CollisionWeapon collisionWeapon in this.unit.gameObject.GetComponentsInChildren<CollisionWeapon>())
 					{
-						collisionWeapon2.damage *= 0.1f;
+						collisionWeapon.damage *= 0.1f;
 					}
 					this.converted = false;
 				}

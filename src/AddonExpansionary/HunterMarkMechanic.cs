@@ -34,16 +34,16 @@ namespace AddonExpansionary
 				{
 					ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/FanBlow", 2f, this.unit.data.mainRig.position, SoundEffectVariations.MaterialType.Default, null, 0.5f);
 					ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/MeteorHazardImpact", 2f, this.unit.data.mainRig.position, SoundEffectVariations.MaterialType.Default, null, 0.8f);
-					float num = float.PositiveInfinity;
+					float lowestHealth = float.PositiveInfinity;
 					Unit unit = null;
-					foreach (Unit unit2 in list)
+					foreach (Unit enemy in list)
 					{
 						// The distance here is planar in x and y, while the check below uses full
 						// 3D distance, so a chosen target can still be rejected.
-						if (Vector2.Distance(unit2.data.mainRig.position, this.unit.data.mainRig.position) <= this.range && unit2 != null && unit2.data.health < num && !unit2.data.Dead)
+						if (Vector2.Distance(enemy.data.mainRig.position, this.unit.data.mainRig.position) <= this.range && enemy != null && enemy.data.health < lowestHealth && !enemy.data.Dead)
 						{
-							num = unit2.data.health;
-							unit = unit2;
+							lowestHealth = enemy.data.health;
+							unit = enemy;
 						}
 					}
 					// The execution only fires during a swing. Otherwise the counter stays above

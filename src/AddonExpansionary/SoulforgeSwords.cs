@@ -92,20 +92,20 @@ namespace AddonExpansionary
 
 			
 			// Attacks are only chosen locally when the unit is not remotely controlled.
-			bool flag = this.data.unit == null || !this.data.unit.IsRemotelyControlled;
+			bool controlsLocally = this.data.unit == null || !this.data.unit.IsRemotelyControlled;
 			this.counter += Time.deltaTime * this.attackspeedMulti;
-			if (flag && this.data.targetMainRig && this.counter > this.attackRate)
+			if (controlsLocally && this.data.targetMainRig && this.counter > this.attackRate)
 			{
 				// Picks the sword whose point is angularly closest to the target, skipping swords
 				// spawned less than 1.5 seconds ago. If none qualifies, attackID keeps its
 				// previous value.
-				float num3 = 999f;
+				float bestAngle = 999f;
 				for (int i = 0; i < this.swordPoints.Length; i++)
 				{
-					float num4 = Vector3.Angle(this.data.targetMainRig.position - base.transform.position, this.swordPoints[i].gameObject.transform.position - base.transform.position);
-					if (num4 < num3 && this.swords[i].sinceSpawn > 1.5f)
+					float angle = Vector3.Angle(this.data.targetMainRig.position - base.transform.position, this.swordPoints[i].gameObject.transform.position - base.transform.position);
+					if (angle < bestAngle && this.swords[i].sinceSpawn > 1.5f)
 					{
-						num3 = num4;
+						bestAngle = angle;
 						this.attackID = i;
 					}
 				}
