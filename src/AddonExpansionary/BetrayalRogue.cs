@@ -36,17 +36,17 @@ namespace AddonExpansionary
                 // the old body. The index loop assumes the copy has at least as many rigs.
                 GameObject g = a.Spawn(unit.data.mainRig.position + Vector3.up * 1000, unit.data.mainRig.rotation, OppositeTeam(unit.Team), 1, null)[0];
                 Unit b = g.GetComponentInChildren<Unit>();
-                Rigidbody[] a1 = unit.data.allRigs.AllRigs;
-                Rigidbody[] a2 = b.data.allRigs.AllRigs;
+                Rigidbody[] oldRigs = unit.data.allRigs.AllRigs;
+                Rigidbody[] newRigs = b.data.allRigs.AllRigs;
                 // The defector starts at 1 health and does not count toward the win condition.
                 b.data.health = 1f;
                 g.transform.localScale = this.unit.transform.localScale;
-                for(int i = 0; i < a2.Length; i++)
+                for(int i = 0; i < newRigs.Length; i++)
                 {
-                    a2[i].transform.position = a1[i].transform.position;
-                    a2[i].transform.rotation = a1[i].transform.rotation;
-                    a2[i].transform.localScale = a1[i].transform.localScale;
-                    a2[i].velocity = a1[i].velocity;
+                    newRigs[i].transform.position = oldRigs[i].transform.position;
+                    newRigs[i].transform.rotation = oldRigs[i].transform.rotation;
+                    newRigs[i].transform.localScale = oldRigs[i].transform.localScale;
+                    newRigs[i].velocity = oldRigs[i].velocity;
                 }
                 Destroy(unit.gameObject);
             }

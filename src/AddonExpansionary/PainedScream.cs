@@ -60,10 +60,10 @@ namespace AddonExpansionary
                 }
                 if (ScreenShake.Instance)
                 {
-                    float num1 = UnityEngine.Random.Range(-2f, 2f);
-                    float num2 = UnityEngine.Random.Range(-2f, 2f);
-                    float num3 = UnityEngine.Random.Range(-2f, 2f);
-                    ScreenShake.Instance.AddForce(new Vector3(num1, num2, num3) * 45f * Time.deltaTime, this.transform.position);
+                    float x = UnityEngine.Random.Range(-2f, 2f);
+                    float y = UnityEngine.Random.Range(-2f, 2f);
+                    float z = UnityEngine.Random.Range(-2f, 2f);
+                    ScreenShake.Instance.AddForce(new Vector3(x, y, z) * 45f * Time.deltaTime, this.transform.position);
                 }
             }
             if (this.counter < this.timer)

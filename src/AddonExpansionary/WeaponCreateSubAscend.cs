@@ -30,23 +30,23 @@ namespace AddonExpansionary
             // yPosOffset+20 along ForcePoint.
             for (int i = 0; i <= this.countSet; i++)
             {
-                GameObject i1 = new GameObject("GmObj" + i);
+                GameObject trailPoint = new GameObject("GmObj" + i);
                 // Needs a child named ForcePoint directly under this transform.
-                i1.transform.SetParent(base.transform.FindChild("ForcePoint").transform);
+                trailPoint.transform.SetParent(base.transform.FindChild("ForcePoint").transform);
                 this.yPos = this.yPosOffset + i;
-                i1.transform.localPosition = new Vector3(0, this.yPos, 0);
+                trailPoint.transform.localPosition = new Vector3(0, this.yPos, 0);
                 // The raycast mask is borrowed from a loaded sword's EvilBossSwing, so that weapon
                 // must be in the loaded set.
-                i1.AddComponent<ThunderstruckSwing>().mask = ((GameObject)SLMALoader.SDic["weapons"]["Darkkingsword"]).GetComponentInChildren<EvilBossSwing>().mask;
-                i1.GetComponentInChildren<ThunderstruckSwing>().meleeWeapon = this.meleeWeapon;
-                SLMA.s.DeepCopyOf<TrailRenderer>(i1.AddComponent<TrailRenderer>(),
+                trailPoint.AddComponent<ThunderstruckSwing>().mask = ((GameObject)SLMALoader.SDic["weapons"]["Darkkingsword"]).GetComponentInChildren<EvilBossSwing>().mask;
+                trailPoint.GetComponentInChildren<ThunderstruckSwing>().meleeWeapon = this.meleeWeapon;
+                SLMA.s.DeepCopyOf<TrailRenderer>(trailPoint.AddComponent<TrailRenderer>(),
                ((GameObject)SLMALoader.SDic["weapons"]["Leg_SuperBoxer_W"]).GetComponentInChildren<TrailRenderer>());
-                i1.GetComponentInChildren<TrailRenderer>().material = mat;
-                i1.GetComponentInChildren<TrailRenderer>().time *= 1.6f;
-                i1.GetComponentInChildren<TrailRenderer>().widthMultiplier = 10;
-                i1.GetComponentInChildren<TrailRenderer>().receiveShadows = false;
-                i1.GetComponentInChildren<TrailRenderer>().shadowBias = 0;
-                i1.GetComponentInChildren<TrailRenderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                trailPoint.GetComponentInChildren<TrailRenderer>().material = mat;
+                trailPoint.GetComponentInChildren<TrailRenderer>().time *= 1.6f;
+                trailPoint.GetComponentInChildren<TrailRenderer>().widthMultiplier = 10;
+                trailPoint.GetComponentInChildren<TrailRenderer>().receiveShadows = false;
+                trailPoint.GetComponentInChildren<TrailRenderer>().shadowBias = 0;
+                trailPoint.GetComponentInChildren<TrailRenderer>().shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
             }
         }
         public void Update()
