@@ -17,26 +17,26 @@ namespace AddonExpansionary
 
         public override bool DoEffect(HitData hit, GameObject projectile)
         {
-            bool flag = false;
+            bool passes = false;
             if (!this.enabled)
-                flag = false;
+                passes = false;
             else if (!this.wretched)
             {
                 projectile.GetComponent<ProjectileHit>().canHitOrgUnit = true;
                 // Ignoring one frame of trail raycasts stops the projectile from registering the
                 // same surface again right away.
                 projectile.GetComponent<RaycastTrail>().ignoredFrames = 1;
-                flag = true;
+                passes = true;
             }
             else if (this.wretched && projectile.name.Contains("P_SeveredPunches"))
             {
-                flag = true;
+                passes = true;
                 projectile.GetComponent<ProjectileHit>().canHitOrgUnit = true;
                 projectile.GetComponent<RaycastTrail>().ignoredFrames = 1;
             }
             else
-                flag = false;
-            return flag;
+                passes = false;
+            return passes;
         }
     }
 }

@@ -60,11 +60,11 @@ namespace AddonExpansionary
                 
                 // Color fades by 0.025 per trail; trail 20 has all channels lowered by 0.5, which
                 // takes alpha from 0.6 to 0.1.
-                float count2 = count * 0.025f;
+                float fade = count * 0.025f;
 
 
                 copyRenderer.material = new Material(mat);
-                copyRenderer.material.color = new Color(mat.color.r - count2, mat.color.g -  count2, mat.color.b- count2, mat.color.a- count2);
+                copyRenderer.material.color = new Color(mat.color.r - fade, mat.color.g -  fade, mat.color.b- fade, mat.color.a- fade);
                  
 
                 
