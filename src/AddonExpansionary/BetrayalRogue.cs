@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Runtime.ConstrainedExecution;
 using Expansionary;
 using Landfall.TABS;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using BepInEx;
 using Landfall.TABS;
 using Landfall.TABS.AI;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using BepInEx;
 using Expansionary;
-using System.Collections.Generic;
 using System.Linq;
 using Landfall.TABS;
 using Landfall.TABS.AI.Components;
