@@ -22,11 +22,6 @@ namespace AddonExpansionary
             // Base values are read once at Start; e.g. base 10 with 30 units alive gives 300.
             projectilehit.damage = damageProj * teamSystem.GetAllUnits().Count;
             explosion.damage = damageExp * teamSystem.GetAllUnits().Count;
-            // The material is created once and reused.
-            if (myExpMat == null)
-            {
-                myExpMat = new Material(SLMALoader.SDic["materials"]["1 M_Tabs_Blue"] as Material);
-            }
             // Colour grows with unit count, 0.05/0.05/0.10 per unit, reaching full blue at 10
             // units.
             myExpMat.color = new Color(0.05f, 0.05f, 0.10f) * teamSystem.GetAllUnits().Count;
@@ -51,6 +46,8 @@ namespace AddonExpansionary
             damageProj = projectilehit.damage;
             explosion = projectile.GetComponentInChildren<Explosion>();
             damageExp = explosion.damage;
+            // The material is created once and reused.
+            myExpMat = new Material(SLMALoader.SDic["materials"]["1 M_Tabs_Blue"] as Material);
         }
 
         private void OnDestroy()

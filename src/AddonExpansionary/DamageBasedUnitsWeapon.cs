@@ -19,10 +19,6 @@ namespace AddonExpansionary
             // Damage scales from the weapon's starting value, not compounding; e.g. 20 with 15
             // units gives 300.
             rightWeapon.GetComponentInChildren<CollisionWeapon>().damage = damage * teamSystem.GetAllUnits().Count;
-            if (myWeaponMat == null)
-            {
-                myWeaponMat = new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]);
-            }
             myWeaponMat.color = new Color(0.05f, 0.05f, 0.10f) * teamSystem.GetAllUnits().Count;
             // Order matters: slot 0 is dark metal, slot 1 the tinted copy.
             Material[] myMaterials = {(Material)SLMALoader.SDic["materials"]["DarkMetal"], myWeaponMat};
@@ -40,6 +36,7 @@ namespace AddonExpansionary
             teamSystem = World.Active.GetOrCreateManager<Landfall.TABS.AI.Systems.TeamSystem>();
             rightWeapon = unit.data.weaponHandler.rightWeapon.gameObject;
             damage = rightWeapon.GetComponentInChildren<CollisionWeapon>().damage;
+            myWeaponMat = new Material((Material)SLMALoader.SDic["materials"]["Axemetal"]);
         }
 
         public void OnDestroy()
