@@ -14,22 +14,11 @@ namespace AddonExpansionary
     {
         private Unit unit;
         private float previousHealth;
-        private bool damageActionAssigned;
 
         public void Start()
         {
             unit = this.gameObject.transform.root.GetComponentInChildren<Unit>();
             previousHealth = unit.data.health;
-        }
-        public float multiplier = 0.2f;
-        public void Update()
-        {
-            // This registers a damage action once, on the first frame.
-            if (damageActionAssigned)
-            {
-                return;
-            }
-            damageActionAssigned = true;
             unit.data.healthHandler.AssignDamageAction(() =>
             {
                 if (unit.data.health < previousHealth)
@@ -46,5 +35,6 @@ namespace AddonExpansionary
                 }
             });
         }
+        public float multiplier = 0.2f;
     }
 }

@@ -12,23 +12,13 @@ namespace AddonExpansionary
 		
 		public float damageAmount = 10f;
 		private float counter;
-		private bool shootActionAdded;
 		public void Start()
 		{
 			unit = base.transform.root.transform.root.GetComponentInChildren<Unit>();
 			rangeWeapon = base.transform.root.GetComponentInChildren<RangeWeapon>();
 			// Starting at infinity lets the very first shot deal self-damage.
 			counter = float.PositiveInfinity;
-		}
-        public void Update()
-        {
-            counter += Time.deltaTime;
-			if (shootActionAdded)
-			{
-				return;
-			}
-			shootActionAdded = true;
-			// The shoot action is registered once; the counter check keeps damage to once
+			// The shoot action is registered once, at start; the counter check keeps damage to once
 			// per half the weapon's internal cooldown.
 			rangeWeapon.AddShootAction(delegate
 			{
@@ -39,6 +29,10 @@ namespace AddonExpansionary
 					Instantiate<GameObject>(SLMA.UPool.MyPool.GetObject("E_SelfDamageIndication"), unit.data.mainRig.position, Quaternion.identity);
 				}
 			});
+		}
+        public void Update()
+        {
+            counter += Time.deltaTime;
 		}
 
     
