@@ -39,8 +39,7 @@ namespace AddonExpansionary
                         this.timeService.SetState(1f, 0f, false);
                     }
 
-                    // Both branches also need curUnitInst to be a valid index.
-                    if (this.counter >= this.secondsDelay && this.curUnitInst < data.Count && Vector3.Distance(this.unit.data.mainRig.position, data[this.curUnitInst].data.mainRig.position) <= this.range)
+                    if (this.counter >= this.secondsDelay && Vector3.Distance(this.unit.data.mainRig.position, data[this.curUnitInst].data.mainRig.position) <= this.range)
                     {
                         // Setting the counter just under the delay makes the next teleport come
                         // about 0.1 seconds later, in game time.
@@ -59,7 +58,7 @@ namespace AddonExpansionary
                         ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/IceArrowEffect", 1, this.unit.data.mainRig.position, SoundEffectVariations.MaterialType.Default, null, 1);
                         this.curUnitInst++;
                     }
-                    else if (this.counter >= this.secondsDelay && this.curUnitInst < data.Count && Vector3.Distance(this.unit.data.mainRig.position, data[this.curUnitInst].data.mainRig.position) > this.range)
+                    else if (this.counter >= this.secondsDelay && Vector3.Distance(this.unit.data.mainRig.position, data[this.curUnitInst].data.mainRig.position) > this.range)
                     {
                         // Out of range, the enemy is skipped and the next one is checked on the
                         // next frame.
