@@ -51,12 +51,11 @@ namespace Expansionary
         {
             // The bundle name must match the embedded resource name exactly, including its
             // namespace prefix.
+            // The stream is not disposed: the bundle reads its assets from it for as long as it lives.
             Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(assetBundleName);
-            {
-                // Only one bundle is held; loading another replaces the reference the Utility
-                // loaders read from.
-                bundle = AssetBundle.LoadFromStream(stream);
-            }
+            // Only one bundle is held; loading another replaces the reference the Utility
+            // loaders read from.
+            bundle = AssetBundle.LoadFromStream(stream);
         }
         public class Utility : MonoBehaviour
         {
