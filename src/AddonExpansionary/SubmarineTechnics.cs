@@ -33,7 +33,6 @@ namespace AddonExpansionary
         {
             if (!this.unit.data.Dead)
             {
-                ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/HammerUp", 2f, this.unit.data.mainRig.position, SoundEffectVariations.MaterialType.None, null, 0.8f);
                 if (this.onBattle)
                 {
                     // Example: at speed 10 a full circle takes 36 seconds.
@@ -66,6 +65,7 @@ namespace AddonExpansionary
                         if (this.counter >= 10f && this.m_spawnManager != null)
                         {
                             this.counter = 0f;
+                            ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect("Effects/HammerUp", 2f, this.unit.data.mainRig.position, SoundEffectVariations.MaterialType.None, null, 0.8f);
                             GameObject gameObject = this.Shoot(list[0]);
                             gameObject.AddComponent<TeamHolder>().team = this.unit.Team;
                             // Passes in the owner and systems so the shell skips its own lookups

@@ -275,12 +275,15 @@ public class BattleStateTests : IDisposable
         GameObject shellPrefab = Prefab("Sub_Shell", typeof(MoveTransform), typeof(ClusterMechanique));
         var sub = unit.gameObject.AddComponent<SubmarineTechnics>();
         sub.objectToSpawn = shellPrefab;
+        var sounds = ServiceLocator.GetService<SoundPlayer>().played;
+        int before = sounds.Count(p => p.name == "Effects/HammerUp");
         Engine.Step();
         Battle();
         List<ClusterMechanique> shells = null;
         Assert.True(Engine.StepUntil(() => (shells = Spawned<ClusterMechanique>(c => c.unit == unit)).Count > 0, 110));
         made.AddRange(shells.Select(c => c.gameObject));
         Assert.Contains(shells[0].GetComponents<TeamHolder>(), t => t.team == Team.Red);
+        Assert.Equal(before + 1, sounds.Count(p => p.name == "Effects/HammerUp"));
         Vector3 hip = unit.data.mainRig.position;
         Assert.Equal(6f, new Vector2(hip.x - at.x, hip.z - at.z).magnitude, 2);
         Assert.Equal(at.y - 0.5f, hip.y, 2);
